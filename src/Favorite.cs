@@ -175,12 +175,12 @@ namespace LDS3000RC
                     break;
                 case FavoriteFunction.FlowControl:
                 case FavoriteFunction.EquiGasSelect:
-                    Allowed = !(Param.IsSlimFast || Param.IsAccu || Param.IsArnova);
+                    Allowed = !(Param.IsSlimFast || Param.IsAccu || Param.IsZenridor);
                     break;
                 case FavoriteFunction.Assistant:
                     // Allowed only on an ACCU device that is neither SlimFast nor Arnova. The
                     // inner negation means the opposite of the FlowControl rule above.
-                    Allowed = !(Param.IsSlimFast || !Param.IsAccu || Param.IsArnova);
+                    Allowed = !(Param.IsSlimFast || !Param.IsAccu || Param.IsZenridor);
                     break;
                 default:
                     break;
@@ -251,7 +251,7 @@ namespace LDS3000RC
             // An operator-level user is treated as LEVEL3_ADVANCED for the dialogs and checks that
             // a favourite opens. All other levels pass through unchanged. The same mapping appears
             // in CallButtonFunction and GetFavoriteEnabled and must stay consistent across them.
-            FormMain.UserLevel u = FormMain.ActiveUserLevel != FormMain.UserLevel.LEVEL1_OPERATOR ? FormMain.ActiveUserLevel : FormMain.UserLevel.LEVEL3_ADVANCED;
+            FormMain.UserLevel u = FormMain.ActiveUserLevel != FormMain.UserLevel.LEVEL1_OPERATOR ? FormMain.ActiveUserLevel : FormMain.UserLevel.LEVEL3_INTEGRATOR;
 
             // A disabled function does nothing and returns Nothing.
             if (GetFavoriteEnabled(FavFunction, FavoriteNo.Favorite3))
@@ -310,7 +310,7 @@ namespace LDS3000RC
                         // Internal proof is used only in non-sniffer, non-Arnova mode when the
                         // first mass value maps to MASS_C. Every other case uses external proof.
                         // The menu closes only if the start call reports success.
-                        if (!Param.IsModeSniffer && !Param.IsArnova && (Param.MassIndex)Param.GetMassIndexFromValue(Param.Mass.Val[0]) == Param.MassIndex.MASS_C)
+                        if (!Param.IsModeSniffer && !Param.IsZenridor && (Param.MassIndex)Param.GetMassIndexFromValue(Param.Mass.Val[0]) == Param.MassIndex.MASS_C)
                         {
                             if (FormMenu.StartCalFunction(FormMenu.FormStatiMenu.StartPROOFint))
                             {
@@ -534,7 +534,7 @@ namespace LDS3000RC
         public static void CallButtonFunction(FormMain MainForm, FavoriteNo FavNo, bool LongPressed)
         {
             FavoriteFunction FavoriteFunctionNo = FavoriteFunction.FavoriteFunctionMin;
-            FormMain.UserLevel u = FormMain.ActiveUserLevel != FormMain.UserLevel.LEVEL1_OPERATOR ? FormMain.ActiveUserLevel : FormMain.UserLevel.LEVEL3_ADVANCED;
+            FormMain.UserLevel u = FormMain.ActiveUserLevel != FormMain.UserLevel.LEVEL1_OPERATOR ? FormMain.ActiveUserLevel : FormMain.UserLevel.LEVEL3_INTEGRATOR;
 
             if (FavNo == FavoriteNo.Favorite1) FavoriteFunctionNo = Fav1Function;
             if (FavNo == FavoriteNo.Favorite2) FavoriteFunctionNo = Fav2Function;
@@ -653,7 +653,7 @@ namespace LDS3000RC
                 case FavoriteFunction.Proof:
                     // Same internal or external proof choice as in CallMenuFunction, but without
                     // reporting whether the start succeeded.
-                    if (!Param.IsModeSniffer && !Param.IsArnova && (Param.MassIndex)Param.GetMassIndexFromValue(Param.Mass.Val[0]) == Param.MassIndex.MASS_C) FormMenu.StartCalFunction(FormMenu.FormStatiMenu.StartPROOFint);
+                    if (!Param.IsModeSniffer && !Param.IsZenridor && (Param.MassIndex)Param.GetMassIndexFromValue(Param.Mass.Val[0]) == Param.MassIndex.MASS_C) FormMenu.StartCalFunction(FormMenu.FormStatiMenu.StartPROOFint);
                     else FormMenu.StartCalFunction(FormMenu.FormStatiMenu.StartPROOFext);
                     break;
                 //Assistant
@@ -689,7 +689,7 @@ namespace LDS3000RC
             bool bEnable = true;
             // An operator counts as LEVEL3_ADVANCED here, so operator users pass the
             // LEVEL2_SERVICE checks below.
-            FormMain.UserLevel u = FormMain.ActiveUserLevel != FormMain.UserLevel.LEVEL1_OPERATOR ? FormMain.ActiveUserLevel : FormMain.UserLevel.LEVEL3_ADVANCED;
+            FormMain.UserLevel u = FormMain.ActiveUserLevel != FormMain.UserLevel.LEVEL1_OPERATOR ? FormMain.ActiveUserLevel : FormMain.UserLevel.LEVEL3_INTEGRATOR;
 
             switch (FavNo)
             {
@@ -732,7 +732,7 @@ namespace LDS3000RC
                             break;
                         //Proof
                         case FavoriteFunction.Proof:
-                            if (u < FormMain.UserLevel.LEVEL2_SERVICE) bEnable = false;
+                            if (u < FormMain.UserLevel.LEVEL2_SUPERVISOR) bEnable = false;
                             // Proof requires the detector to be measuring.
                             if (FormMain.LDState != FormMain.LDStates.MEASURE) bEnable = false;
                             break;
@@ -745,7 +745,7 @@ namespace LDS3000RC
                             break;
                         //Equigas
                         case FavoriteFunction.EquiGasSelect:
-                            if ((u < FormMain.UserLevel.LEVEL2_SERVICE) || (Param.IsModeSniffer == false))
+                            if ((u < FormMain.UserLevel.LEVEL2_SUPERVISOR) || (Param.IsModeSniffer == false))
                             {
                                 bEnable = false;
                             }
@@ -764,14 +764,14 @@ namespace LDS3000RC
                         case FavoriteFunction.Volume:
                             // A configured level of 0 means no restriction. Any non-zero level
                             // requires LEVEL2_SERVICE, whatever its actual value.
-                            if ((int)Settings.VolumeRC_UserLevel != 0 && u < FormMain.UserLevel.LEVEL2_SERVICE)
+                            if ((int)Settings.VolumeRC_UserLevel != 0 && u < FormMain.UserLevel.LEVEL2_SUPERVISOR)
                             {
                                 bEnable = false;
                             }
                             break;
                         //View
                         case FavoriteFunction.ViewSettings:
-                            if (u < FormMain.UserLevel.LEVEL2_SERVICE)
+                            if (u < FormMain.UserLevel.LEVEL2_SUPERVISOR)
                             {
                                 bEnable = false;
                             }
@@ -811,7 +811,7 @@ namespace LDS3000RC
                             break;
                         //Cal
                         case FavoriteFunction.CAL:
-                            if (u < FormMain.UserLevel.LEVEL2_SERVICE)
+                            if (u < FormMain.UserLevel.LEVEL2_SUPERVISOR)
                             {
                                 bEnable = false;
                             }
@@ -835,7 +835,7 @@ namespace LDS3000RC
                             }
                             else
                             {
-                                if ((int)Settings.FlowControl_UserLevel != 0 && u < FormMain.UserLevel.LEVEL2_SERVICE)
+                                if ((int)Settings.FlowControl_UserLevel != 0 && u < FormMain.UserLevel.LEVEL2_SUPERVISOR)
                                 {
                                     bEnable = false;
                                 }
@@ -844,7 +844,7 @@ namespace LDS3000RC
                             break;
                         //Proof
                         case FavoriteFunction.Proof:
-                            if (u < FormMain.UserLevel.LEVEL2_SERVICE)
+                            if (u < FormMain.UserLevel.LEVEL2_SUPERVISOR)
                             {
                                 bEnable = false;
                             }
@@ -858,7 +858,7 @@ namespace LDS3000RC
                             }
                             break;
                         case FavoriteFunction.EquiGasSelect:
-                            if ((u < FormMain.UserLevel.LEVEL2_SERVICE) || (Param.IsModeSniffer == false))
+                            if ((u < FormMain.UserLevel.LEVEL2_SUPERVISOR) || (Param.IsModeSniffer == false))
                             {
                                 bEnable = false;
                             }

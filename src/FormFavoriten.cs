@@ -386,7 +386,7 @@ namespace LDS3000RC
             }
 
             // check user rights
-            if (FormMain.ActiveUserLevel < User.UserLevels.UserLevel2)
+            if (FormMain.ActiveUserLevel < FormMain.UserLevel.LEVEL2_SUPERVISOR)
             {
                 buttonSub1Left.Enabled = false; buttonSub1Right.Enabled = false;
                 buttonSub2Left.Enabled = false; buttonSub2Right.Enabled = false;

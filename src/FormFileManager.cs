@@ -453,7 +453,7 @@ namespace LDS3000RC {
 					// two product variants tested here; ParameterFileCompatibilityModeValue stays
 					// 255 if the file had no compatibility entry.
 					if( !bSameCompatibilityMode &&
-						!Param.IsJalroZa &&
+						!Param.IsSlimFast &&
 						!Param.IsZenridor ) {
 						string str = StringRes.Get("MSG_NotSameCompatibilityMode");
 						string obj = Param.CompatibilityMode_GetName( (Param.CompatibilityModeValues)ParameterFileCompatibilityModeValue );

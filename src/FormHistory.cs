@@ -261,7 +261,7 @@ namespace LDS3000RC
             clientDC = this.CreateGraphics();
             if (FormVersion == FormHistoryPages.ParameterList || FormVersion == FormHistoryPages.ParameterAccess)
             {
-                FormMsg.ShowBox(StringRes.Get("Message"), StringRes.Get("MSG_SortingList"), false, true);
+                FormMsg.ShowBox(StringRes.Get("Message"), StringRes.Get("MSG_SortingList"), false, true, 1);
                 FillSortedIndexList();
             }
         }
@@ -366,7 +366,7 @@ namespace LDS3000RC
                         // may have moved.
                         if (Param.CallSortedListFunction(SortedIndexList[TempParameterSelctedIndex], frmMain))
                         {
-                            FormMsg.ShowBox(StringRes.Get("Message"), StringRes.Get("MSG_SortingList"), false, true);
+                            FormMsg.ShowBox(StringRes.Get("Message"), StringRes.Get("MSG_SortingList"), false, true, 1);
                             FillSortedIndexList();
                             HistoryPageNo = HistoryPageMin;
                             ParameterStartIndex = (HistoryPageNo - 1) * PARAM_PER_PAGE;
@@ -466,7 +466,7 @@ namespace LDS3000RC
                                 float defaultmix = 1.0f;
 
                                 //Some special modifications to calculate viscosity when measuring gas is a mix of N2 and H2
-                                if (!Param.IsArnova && massidx == Param.MassIndex.MASSN2 && FormScale.EquivalenceGasTmp.MeasuringGasPercentage < 100)
+                                if (!Param.IsZenridor && massidx == Param.MassIndex.MASS_A && FormScale.EquivalenceGasTmp.MeasuringGasPercentage < 100)
                                 {
                                     // The scale factor is the pure-N2 viscosity divided by the mix
                                     // viscosity, so a gas with less than 100 % measuring gas gets
@@ -586,7 +586,7 @@ namespace LDS3000RC
             DialogResult dr = DialogResult.Cancel;
             if (FormVersion == FormHistoryPages.ParameterAccess)
             {   // Write back list to xml file only on 
-                if (bAccessChanged && FormMsg.ShowBox(StringRes.Get("Message"), StringRes.Get("MSG_apply_changes"), true, FormMsgSetting.FormMsgChoice.OkCancel) == DialogResult.OK)
+                if (bAccessChanged && FormMsg.ShowBox(StringRes.Get("Message"), StringRes.Get("MSG_apply_changes"), true) == DialogResult.OK)
                 {
                     for (int i = 0; i < ParameterCount; i++)
                     {
@@ -1150,11 +1150,11 @@ namespace LDS3000RC
                             text = GasLibrary.GasList[GasListStartIndex + line].Molmass.ToString("0.0");
                             offScreenDC.DrawString(text, usefont2, col, 115, textpos, Program.strFormatRightTop);
                             //Gas viscocity factor value
-                            text = GasLibrary.GasList[GasListStartIndex + line].ViscosityFactor[(int)Param.MassIndex.MASSN2].ToString("0.000");
+                            text = GasLibrary.GasList[GasListStartIndex + line].ViscosityFactor[(int)Param.MassIndex.MASS_B].ToString("0.000");
                             text += "|";
-                            text += GasLibrary.GasList[GasListStartIndex + line].ViscosityFactor[(int)Param.MassIndex.MASSHE].ToString("0.000");
+                            text += GasLibrary.GasList[GasListStartIndex + line].ViscosityFactor[(int)Param.MassIndex.MASS_C].ToString("0.000");
                             text += "|";
-                            text += GasLibrary.GasList[GasListStartIndex + line].ViscosityFactor[(int)Param.MassIndex.MASSH2].ToString("0.000");
+                            text += GasLibrary.GasList[GasListStartIndex + line].ViscosityFactor[(int)Param.MassIndex.MASS_A].ToString("0.000");
                             offScreenDC.DrawString(text, usefont2, col, 235, textpos, Program.strFormatRightTop);
                         }
                         else

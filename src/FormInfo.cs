@@ -143,7 +143,7 @@ namespace LDS3000RC
             FormMain.CmdNos.CMD2666_SetXLBit
         };
         /// <summary>
-        /// Commands skipped by the consistency check when Param.IsArnova is set. The Slimfast list
+        /// Commands skipped by the consistency check when Param.IsZenridor is set. The Slimfast list
         /// above applies when Param.IsSlimFast is set, and a device with both flags set checks
         /// against both lists.
         /// </summary>
@@ -269,7 +269,7 @@ namespace LDS3000RC
             // interface tick.
             IsIO1500 = Param.IsIO1500;
             IsSlimfast = Param.IsSlimFast;
-            IsArnova = Param.IsArnova;
+            IsArnova = Param.IsZenridor;
             SetPageShowOrder(CalledFormVersion, IsIO1500, IsSlimfast, IsArnova);
 
             // Every row of InfoPagesOrder is non-empty, so index 0 always exists and the max index
@@ -1570,7 +1570,7 @@ namespace LDS3000RC
 
         /// <summary>
         /// Returns true when a command is exempt from the consistency check: it is in the Slimfast
-        /// list while Param.IsSlimFast is set, in the Arnova list while Param.IsArnova is set, or
+        /// list while Param.IsSlimFast is set, in the Arnova list while Param.IsZenridor is set, or
         /// in the TMP list, which applies always.
         /// </summary>
         private bool FindCommandInBlacklist(FormMain.CmdNos Command)
@@ -1586,7 +1586,7 @@ namespace LDS3000RC
                     }
                 }
             }
-            if (Param.IsArnova)
+            if (Param.IsZenridor)
             {
                 for (i = 0; i < aCommandsBlacklistArnova.Length; i++)
                 {

@@ -232,7 +232,7 @@ namespace LDS3000RC
                                     // Start CAL
                                     CalModeAktiv = CalModeSet;
                                     TimeoutWaitForCAL = CAL_GRAPH_X0;
-                                    if (CalModeSet == CalibrationMode.LeakageRate || CalModeSet == CalibrationMode.MachineFactor || CalModeSet == CalibrationMode.ProofInt || CalModeSet == CalibrationMode.Air)
+                                    if (CalModeSet == CalibrationMode.Internal || CalModeSet == CalibrationMode.MachineFactor || CalModeSet == CalibrationMode.ProofInt || CalModeSet == CalibrationMode.Air)
                                     {
                                         CalibrationState = CalibrationStates.CAL_STATE_START;
                                     }
@@ -266,7 +266,7 @@ namespace LDS3000RC
                                     {
                                         // On timeout only these modes drop the request. Other
                                         // modes keep waiting without a limit.
-                                        if (CalModeSet == CalibrationMode.LeakageRate || CalModeSet == CalibrationMode.MachineFactor || CalModeSet == CalibrationMode.ProofInt || CalModeSet == CalibrationMode.Air)
+                                        if (CalModeSet == CalibrationMode.Internal || CalModeSet == CalibrationMode.MachineFactor || CalModeSet == CalibrationMode.ProofInt || CalModeSet == CalibrationMode.Air)
                                         {
                                             // End CAL wait
                                             CalModeSet = CalibrationMode.Idle;
@@ -581,7 +581,7 @@ namespace LDS3000RC
 
                                 // On SL3000 with build 0, both pressures are hidden below the OEM
                                 // user level.
-                                if (Param.IsSL3000 && (Program.myVersion.Build == 0) && (ActiveUserLevel < UserLevel.OEM))
+                                if (Param.IsSL3000 && (Program.myVersion.Build == 0) && (ActiveUserLevel < UserLevel.LEVEL4_SERVICE))
                                 {
                                     pressure1_string = "";
                                     pressure2_string = "";

@@ -8,41 +8,9 @@ namespace LDS3000RC
 	public partial class FormMain : Form
 	{
 	  //Variablen fuer die Messwertdiagramm
-		public enum GraphStates{BAR_GRAPH,Q_T_GRAPH,CALIBRATION};
+		public enum GraphStates{BAR_GRAPH,Q_T_GRAPH,CALIBRATION,INITIALISATION,RUNUP,STANDBY,ERROR,WARNING};
 		
 		// ***********************
-		public enum CalibrationStates {CAL_STATE_IDLE,
-									  CAL_STATE_START,
-									  CAL_STATE_WAIT_TL,
-									  CAL_STATE_FIND_PEAK,
-									  CAL_STATE_MEAS_TL,
-									  CAL_STATE_WAIT_ZERO,
-									  CAL_STATE_MEAS_ZERO,
-									  CAL_STATE_MEAS_AIR,
-									  CAL_STATE_WAIT_TL_EXT,
-									  CAL_STATE_MEAS_TL_EXT,
-									  CAL_STATE_WAIT_ZERO_EXT,
-									  CAL_STATE_MEAS_ZERO_EXT,
-									  CAL_STATE_PROOF_TEST,
-									  CAL_STATE_START_PROOF_EXT,
-									  CAL_STATE_WAIT_TIME_ZERO,
-									  CAL_STATE_WAIT_TIME_MEAS,
-									  CAL_STATE_WAIT_PROOF_RESULT,
-									  CAL_STATE_SHOW_PROOF_RESULT,
-									  CAL_STATE_WAIT_RESULT,
-									  CAL_STATE_SHOW_RESULT,
-									  CAL_STATE_SHOW_SNIFF_RESULT,
-									  CAL_STATE_SHOW_ERROR,
-									  CAL_STATE_WAIT_STATUS,
-									  CAL_STATE_IN_TRANSIT,
-									  CAL_STATE_EXT_WAIT_INIT_TL,
-									  CAL_STATE_EXT_WAIT_TL,
-									  CAL_STATE_EXT_PEAKFIND,
-									  CAL_STATE_EXT_MEAS_TL,
-									  CAL_STATE_EXT_REMOVE_SNIFFER,
-									  CAL_STATE_EXT_WAIT_INIT_BG,
-									  CAL_STATE_EXT_WAIT_BG,
-									  CAL_STATE_EXT_MEAS_BG};
 		
 		private void SetNormalCalibrationStateAndMode(Param.StateCalibrationValues StateCalibration)
 		{

@@ -257,7 +257,7 @@ namespace LDS3000RC
                     LDState = LDStates.STANDBY;
                     // With compatibility mode 0 or 1 on a non-Arnova device, standby is shown as
                     // measuring.
-                    if (((Param.CompatibilityMode.Val[0] == 0) || (Param.CompatibilityMode.Val[0] == 1)) && (!Param.IsArnova))
+                    if (((Param.CompatibilityMode.Val[0] == 0) || (Param.CompatibilityMode.Val[0] == 1)) && (!Param.IsZenridor))
                         LDState = LDStates.MEASURE;
                 }
                 else LDState = LDStates.MEASURE;
@@ -490,25 +490,25 @@ namespace LDS3000RC
                     if (Param.DeviceID.Val[1] == 42)
                     {
                         Param.IsSlimFast = true;
-                        Param.IsArnova = false;
-                        Param.IsArnovaWithSniff = false;
+                        Param.IsZenridor = false;
+                        Param.IsZenridorWithSniff = false;
                         Program.DeviceName = "LDS800";
                     }
                     else if (Param.DeviceID.Val[1] == 41)
                     {
                         Param.IsSlimFast = false;
-                        Param.IsArnova = true;
+                        Param.IsZenridor = true;
                         // Sniffer support on Arnova is inferred from the operation mode upper
                         // limit, so it is only correct once that limit has been read.
-                        if (Param.OperationMode.Max >= 1) Param.IsArnovaWithSniff = true;
-                        else Param.IsArnovaWithSniff = false;
+                        if (Param.OperationMode.Max >= 1) Param.IsZenridorWithSniff = true;
+                        else Param.IsZenridorWithSniff = false;
                         Program.DeviceName = "LDS Arnova";                        
                     }
                     else
                     {
                         Param.IsSlimFast = false;
-                        Param.IsArnova = false;
-                        Param.IsArnovaWithSniff = false;
+                        Param.IsZenridor = false;
+                        Param.IsZenridorWithSniff = false;
                         Program.DeviceName = "LDS3000";
                     }
                     break;

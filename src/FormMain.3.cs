@@ -150,7 +150,7 @@ namespace LDS3000RC
                 // RxArray[8] the access bits. The parameter counts as consistent only when both
                 // type and count match.
                 case CmdCodes.READ_INFO:
-                    if (RxArray[6] == (byte)Param.ParamType.UINT32T)
+                    if (RxArray[6] == (byte)Param.DataTypes.DATATYPE_UINT32)
                     {
                         if (RxArray[7] == Parameter.ElementCnt)
                         {
@@ -321,9 +321,9 @@ namespace LDS3000RC
 
                     break;
                 case CmdCodes.READ_INFO:
-                    // The type code must equal ParamType.FLOAT and the element count must match,
+                    // The type code must equal DataTypes.DATATYPE_FLOAT and the element count must match,
                     // or the parameter is marked inconsistent.
-                    if (RxArray[6] == (byte)Param.ParamType.FLOAT)
+                    if (RxArray[6] == (byte)Param.DataTypes.DATATYPE_FLOAT)
                     {
                         if (RxArray[7] == Parameter.ElementCnt)
                         {
@@ -442,7 +442,7 @@ namespace LDS3000RC
                     Parameter.Val = Parameter.ValSet; //then insert the value that was written
                     break;
                 case CmdCodes.READ_INFO:
-                    if (RxArray[6] == (byte)Param.ParamType.CHAR)
+                    if (RxArray[6] == (byte)Param.DataTypes.DATATYPE_CHAR)
                     {
                         // Unlike the other types, a device count smaller than ElementCnt is
                         // accepted and shrinks ElementCnt to it. Only a larger count is a
@@ -581,7 +581,7 @@ namespace LDS3000RC
                     break;
                 case CmdCodes.READ_INFO:
                     // The type code must equal MEASURE_UINT8 and the count must match.
-                    if (RxArray[6] == (byte)Param.ParamType.MEASURE_UINT8)
+                    if (RxArray[6] == unchecked((byte)Param.DataTypes.DATATYPE_GROUP_MEASURE_UINT8))
                     {
                         if (RxArray[7] == Parameter.ElementCnt)
                         {
@@ -675,7 +675,7 @@ namespace LDS3000RC
                 // checked here. There is no WRITE_VALUE case, so a write acknowledgement falls to
                 // default and is ignored.
                 case CmdCodes.READ_INFO:
-                    if (RxArray[6] == (byte)Param.ParamType.CHAR)
+                    if (RxArray[6] == (byte)Param.DataTypes.DATATYPE_CHAR)
                     {
                         if (RxArray[7] == Parameter.ElementCnt)
                         {
@@ -807,7 +807,7 @@ namespace LDS3000RC
                     break;
                 case CmdCodes.READ_INFO:
                     // The type code must equal SINT8 and the count must match.
-                    if (RxArray[6] == (byte)Param.ParamType.SINT8)
+                    if (RxArray[6] == (byte)Param.DataTypes.DATATYPE_SINT8)
                     {
                         if (RxArray[7] == Parameter.ElementCnt)
                         {
@@ -956,7 +956,7 @@ namespace LDS3000RC
                     break;
                 case CmdCodes.READ_INFO:
                     // The type code must equal SINT16 and the count must match.
-                    if (RxArray[6] == (byte)Param.ParamType.SINT16)
+                    if (RxArray[6] == (byte)Param.DataTypes.DATATYPE_SINT16)
                     {
                         if (RxArray[7] == Parameter.ElementCnt)
                         {
@@ -1119,7 +1119,7 @@ namespace LDS3000RC
                     break;
                 case CmdCodes.READ_INFO:
                     // The type code must equal SINT32 and the count must match.
-                    if (RxArray[6] == (byte)Param.ParamType.SINT32)
+                    if (RxArray[6] == (byte)Param.DataTypes.DATATYPE_SINT32)
                     {
                         if (RxArray[7] == Parameter.ElementCnt)
                         {
@@ -1205,7 +1205,7 @@ namespace LDS3000RC
                 case CmdCodes.READ_INFO:
                     // The history reports the CHAR type code and must match ElementCnt exactly,
                     // unlike the char overload, which accepts a smaller count.
-                    if (RxArray[6] == (byte)Param.ParamType.CHAR)
+                    if (RxArray[6] == (byte)Param.DataTypes.DATATYPE_CHAR)
                     {
                         if (RxArray[7] == Parameter.ElementCnt)
                         {

@@ -709,7 +709,7 @@ namespace LDS3000RC
                 labelStatusLine.Visible = true;
             }
 
-            switch (this.GraphState)
+            switch (GraphState)
             {
                 case GraphStates.RUNUP:
                     hide_digits();
@@ -825,7 +825,7 @@ namespace LDS3000RC
                     e.Graphics.DrawString("0%", Program.drawFont_Reg_Latin[1], SB, 19f, 187f);
                     e.Graphics.DrawString("100%", Program.drawFont_Reg_Latin[1], SB, 197f, 187f);
 
-                    switch (this.InitialisationState)
+                    switch (InitialisationState)
                     {
                         case InitialisationStates.READY:
                             break;
@@ -967,7 +967,7 @@ namespace LDS3000RC
 
             // In calibration, the left button opens the calibration help. In every other state it
             // opens the main menu.
-            switch (this.GraphState)
+            switch (GraphState)
             {
                 case GraphStates.CALIBRATION:
                     FormHelp FH = new FormHelp(this, "HELP_CAL");

@@ -475,9 +475,9 @@ namespace LDS3000RC
 
             // In CLD1000ir compatibility the peak is always shown, and in HLT500 it is never
             // shown. Both override the PeakHoldMode setting.
-            if (Param.CompatibilityMode.Val[0] == (int)CompatibilityModes.modeCLD1000ir || Param.CompatibilityMode.Val[0] == (int)CompatibilityModes.modeHLT500)
+            if (Param.CompatibilityMode.Val[0] == (int)Param.CompatibilityModeValues.CompMode_LDS1000 || Param.CompatibilityMode.Val[0] == (int)Param.CompatibilityModeValues.CompMode_LDS2010)
             {
-                if (Param.CompatibilityMode.Val[0] == (int)CompatibilityModes.modeCLD1000ir)
+                if (Param.CompatibilityMode.Val[0] == (int)Param.CompatibilityModeValues.CompMode_LDS1000)
                 {
                     peakVisible = true;
                 }

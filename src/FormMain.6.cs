@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using XMLSettings = ININ.IO.XMLSettings;
 using System.Drawing.Drawing2D;
 using Timer = System.Windows.Forms.Timer;
 using Control = System.Windows.Forms.Control;

@@ -65,7 +65,7 @@ namespace LDS3000RC
             offScreenDC.DrawString(StringRes.Get("Number") + ": " + NumberOfActualErrorDsp.ToString("000"), Program.drawFont_Reg[3], Program.SB_Text, 100f, row, Program.strFormatCenterCenter);
 
             // only display error info at error info level 1 and 2
-            if (ActualErrorInfoLevel >= ErrorInfoLevel.SHOW_NUMBER_AND_EXPLANATION)
+            if (ActualErrorInfoLevel >= ErrorInfoLevel.INFO_LEVEL_MINIMAL)
             {
                 // draw error or warning explanation text
                 string s = StringRes.Get("ERR" + NumberOfActualErrorDsp.ToString("000"));
@@ -322,6 +322,8 @@ namespace LDS3000RC
             }
             else
             {
+                // Mono never raises DataReceived: waiting bytes are handed on here.
+                if (serialPortWire.IsOpen && serialPortWire.BytesToRead > 0) serialPortWire_DataReceived(serialPortWire, null);
                 TransmitReceive();
 
                 if (TelegramReceived == 1)
@@ -348,11 +350,11 @@ namespace LDS3000RC
                         // CONNECTED; later timeouts just keep the retry state.
                         if (ConnectStateWire == ConnectStates.CONNECTED)
                         {
-                            ConnectStateWire = ConnectStates.DISCONNECTED_RETRY;
+                            ConnectStateWire = ConnectStates.DISCONNECTED;
                             NoCommunicationAccess = true;
                             update_display_connect_state(true);
                         }
-                        ConnectStateWire = ConnectStates.DISCONNECTED_RETRY;
+                        ConnectStateWire = ConnectStates.DISCONNECTED;
                         ConnectionTimeout = 0;
                         // During initialisation every timeout retries the user-level check.
                         if (GraphState == GraphStates.INITIALISATION)
@@ -683,13 +685,13 @@ namespace LDS3000RC
                 switch (i)
                 {
                     case 0:
-                        pictureBoxMasse.Image = Param.IsArnova ? Program.BitmapMasse28Air : Program.BitmapMasse2;
+                        pictureBoxMasse.Image = Param.IsZenridor ? Program.BitmapMasse28Air : Program.BitmapMasse2;
                         break;
                     case 1:
-                        pictureBoxMasse.Image = Param.IsArnova ? Program.BitmapMasse40Air : Program.BitmapMasse3;
+                        pictureBoxMasse.Image = Param.IsZenridor ? Program.BitmapMasse40Air : Program.BitmapMasse3;
                         break;
                     case 2:
-                        pictureBoxMasse.Image = Param.IsArnova ? Program.BitmapMasse40Ar : Program.BitmapMasse4;
+                        pictureBoxMasse.Image = Param.IsZenridor ? Program.BitmapMasse40Ar : Program.BitmapMasse4;
                         break;
                     default:
                         pictureBoxMasse.Image = null;

@@ -1,10 +1,7 @@
 using System.Windows.Forms;
-using Gapl.WindowsPhone.Input;
 using System.IO.Ports;
 using System.Xml.Serialization;
 using System.Drawing;
-using SelronexFamily;
-using SelronexSystem.Parameter;
 using System.Runtime.CompilerServices;
 
 namespace LDS3000RC
@@ -391,11 +388,11 @@ namespace LDS3000RC
                         // Integrator and service levels always get the fixed L2 info level instead
                         // of a configurable one.
                         pictureBoxUser.Image = Program.BitmapUserIntegrator;
-                        ActualErrorInfoLevel = ErrorInfoLevel.L2_NUMBER_SHORT_INFO;
+                        ActualErrorInfoLevel = ErrorInfoLevel.INFO_LEVEL_ADVANCED;
                         break;
                     case UserLevel.LEVEL4_SERVICE:
                         pictureBoxUser.Image = Program.BitmapUserService;
-                        ActualErrorInfoLevel = ErrorInfoLevel.L2_NUMBER_SHORT_INFO;
+                        ActualErrorInfoLevel = ErrorInfoLevel.INFO_LEVEL_ADVANCED;
                         break;
                 }
 
@@ -484,7 +481,7 @@ namespace LDS3000RC
                     // at 200 ms gives 1.0; the leak rate is shown in the sniffer or vacuum unit
                     // that matches the current mode.
                     Program.RecordStream.WriteLine("{0:0.0} {1:0.00E+00} {2:0.00E+00} {3}",
-                        (float)FormMain.RecordStreamCnt * (float)FormMain.RecordTimingMilliSecondsTarget / 1000.0f,
+                        (float)RecordStreamCnt * (float)FormMain.RecordTimingMilliSecondsTarget / 1000.0f,
                         CalculateUnit.Leakrate(Param.LeakrateMBARLS.Val[0], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(((Param.IsModeSniffer == true) ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC))),
                         CalculateUnit.Pressure(Param.Pressure1MBAR.Val[0], Settings.PressureUnitDisp, false),
                         LDStateString);
@@ -496,7 +493,7 @@ namespace LDS3000RC
                     Program.CloseRecordFile(Program.REC_MSG.REC_MSG_WRITE_ERR);
                 }
 
-                FormMain.RecordStreamCnt++;
+                RecordStreamCnt++;
             }
         }
         #endregion

@@ -361,7 +361,7 @@ namespace LDS3000RC
                     case GraphStates.ERROR:
                     case GraphStates.WARNING:
                         pictureBoxLeft.Enabled = true;
-                        if (ActualErrorInfoLevel >= ErrorInfoLevel.L2_NUMBER_SHORT_INFO)
+                        if (ActualErrorInfoLevel >= ErrorInfoLevel.INFO_LEVEL_ADVANCED)
                         {
                             pictureBoxMiddle.Enabled = true;
                         }
@@ -369,7 +369,7 @@ namespace LDS3000RC
                         {
                             pictureBoxMiddle.Enabled = false;
                         }
-                        if (ActiveUserLevel >= UserLevel.USER_SERVICE)
+                        if (ActiveUserLevel >= UserLevel.LEVEL4_SERVICE)
                         {
                             pictureBoxRight.Enabled = true;
                         }

@@ -47,7 +47,7 @@ namespace LDS3000RC
 
             offScreenDC.Clear(Program.PanelBackgroundColor);
 
-            if (Param.IsAccu && Param.EmissionStatus.Val[0] == (int)Param.EmissionStatusValues.WARM_UP &&
+            if (Param.IsAccu && Param.EmissionStatus.Val[0] == (int)Param.EmissionStatusValues.RAMP &&
                     Param.AccumulationRunupHold.Val[0] > 0)
             {
                 offScreenDC.DrawString(StringRes.Get("WarmUp"),

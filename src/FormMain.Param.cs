@@ -339,7 +339,7 @@ namespace LDS3000RC
         public static bool SetParamToBuffer(ref Param.Parameter  Parameter, CmdCodes  Code)
         {
             // Parametertyp ist nicht Beschreibbar
-            if(Parameter.AccessRW == Param.ParamRW.READ)
+            if(Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
                 return  false;
 
             // Paramter ist nicht konsistent, abbrechen
@@ -376,7 +376,7 @@ namespace LDS3000RC
             int i;
 
             // Parametertyp ist nicht Beschreibbar
-            if (Parameter.AccessRW == Param.ParamRW.READ)
+            if (Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
                 return false;
 
             // Paramter ist nicht konsistent, abbrechen
@@ -465,7 +465,7 @@ namespace LDS3000RC
             int i;
 
             // Parametertyp ist nicht Beschreibbar
-            if(Parameter.AccessRW == Param.ParamRW.READ)
+            if(Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
                 return  false;
 
             // Paramter ist nicht konsistent, abbrechen
@@ -563,7 +563,7 @@ namespace LDS3000RC
             int  i;
 
             // Parametertyp ist nicht Beschreibbar
-            if(Parameter.AccessRW == Param.ParamRW.READ)
+            if(Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
                 return  false;
 
             // Paramter ist nicht konsistent, abbrechen
@@ -665,7 +665,7 @@ namespace LDS3000RC
             int  i;
 
             // Parametertyp ist nicht Beschreibbar
-            if(Parameter.AccessRW == Param.ParamRW.READ)
+            if(Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
                 return  false;
 
             // Paramter ist nicht konsistent, abbrechen
@@ -766,7 +766,7 @@ namespace LDS3000RC
             string text;
 
             // Parametertyp ist nicht Beschreibbar
-            if(Parameter.AccessRW == Param.ParamRW.READ)
+            if(Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
                 return  false;
 
             // Paramter ist nicht konsistent, abbrechen
@@ -869,7 +869,7 @@ namespace LDS3000RC
             int i;
 
             // Parametertyp ist nicht Beschreibbar
-            if(Parameter.AccessRW == Param.ParamRW.READ)
+            if(Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
                 return  false;
 
             // Paramter ist nicht konsistent, abbrechen
@@ -952,7 +952,7 @@ namespace LDS3000RC
         public static bool SetParamToBuffer(ref Param.ParamErrText  Parameter, CmdCodes  Code)
         {
             // Parametertyp ist nicht Beschreibbar
-            if(Parameter.AccessRW == Param.ParamRW.READ)
+            if(Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
                 return  false;
 
             // Paramter ist nicht konsistent, abbrechen
@@ -1009,7 +1009,7 @@ namespace LDS3000RC
             int i;
 
             // Parametertyp ist nicht Beschreibbar
-            if(Parameter.AccessRW == Param.ParamRW.READ)
+            if(Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
                 return  false;
 
             // Paramter ist nicht konsistent, abbrechen
@@ -1094,7 +1094,7 @@ namespace LDS3000RC
             int  i;
 
             // Parametertyp ist nicht Beschreibbar
-            if(Parameter.AccessRW == Param.ParamRW.READ)
+            if(Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
                 return  false;
 
             // Paramter ist nicht konsistent, abbrechen
@@ -1187,7 +1187,7 @@ namespace LDS3000RC
             int  i;
 
             // Parametertyp ist nicht Beschreibbar
-            if(Parameter.AccessRW == Param.ParamRW.READ)
+            if(Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
                 return  false;
 
             // Paramter ist nicht konsistent, abbrechen
@@ -1288,7 +1288,7 @@ namespace LDS3000RC
         public static bool SetParamToBuffer(ref Param.ParamErrHistory  Parameter, CmdCodes  Code)
         {
             // Parametertyp ist nicht Beschreibbar
-            if(Parameter.AccessRW == Param.ParamRW.READ)
+            if(Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
                 return  false;
 
             // Paramter ist nicht konsistent, abbrechen

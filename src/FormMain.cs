@@ -230,7 +230,7 @@ namespace LDS3000RC
         public long TimerValueOld = 0;
 
         // Error Info Level
-        enum ErrorInfoLevel
+        public enum ErrorInfoLevel
         {
             INFO_LEVEL_NONE = 0,
             INFO_LEVEL_MINIMAL = 1,
@@ -302,8 +302,14 @@ namespace LDS3000RC
         // Flash page size calculation
         private enum FlashCortexStates
         {
-            BEGIN,
-            READ_SIZE
+            IDLE,
+            SET_COM_PARAMETER,
+            SEND_ESC_SEQUENCE,
+            START_BOOTLOADER,
+            GET_INFORMATION,
+            ERASE_FLASH_MEMORY,
+            PROGRAM_FLASH_MEMORY,
+            RESET_CONTROLLER
         };
         private FlashCortexStates FlashCortexState;
         public static FileStream fileStream = null;

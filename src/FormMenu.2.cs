@@ -9,7 +9,7 @@ namespace LDS3000RC
         /// Shows the button only when a third favourite function has been chosen. With Fav3Function
         /// set to NoFavorite, the button stays hidden.
         /// </summary>
-        private static bool dc()
+        private static bool ShowMainFavorite3()
         {
             if (Favorite.Fav3Function != Favorite.FavoriteFunction.NoFavorite)
             {
@@ -19,14 +19,14 @@ namespace LDS3000RC
         }
 
         /// <summary>
-        /// Hidden on SlimFast devices. On Arnova devices it is shown only when IsArnovaWithSniff is
+        /// Hidden on SlimFast devices. On Arnova devices it is shown only when IsZenridorWithSniff is
         /// set. Every other device shows it. Many handlers below use this same rule.
         /// </summary>
-        private static bool dd()
+        private static bool ShowFunctionsOpMode()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -38,9 +38,9 @@ namespace LDS3000RC
         /// Hidden on SlimFast and on every Arnova device, including one with sniff. Several
         /// handlers below share this rule.
         /// </summary>
-        private static bool de()
+        private static bool ShowFunctionsAssistant()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
@@ -52,7 +52,7 @@ namespace LDS3000RC
         /// This is the only handler that depends on the operating mode rather than only on the
         /// device type.
         /// </summary>
-        private static bool df()
+        private static bool ShowSettingsEcoBoost()
         {
             if (!Param.IsSlimFast && !Param.IsAccu && !Param.IsModeSniffer)
             {
@@ -61,11 +61,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool dg()
+        private static bool ShowViewPeakHold()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -74,21 +74,21 @@ namespace LDS3000RC
         }
 
         /// <summary>
-        /// Hidden on every Arnova device, whatever IsArnovaWithSniff says. Shown on all other
+        /// Hidden on every Arnova device, whatever IsZenridorWithSniff says. Shown on all other
         /// devices, SlimFast included.
         /// </summary>
-        private static bool dh()
+        private static bool ShowCalibrationDynamic()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool di()
+        private static bool ShowCalibrationMachine()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
@@ -98,7 +98,7 @@ namespace LDS3000RC
         /// <summary>
         /// Hidden only on SlimFast devices. Arnova devices show it.
         /// </summary>
-        private static bool dj()
+        private static bool ShowSetupAccessory()
         {
             if (!Param.IsSlimFast)
             {
@@ -110,9 +110,9 @@ namespace LDS3000RC
         /// <summary>
         /// Same rule as de: hidden on SlimFast and on any Arnova device.
         /// </summary>
-        private static bool dk()
+        private static bool ShowSetupCompatibility()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
@@ -123,9 +123,9 @@ namespace LDS3000RC
         /// Hidden on SlimFast, Accu and Arnova devices. This is stricter than the plain SlimFast
         /// and Arnova rule because Accu devices are also excluded.
         /// </summary>
-        private static bool dl()
+        private static bool ShowAccessoryCalMate()
         {
-            if (!Param.IsSlimFast && !Param.IsAccu && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsAccu && !Param.IsZenridor)
             {
                 return true;
             }
@@ -135,18 +135,18 @@ namespace LDS3000RC
         /// <summary>
         /// Same rule as dl: SlimFast, Accu and Arnova devices all hide the button.
         /// </summary>
-        private static bool dm()
+        private static bool ShowAccessoryXLSnifferAdapter()
         {
-            if (!Param.IsSlimFast && !Param.IsAccu && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsAccu && !Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool dn()
+        private static bool ShowAccessoryLicenseKeyAQ()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
@@ -156,11 +156,11 @@ namespace LDS3000RC
         /// <summary>
         /// Same rule as dd: hidden on SlimFast, and on Arnova unless it has sniff.
         /// </summary>
-        private static bool dp()
+        private static bool ShowOpModesVacSnif()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -168,29 +168,29 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool dq()
+        private static bool ShowOpModesAccu()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool dr()
+        private static bool ShowOpModesFlow()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool ds()
+        private static bool ShowOpModesSniff()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -198,11 +198,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool dt()
+        private static bool ShowOpModesEquivalenceLR()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -213,7 +213,7 @@ namespace LDS3000RC
         /// <summary>
         /// Hidden only on Accu devices. Every other device type shows it.
         /// </summary>
-        private static bool du()
+        private static bool ShowTriggerSelection()
         {
             if (!Param.IsAccu)
             {
@@ -225,9 +225,9 @@ namespace LDS3000RC
         /// <summary>
         /// Same rule as dl: SlimFast, Accu and Arnova devices all hide the button.
         /// </summary>
-        private static bool dv()
+        private static bool ShowTriggerSearchMode()
         {
-            if (!Param.IsSlimFast && !Param.IsAccu && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsAccu && !Param.IsZenridor)
             {
                 return true;
             }
@@ -237,7 +237,7 @@ namespace LDS3000RC
         /// <summary>
         /// Shows the button only while the EmissionSetCurrent parameter is marked consistent.
         /// </summary>
-        private static bool dw()
+        private static bool ShowIonSourceEmissionCurrent()
         {
             if (!Param.EmissionSetCurrent.bConsistent)
             {
@@ -250,7 +250,7 @@ namespace LDS3000RC
         /// Both conditions must hold: the RangeDownDelay500GOhm parameter must be consistent and
         /// the device must be an SL3000. If either one fails, the button is hidden.
         /// </summary>
-        private static bool dx()
+        private static bool ShowPreamplifierRangeTime()
         {
             if (!Param.RangeDownDelay500GOhm.bConsistent || !Param.IsSL3000)
             {
@@ -260,48 +260,48 @@ namespace LDS3000RC
         }
 
         /// <summary>
-        /// Hidden on Arnova devices without sniff. Unlike the rule at dd, SlimFast devices do show
+        /// Hidden on Arnova devices without sniff. Unlike the rule at ShowFunctionsOpMode, SlimFast devices do show
         /// this button.
         /// </summary>
-        private static bool dy()
+        private static bool ShowOpModeSnifCalFactor()
         {
-            if (!Param.IsArnova || Param.IsArnovaWithSniff)
+            if (!Param.IsZenridor || Param.IsZenridorWithSniff)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool dz()
+        private static bool ShowOpModeSnifSniffFactor()
         {
-            if (!Param.IsArnova || Param.IsArnovaWithSniff)
+            if (!Param.IsZenridor || Param.IsZenridorWithSniff)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool ea()
+        private static bool ShowOpModeSnifSniffer()
         {
-            if (!Param.IsArnova || Param.IsArnovaWithSniff)
+            if (!Param.IsZenridor || Param.IsZenridorWithSniff)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool eb()
+        private static bool ShowOpModeSnifGasPercentage()
         {
-            if (!Param.IsArnova || Param.IsArnovaWithSniff)
+            if (!Param.IsZenridor || Param.IsZenridorWithSniff)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool ec()
+        private static bool ShowOpModeSnifTLextern()
         {
-            if (!Param.IsArnova || Param.IsArnovaWithSniff)
+            if (!Param.IsZenridor || Param.IsZenridorWithSniff)
             {
                 return true;
             }
@@ -309,31 +309,31 @@ namespace LDS3000RC
         }
 
         /// <summary>
-        /// Hidden on every Arnova device, whatever IsArnovaWithSniff says.
+        /// Hidden on every Arnova device, whatever IsZenridorWithSniff says.
         /// </summary>
-        private static bool ed()
+        private static bool ShowOpModeSnifAutoStandby()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool ee()
+        private static bool ShowOpModeSnifFlowWarning()
         {
-            if (!Param.IsArnova || Param.IsArnovaWithSniff)
+            if (!Param.IsZenridor || Param.IsZenridorWithSniff)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool ef()
+        private static bool ShowCalFactorSnifMass2()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -341,11 +341,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool eg()
+        private static bool ShowCalFactorSnifMass3()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -353,11 +353,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool eh()
+        private static bool ShowCalFactorSnifMass4()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -365,38 +365,38 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool ei()
+        private static bool ShowCalFactorXLMass2()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool ej()
+        private static bool ShowCalFactorXLMass3()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool ek()
+        private static bool ShowCalFactorXLMass4()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool el()
+        private static bool ShowSniffFactorMass2()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -404,11 +404,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool em()
+        private static bool ShowSniffFactorMass3()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -416,11 +416,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool en()
+        private static bool ShowSniffFactorMass4()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -431,7 +431,7 @@ namespace LDS3000RC
         /// <summary>
         /// Hidden only on SlimFast devices.
         /// </summary>
-        private static bool eo()
+        private static bool ShowFilterTwoZone()
         {
             if (!Param.IsSlimFast)
             {
@@ -444,7 +444,7 @@ namespace LDS3000RC
         /// This is the only test that requires a device property rather than excluding one. The
         /// button is shown only when Param.IsIO1500 is set.
         /// </summary>
-        private static bool ep()
+        private static bool ShowIOModulAudio()
         {
             if (Param.IsIO1500)
             {
@@ -453,20 +453,20 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool eq()
+        private static bool ShowBusModulProfile()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool er()
+        private static bool ShowSWUpdateGasLibrary()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -474,9 +474,9 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool es()
+        private static bool ShowFlowWarningBlockedXL()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
@@ -486,38 +486,38 @@ namespace LDS3000RC
         /// <summary>
         /// Hidden on Arnova devices without sniff. SlimFast devices still show it.
         /// </summary>
-        private static bool et()
+        private static bool ShowFlowWarningBlocked()
         {
-            if (!Param.IsArnova || Param.IsArnovaWithSniff)
+            if (!Param.IsZenridor || Param.IsZenridorWithSniff)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool eu()
+        private static bool ShowFlowWarningBrokenXL()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool ev()
+        private static bool ShowFlowWarningBroken()
         {
-            if (!Param.IsArnova || Param.IsArnovaWithSniff)
+            if (!Param.IsZenridor || Param.IsZenridorWithSniff)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool ew()
+        private static bool ShowLimitsUpperSnif()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -525,11 +525,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool ex()
+        private static bool ShowLimitsLowerSnif()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -537,11 +537,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool ey()
+        private static bool ShowSnifferKey()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -549,29 +549,29 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool ez()
+        private static bool ShowSnifferLED()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fa()
+        private static bool ShowSnifferBeep()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fb()
+        private static bool ShowSnifferMessages()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -579,9 +579,9 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool fc()
+        private static bool ShowSnifferInfo()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
@@ -591,47 +591,47 @@ namespace LDS3000RC
         /// <summary>
         /// Hidden on Arnova devices without sniff. SlimFast devices still show it.
         /// </summary>
-        private static bool fd()
+        private static bool ShowGasPercentageMass2()
         {
-            if (!Param.IsArnova || Param.IsArnovaWithSniff)
+            if (!Param.IsZenridor || Param.IsZenridorWithSniff)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fe()
+        private static bool ShowGasPercentageMass3()
         {
-            if (!Param.IsArnova || Param.IsArnovaWithSniff)
+            if (!Param.IsZenridor || Param.IsZenridorWithSniff)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool ff()
+        private static bool ShowGasPercentageMass4()
         {
-            if (!Param.IsArnova || Param.IsArnovaWithSniff)
+            if (!Param.IsZenridor || Param.IsZenridorWithSniff)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fg()
+        private static bool ShowTLexternVacSelectedMass()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fh()
+        private static bool ShowTLexternSnifMass2()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -639,11 +639,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool fi()
+        private static bool ShowTLexternSnifMass3()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -651,11 +651,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool fj()
+        private static bool ShowTLexternSnifMass4()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -663,9 +663,9 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool fk()
+        private static bool ShowTLexternSnifSelectedMass()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
@@ -675,7 +675,7 @@ namespace LDS3000RC
         /// <summary>
         /// Hidden only on SlimFast devices.
         /// </summary>
-        private static bool fl()
+        private static bool ShowServicePTransmitter()
         {
             if (!Param.IsSlimFast)
             {
@@ -684,9 +684,9 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool fm()
+        private static bool ShowSerialNoSL()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
@@ -696,83 +696,83 @@ namespace LDS3000RC
         /// <summary>
         /// Hidden on every Arnova device. The handlers from fn to fu all apply this rule.
         /// </summary>
-        private static bool fn()
+        private static bool ShowOpModeAccuBack()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fo()
+        private static bool ShowOpModeAccuChamberVolume()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fp()
+        private static bool ShowOpModeAccuMeasurementTime()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fq()
+        private static bool ShowOpModeAccuCalFactor()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fr()
+        private static bool ShowOpModeAccuTrigger1()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fs()
+        private static bool ShowOpModeAccuVolumeUnit()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool ft()
+        private static bool ShowOpModeAccuGasPercentage()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fu()
+        private static bool ShowOpModeAccuPressureLimits()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fv()
+        private static bool ShowEquiLRFactors()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -780,20 +780,20 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool fw()
+        private static bool ShowEquiGasSelect()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fx()
+        private static bool ShowEquiLRMolmass()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -801,20 +801,20 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool fy()
+        private static bool ShowEquiGasListConfig()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool fz()
+        private static bool ShowEquiFactorMass2()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -822,11 +822,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool ga()
+        private static bool ShowEquiFactorMass3()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -834,11 +834,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool gb()
+        private static bool ShowEquiFactorMass4()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -846,11 +846,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool gc()
+        private static bool ShowEquiMolmassMass2()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -858,11 +858,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool gd()
+        private static bool ShowEquiMolmassMass3()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -870,11 +870,11 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool ge()
+        private static bool ShowEquiMolmassMass4()
         {
             if (!Param.IsSlimFast)
             {
-                if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                 {
                     return true;
                 }
@@ -882,18 +882,18 @@ namespace LDS3000RC
             return false;
         }
 
-        private static bool gf()
+        private static bool ShowServiceAccuMode()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool gg()
+        private static bool ShowServiceSLXLBit()
         {
-            if (!Param.IsSlimFast && !Param.IsArnova)
+            if (!Param.IsSlimFast && !Param.IsZenridor)
             {
                 return true;
             }
@@ -901,20 +901,20 @@ namespace LDS3000RC
         }
 
         /// <summary>
-        /// Hidden on every Arnova device, whatever IsArnovaWithSniff says.
+        /// Hidden on every Arnova device, whatever IsZenridorWithSniff says.
         /// </summary>
-        private static bool gh()
+        private static bool ShowPressureLimitsAQMin()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }
             return false;
         }
 
-        private static bool gi()
+        private static bool ShowPressureLimitsAQMax()
         {
-            if (!Param.IsArnova)
+            if (!Param.IsZenridor)
             {
                 return true;
             }

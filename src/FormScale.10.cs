@@ -69,7 +69,7 @@ namespace LDS3000RC {
                 case FormScaleSetting.MassTune:
                     // Arnova units step the anode voltage in 0.1 V on a float. Other units step
                     // whole volts.
-                    if (Param.IsArnova) {
+                    if (Param.IsZenridor) {
                         // Float steps of 0.1 collect rounding error. Clamping to the maximum when
                         // less than one step remains stops the value from creeping past the limit.
                         // For example, with a maximum of 200.0, a value of 199.95 goes to 200.0
@@ -287,7 +287,7 @@ namespace LDS3000RC {
                                 case Param.CompatibilityModeValues.CompMode_LDS1000:
                                     // In LDS1000 compatibility, Arnova units use reset code 0 and
                                     // other units use 10.
-                                    if (Param.IsArnova) {
+                                    if (Param.IsZenridor) {
                                         Param.ParameterReset.ValSet[0] = 0;
                                     } else {
                                         Param.ParameterReset.ValSet[0] = 10;

@@ -109,7 +109,7 @@ namespace LDS3000RC
         //function and procedures-------------------------------------------------
         private void AnodeVoltageSelect(byte Mass)
         {
-            if (Param.IsArnova == true)
+            if (Param.IsZenridor == true)
             {
                 switch (Mass)
                 {
@@ -220,7 +220,7 @@ namespace LDS3000RC
             // The Arnova branch uses masses 0 to 2 with float values. The other branch uses masses
             // 2 to 4 with ushort values. The return stops the Arnova case from also running the
             // second switch.
-            if (Param.IsArnova == true)
+            if (Param.IsZenridor == true)
             {
                 switch (Mass)
                 {
@@ -289,7 +289,7 @@ namespace LDS3000RC
         /// </summary>
         private void AnodeVoltageResetOnEsc()
         {
-            if (Param.IsArnova == true)
+            if (Param.IsZenridor == true)
             {
                 Param.AnodeVoltageMassA.ValSet[0] = AnodeVoltageMassASav;
                 FormMain.WriteCommand2Queue(Param.AnodeVoltageMassA.CmdNo, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);

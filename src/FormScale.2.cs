@@ -627,7 +627,7 @@ namespace LDS3000RC
                     // stays hidden.
                     if (!Param.IsSlimFast && !Param.IsAccu)
                     {
-                        if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                        if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                         {
                             labelSubCaption2.Text = StringRes.Get(Settings.LeakUnitDispSNIF_Name);       // leakrate unit sniff
                             labelSubCaption2.Visible = true;
@@ -904,7 +904,7 @@ namespace LDS3000RC
                     labelSubCaption1.Text = StringRes.Get(Param.Mass.Name);
                     labelSubCaption1.Visible = true;
                     labelSubValue1.Text = "---";
-                    if (Param.IsArnova)
+                    if (Param.IsZenridor)
                         labelSubValue1.Font = Program.drawFont_Reg[3];
                     else
                         labelSubValue1.Font = Program.drawFont_Reg[4];
@@ -916,7 +916,7 @@ namespace LDS3000RC
                     labelSubCaption2.Text = StringRes.Get("AnodeVolt");
                     labelSubCaption2.Visible = true;
                     labelSubValue2.Text = "---";
-                    if (Param.IsArnova) labelSubValue2.Font = Program.drawFont_Reg[3]; else labelSubValue2.Font = Program.drawFont_Reg[4];
+                    if (Param.IsZenridor) labelSubValue2.Font = Program.drawFont_Reg[3]; else labelSubValue2.Font = Program.drawFont_Reg[4];
                     labelSubValue2.Visible = true;
                     buttonSub2Left.Visible = true;
                     buttonSub2Right.Visible = true;
@@ -1092,7 +1092,7 @@ namespace LDS3000RC
                     // The mass comes from EquivalenceGasTmp rather than from Settings or the
                     // device, so it shows at once with no read.
                     labelSubValue1.Text = EquivalenceGasTmp.MeasuringGasMass.ToString("0");
-                    if (Param.IsArnova)
+                    if (Param.IsZenridor)
                         labelSubValue1.Font = Program.drawFont_Reg[3];
                     else
                         labelSubValue1.Font = Program.drawFont_Reg[4];
@@ -1549,7 +1549,7 @@ namespace LDS3000RC
 
                     if (Param.IZero3TimeConstant.bReadable)
                     {
-                        if (Param.IsArnova)
+                        if (Param.IsZenridor)
                         {
                             labelSubCaption2.Text = StringRes.Get("EcoBoostVacTimeConstant"); labelSubCaption2.Visible = true;
                         }
@@ -1739,7 +1739,7 @@ namespace LDS3000RC
                     labelSubCaption1.Text = StringRes.Get(Param.Mass.Name);
                     labelSubCaption1.Visible = true;
                     labelSubValue1.Text = "---";
-                    if (Param.IsArnova)
+                    if (Param.IsZenridor)
                         labelSubValue1.Font = Program.drawFont_Reg[3];
                     else
                         labelSubValue1.Font = Program.drawFont_Reg[4];
@@ -1972,7 +1972,7 @@ namespace LDS3000RC
 
                     if (!Param.IsSlimFast && !Param.IsAccu)
                     {
-                        if (!Param.IsArnova || Param.IsArnovaWithSniff)
+                        if (!Param.IsZenridor || Param.IsZenridorWithSniff)
                         {
                             labelSubCaption2.Text = StringRes.Get(Param.LeakUnitSnif.Name);
                             labelSubCaption2.Visible = true;

@@ -98,9 +98,9 @@ namespace LDS3000RC
 					frmHelp = new FormHelp(frmMain, "HELP_CAL_REQUEST");
 					break;
 				case FormScaleSetting.Masse:
-					// When Param.IsArnova is set, no mass help is shown, so frmHelp stays null and
+					// When Param.IsZenridor is set, no mass help is shown, so frmHelp stays null and
 					// no dialog opens.
-					if (!Param.IsArnova)
+					if (!Param.IsZenridor)
 					  frmHelp = new FormHelp(frmMain, "HELP_MASS");
 					break;
 				case FormScaleSetting.IOProtocol:
@@ -122,11 +122,11 @@ namespace LDS3000RC
 					frmHelp = new FormHelp(frmMain, "HELP_CALMATE_MODE");
 					break;
 				case FormScaleSetting.DIConfig:
-					// The IsSlimFast check comes before IsArnova, so if both flags are set, the
+					// The IsSlimFast check comes before IsZenridor, so if both flags are set, the
 					// LDS800 text is the one shown.
 					if (Param.IsSlimFast)
 					   frmHelp = new FormHelp(frmMain, "HELP_DI_CONFIG_LDS800");
-					else if ( Param.IsArnova )
+					else if ( Param.IsZenridor )
 					   frmHelp = new FormHelp( frmMain, "HELP_DI_CONFIG_ARNOVA" );
 					else
 					   frmHelp = new FormHelp(frmMain, "HELP_DI_CONFIG");

@@ -188,7 +188,7 @@ namespace LDS3000RC
                     // Accu, and are either not Arnova or Arnova with sniffer. The same test guards
                     // the comparison, the message and the interface write below, so all four must
                     // change together.
-                    if ((Param.IsSlimFast == false) && (Param.IsAccu == false) && ((Param.IsArnova == false) || (Param.IsArnovaWithSniff == true)))
+                    if ((Param.IsSlimFast == false) && (Param.IsAccu == false) && ((Param.IsZenridor == false) || (Param.IsZenridorWithSniff == true)))
                     {
                         Settings.LeakUnitDispSNIF = LeakUnitSavSNIF;
                     }
@@ -202,7 +202,7 @@ namespace LDS3000RC
 
                     #region Display Interface Unit Mismatch Dialog
                     bool UnitsDifferent = false;
-                    if ((Param.IsSlimFast == false) && (Param.IsAccu == false) && ((Param.IsArnova == false) || (Param.IsArnovaWithSniff == true)))
+                    if ((Param.IsSlimFast == false) && (Param.IsAccu == false) && ((Param.IsZenridor == false) || (Param.IsZenridorWithSniff == true)))
                     {
                         // Val holds the units the instrument last reported. A mismatch here means
                         // the new display units differ from what the interface currently uses.
@@ -235,7 +235,7 @@ namespace LDS3000RC
                         CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispVAC) + " - " +
                         CalculateUnit.GetLeakUnitString(Param.LeakUnitVac.Val[0]) + "\n";
 
-                        if ((Param.IsSlimFast == false) && (Param.IsAccu == false) && ((Param.IsArnova == false) || (Param.IsArnovaWithSniff == true)))
+                        if ((Param.IsSlimFast == false) && (Param.IsAccu == false) && ((Param.IsZenridor == false) || (Param.IsZenridorWithSniff == true)))
                         {
                             messageStr += StringRes.Get("SNIF") + "\t" +
                             CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispSNIF) + " - " +
@@ -749,7 +749,7 @@ namespace LDS3000RC
                     // strictly between 4.9 and 5.1, the user is prompted. "Check" opens the M2
                     // gas-percentage editor before the mass write is queued. The mass is sent in
                     // both cases.
-                    if (Param.IsSL3000 && (MassSav != Param.Mass.ValSet[0]) && (Param.GetMassIndexFromValue(Param.Mass.ValSet[0]) == Param.MassIndex.MASS_M2) &&
+                    if (Param.IsSL3000 && (MassSav != Param.Mass.ValSet[0]) && (Param.GetMassIndexFromValue(Param.Mass.ValSet[0]) == Param.MassIndex.MASS_A) &&
                         (Param.GasPercentage.Val[0] > 4.9F) && (Param.GasPercentage.Val[0] < 5.1F)) // nur bei SL3000
                     {
                         if (FormMsg.ShowBox(StringRes.Get("Message"), StringRes.Get("MSG_ChangeMassSL3000"), true, StringRes.Get("Check")) == DialogResult.Cancel)
@@ -865,7 +865,7 @@ namespace LDS3000RC
                         FormMain.WriteCommand2Queue(Param.LeakUnitVac.CmdNo,
                             FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);
 
-                        if ((Param.IsSlimFast == false) && (Param.IsAccu == false) && ((Param.IsArnova == false) || (Param.IsArnovaWithSniff == true)))
+                        if ((Param.IsSlimFast == false) && (Param.IsAccu == false) && ((Param.IsZenridor == false) || (Param.IsZenridorWithSniff == true)))
                         {
                             FormMain.WriteCommand2Queue(Param.LeakUnitSnif.CmdNo,
                             FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);
@@ -877,7 +877,7 @@ namespace LDS3000RC
 
                         #region Display Display Unit Mismatch Dialog
                         bool UnitsDifferentInterface = false;
-                        if ((Param.IsSlimFast == false) && (Param.IsAccu == false) && ((Param.IsArnova == false) || (Param.IsArnovaWithSniff == true)))
+                        if ((Param.IsSlimFast == false) && (Param.IsAccu == false) && ((Param.IsZenridor == false) || (Param.IsZenridorWithSniff == true)))
                         {
                             // Compares ValSet, the values just queued, and not Val as the display
                             // page does. The instrument writes above are only queued, so Val may
@@ -908,7 +908,7 @@ namespace LDS3000RC
                             CalculateUnit.GetLeakUnitString(Param.LeakUnitVac.ValSet[0]) + " - " +
                             CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispVAC) + "\n";
 
-                            if ((Param.IsSlimFast == false) && (Param.IsAccu == false) && ((Param.IsArnova == false) || (Param.IsArnovaWithSniff == true)))
+                            if ((Param.IsSlimFast == false) && (Param.IsAccu == false) && ((Param.IsZenridor == false) || (Param.IsZenridorWithSniff == true)))
                             {
                                 messageStr += StringRes.Get("SNIF") + "\t" +
                                 CalculateUnit.GetLeakUnitString(Param.LeakUnitSnif.ValSet[0]) + " - " +

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NortadexStandard;
 
 namespace LDS3000RC
 {
@@ -245,7 +244,7 @@ namespace LDS3000RC
                             AnodeVoltageSelect(Param.Mass.ValSet[0]);
                             // The display format depends on the device type. Arnova shows the
                             // voltage with one decimal, other devices show it as a whole number.
-                            if (Param.IsArnova)
+                            if (Param.IsZenridor)
                             {
                                 labelSubValue2.Text = AnodeVoltageFloatValue.ToString("000.0") + "V";
                             }

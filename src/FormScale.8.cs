@@ -267,9 +267,9 @@ namespace LDS3000RC
                   {
                      // The mode is written into ValSet before the command is queued, so the queued
                      // write carries this mode.
-                     Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetModes.OPERATING_DATA;
+                     Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetValues.ERROR_HISTORY;
                      FormMain.WriteCommand2Queue(Param.ParameterReset.CmdNo, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);
-                     FormMsg.ShowBox("Message", "Reset done.", false, null, 5);
+                     FormMsg.ShowBox("Message", "Reset done.", false, 0, 5);
                   }
                   break;
                case FormScaleSetting.ResetOpHours: // Operating hours
@@ -280,9 +280,9 @@ namespace LDS3000RC
                      // queued after it, keeping this order.
                      FormMain.bReleaseCMD1160 = true;
                      FormMain.WriteCommand2Queue(FormMain.CmdNos.CMD1160_Internal, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);
-                     Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetModes.OPERATING_HOURS;
+                     Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetValues.CAT_OPERATION_HOURS;
                      FormMain.WriteCommand2Queue(Param.ParameterReset.CmdNo, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);
-                     FormMsg.ShowBox("Message", "Reset done.", false, null, 5);
+                     FormMsg.ShowBox("Message", "Reset done.", false, 0, 5);
                   }
                   break;
                case FormScaleSetting.ResetGlobal: // Global reset
@@ -293,9 +293,9 @@ namespace LDS3000RC
                      // the reset command with its mode.
                      FormMain.bReleaseCMD1160 = true;
                      FormMain.WriteCommand2Queue(FormMain.CmdNos.CMD1160_Internal, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);
-                     Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetModes.GLOBAL_RESET;
+                     Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetValues.GLOBAL;
                      FormMain.WriteCommand2Queue(Param.ParameterReset.CmdNo, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);
-                     FormMsg.ShowBox("Message", "Reset done.", false, null, 5);
+                     FormMsg.ShowBox("Message", "Reset done.", false, 0, 5);
                   }
                   break;
                #endregion
@@ -348,7 +348,7 @@ namespace LDS3000RC
                      // again after every step. Arnova shows one decimal; other devices show a
                      // whole number.
                      AnodeVoltageSelect(Param.Mass.ValSet[0]);
-                     if (Param.IsArnova)
+                     if (Param.IsZenridor)
                      {
                         labelSubValue2.Text = AnodeVoltageFloatValue.ToString("000.0") + "V";
                      }
@@ -511,7 +511,7 @@ namespace LDS3000RC
                   break;
 
                case FormScaleSetting.DeviceSelection:
-                  Param.SwitchInterfaceProtocol.ValSet[SwitchInterfaceProtocolIndex] = (Byte)Param.SwitchInterfaceProtocolValues.SET;
+                  Param.SwitchInterfaceProtocol.ValSet[SwitchInterfaceProtocolIndex] = (Byte)Param.SwitchInterfaceProtocolValues.Protocol_ANYBUS;
                   labelSubValue1.Visible = false; ;
                   HighlightButtonSubRight(ParaRow.ROW_1);
                   break;
@@ -551,7 +551,7 @@ namespace LDS3000RC
                   break;
 
                case FormScaleSetting.EcoBoost:
-                  Param.ZeroMode.ValSet[0] = (Byte)Param.ZeroModeValues.ECO_BOOST;
+                  Param.ZeroMode.ValSet[0] = (Byte)Param.ZeroModeValues.ZEROMODE_EcoBoost;
                   HighlightButtonSubRight(ParaRow.ROW_1);
                   break;
 
@@ -578,7 +578,7 @@ namespace LDS3000RC
                   break;
 
                case FormScaleSetting.FlowControl:
-                  Param.FlowControl.ValSet[0] = (Byte)Param.FlowControlValues.START;
+                  Param.FlowControl.ValSet[0] = (Byte)Param.FlowControlValues.FlowControl_HIGH;
                   HighlightButtonSubRight(ParaRow.ROW_1);
                   break;
 
@@ -690,7 +690,7 @@ namespace LDS3000RC
                   break;
 
                case FormScaleSetting.VAC_SNIF:
-                  Param.OperationMode.ValSet[0] = (Byte)Param.OperationModeValues.SNIFFING;
+                  Param.OperationMode.ValSet[0] = (Byte)Param.OperationModeValues.OpMode_SNIFFER;
                   HighlightButtonSubRight(ParaRow.ROW_1);
                   break;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using LDS3000RC.Properties;
 
 namespace LDS3000RC
 {
@@ -111,7 +110,7 @@ namespace LDS3000RC
                         }
                         break;
                     case FormScaleSetting.MassTune:
-                        if (Param.IsArnova)
+                        if (Param.IsZenridor)
                         {
                             // The Arnova anode voltage steps in 0.1 V and is clamped to the
                             // minimum rather than left just above it. For example, with a minimum

@@ -553,7 +553,7 @@ namespace LDS3000RC
                     }
                     break;
                 case FormScaleSetting.ResetUser: // 'Reset user settings'
-                    if (ActiveUserLevel >= FormMain.UserLevel.LEVEL3__LAB_Q_ATTN_RST)
+                    if (ActiveUserLevel >= FormMain.UserLevel.LEVEL3_INTEGRATOR)
                     {
                         buttonSub1Right.Enabled = true;
                         buttonSub2Right.Enabled = true;
@@ -561,26 +561,26 @@ namespace LDS3000RC
                     }
                     break;
                 case FormScaleSetting.ResetHistory: // 'Reset Q counter and history memory'
-                    if (ActiveUserLevel >= FormMain.UserLevel.LEVEL4__SERVICE_SUPPORT)
+                    if (ActiveUserLevel >= FormMain.UserLevel.LEVEL4_SERVICE)
                     {
                         buttonSub1Right.Enabled = true;
                         buttonSub2Right.Enabled = true;
                     }
                     break;
                 case FormScaleSetting.ResetOpHours: // 'Reset operating hours'
-                    if (ActiveUserLevel >= FormMain.UserLevel.LEVEL4__SERVICE_SUPPORT)
+                    if (ActiveUserLevel >= FormMain.UserLevel.LEVEL4_SERVICE)
                     {
                         buttonSub1Right.Enabled = true;
                     }
                     break;
                 case FormScaleSetting.ResetGlobal: // 'Reset all settings to factory default'
-                    if (ActiveUserLevel >= FormMain.UserLevel.LEVEL4__SERVICE_SUPPORT)
+                    if (ActiveUserLevel >= FormMain.UserLevel.LEVEL4_SERVICE)
                     {
                         buttonSub1Right.Enabled = true;
                     }
                     break;
                 case FormScaleSetting.SetAQmodeID: // 'Set AQ mode ID'
-                    if (ActiveUserLevel >= FormMain.UserLevel.LEVEL4__SERVICE_SUPPORT)
+                    if (ActiveUserLevel >= FormMain.UserLevel.LEVEL4_SERVICE)
                     {
                         buttonSub1Right.Enabled = true;
                     }
@@ -593,7 +593,7 @@ namespace LDS3000RC
                         )
                     {
                         if (
-                            ActiveUserLevel >= FormMain.UserLevel.LEVEL4__SERVICE_SUPPORT &&
+                            ActiveUserLevel >= FormMain.UserLevel.LEVEL4_SERVICE &&
                             (
                                             Param.SWVersionSnifferProbe.ValSet[0] != 0 ||
                                             Param.SWVersionSnifferProbe.ValSet[1] != 0 ||
@@ -1438,7 +1438,7 @@ namespace LDS3000RC
                         {
                             pictureBoxRight.Enabled = true;
                             if ((Param.CompatibilityMode_GetPrev(Param.CompatibilityMode.ValSet[0]) == Param.CompatibilityMode.ValSet[0]) ||
-                                ((Param.IsRalleria) && (Param.CompatibilityMode.ValSet[0] == (int)Param.CompatibilityMode_Values.P1352)))
+                                ((Param.IsRalleria) && (Param.CompatibilityMode.ValSet[0] == (int)Param.CompatibilityModeValues.CompMode_YAMAHA)))
                             {
                                 buttonSub1Left.Enabled = false;
                             }
@@ -1448,7 +1448,7 @@ namespace LDS3000RC
                             }
 
                             if ((Param.CompatibilityMode_GetNext(Param.CompatibilityMode.ValSet[0]) == Param.CompatibilityMode.ValSet[0]) ||
-                                ((Param.IsRalleria) && (Param.CompatibilityMode.ValSet[0] == (int)Param.CompatibilityMode_Values.P1352)))
+                                ((Param.IsRalleria) && (Param.CompatibilityMode.ValSet[0] == (int)Param.CompatibilityModeValues.CompMode_YAMAHA)))
                             {
                                 buttonSub1Right.Enabled = false;
                             }
@@ -1509,7 +1509,7 @@ namespace LDS3000RC
                                 buttonSub1Right.Enabled = true;
                             }
 
-                            if (Param.IOPLCInputConfig.ValSet[(int)PLCNumber] == (int)Param.IOPLCInputConfig_Values.No_Function)
+                            if (Param.IOPLCInputConfig.ValSet[(int)PLCNumber] == (int)Param.IOPLCInputConfigValues.DI_NO_FUNCTION)
                             {
                                 labelSubValue2.Enabled = false;
                                 buttonSub2Right.Enabled = false;
@@ -1578,7 +1578,7 @@ namespace LDS3000RC
                                 buttonSub1Right.Enabled = true;
                             }
 
-                            if (Param.IOPLCOutputConfig.ValSet[(int)PLCNumber] == (int)Param.IOPLCOutputConfig_Values.No_Function)
+                            if (Param.IOPLCOutputConfig.ValSet[(int)PLCNumber] == (int)Param.IOPLCOutputConfigValues.DO_OPEN_0)
                             {
                                 labelSubValue2.Enabled = false;
                                 buttonSub2Right.Enabled = false;
@@ -1647,7 +1647,7 @@ namespace LDS3000RC
                                 buttonSub1Right.Enabled = true;
                             }
 
-                            if (Param.IOPLC16OutputConfig.ValSet[(int)PLCNumber] == (int)Param.IOPLCOutputConfig_Values.No_Function)
+                            if (Param.IOPLC16OutputConfig.ValSet[(int)PLCNumber] == (int)Param.IOPLCOutputConfigValues.DO_OPEN_0)
                             {
                                 labelSubValue2.Enabled = false;
                                 buttonSub2Right.Enabled = false;
@@ -1698,7 +1698,7 @@ namespace LDS3000RC
                         {
                             pictureBoxRight.Enabled = true;
                             buttonSub1Left.Enabled = true;
-                            if (Param.ZeroModeEcoBoost_IsAllowed((int)Param.ZeroModeEcoBoost_Values.STANDBY))
+                            if (Param.ZeroModeEcoBoost_IsAllowed((int)Param.ZeroModeValues.ZEROMODE_EcoBoost))
                             {
                                 buttonSub1Right.Enabled = true;
                             }
@@ -1981,7 +1981,7 @@ namespace LDS3000RC
                             buttonSub2Right.Enabled = true;
                         }
 
-                        if (ActiveUserLevel >= FormMain.UserLevel.LEVEL3__LAB_Q_ATTN_RST)
+                        if (ActiveUserLevel >= FormMain.UserLevel.LEVEL3_INTEGRATOR)
                         {
                             buttonSub3Right.Enabled = true;
                         }
@@ -2380,7 +2380,7 @@ namespace LDS3000RC
                         {
                             pictureBoxRight.Enabled = true;
                             buttonSub1Left.Enabled = true;
-                            if (Param.OperationMode.Max >= (int)Param.OperationMode_Values.SNIF)
+                            if (Param.OperationMode.Max >= (int)Param.OperationModeValues.OpMode_SNIFFER)
                             {
                                 buttonSub1Right.Enabled = true;
                             }
@@ -2541,7 +2541,7 @@ namespace LDS3000RC
                         if (ActiveUserLevel >= Settings.ZeroMode_UserLevel)
                         {
                             pictureBoxRight.Enabled = true;
-                            if (Param.ZeroMode.ValSet[0] == (int)Param.ZeroMode_Values.ECO_BOOST)
+                            if (Param.ZeroMode.ValSet[0] == (int)Param.ZeroModeValues.ZEROMODE_EcoBoost)
                             {
                                 buttonSub2Left.Enabled = false;
                                 buttonSub2Right.Enabled = false;

@@ -10,18 +10,8 @@ namespace LDS3000RC
 	public partial class FormScale : System.Windows.Forms.Form
 	{
 		private FormMain frmMain;
-		/// <summary>
-		/// The form is reused for many settings pages. The member chosen here decides which
-		/// captions, values and arrow buttons are shown, so adding a page means adding a member
-		/// here.
-		/// </summary>
-		private enum FormScaleSetting {MassMeasurement, Main, EquiParaSelection, Language, AudioLevel, BrightnessDisplay, Limit, IndexNumber, DataLogging, MeasurementMode, Magnification, EquiGasSelect, TriggerSelect, VolumeRC, AudioMode, TimeBase, MimicDisplay, BrightnessButtonBacklight, UnitSelection, PeakHoldTime, ErrorInfoUser, AutoStart, ControlRangeCoarse, PLCNumber,  LoggerSettings, ATTSettings, DACSettings, PresetMeasSettings, MaintenanceType,
-			ATTSniffProbeProtocolSettings, CalibMagnetSettings, CalibControlRangeSettings, HighVoltageSettings, VeeGageSelectSettings, LevelCheckSettings, MeasurementBackgroundSettings, PeakDetectMode, SniffCalibrationListSettings, SniffCalibrationErrorListSettings, SniffCalibrationRCListSettings, TCPSettings, SmoothMode, SniffCalibrationErrorListSnifferModeSettings, SniffCalibrationRingbufferErrorListSnifferModeSettings}
-		/// <summary>
-		/// Main is the default page when no other version is selected before the form is shown.
-		/// </summary>
-		private FormScaleSetting FormVersion = FormScaleSetting.Main;
-        private FormMain.UserLevel ActiveUserLevel = FormMain.UserLevel.Student;
+		private FormScaleSetting FormVersion;
+        private FormMain.UserLevel ActiveUserLevel;
 
         /// <summary>
         /// The *Sav fields hold values being edited on the page, kept apart from the values that

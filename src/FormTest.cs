@@ -189,7 +189,7 @@ namespace LDS3000RC
         /// </summary>
         private void FormTest_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            Font font = Program.drawFont_Bold[(int)FontSize.SMALL];
+            Font font = Program.drawFont_Bold[(int)Program.fsize.pt10];
             SolidBrush brush = Program.SB_Caption;
 
             switch (FormTestStep)
@@ -387,7 +387,7 @@ namespace LDS3000RC
                 case TestSteps.END_OF_TEST:
                 default:
                     {
-                        FormMsg.ShowBox("Message", "Test completed!", false, (int)EMessageBoxButtons.No, (int)ESound.noMess);
+                        FormMsg.ShowBox("Message", "Test completed!", false);
                         this.Close();
                         break;
                     }
@@ -754,7 +754,7 @@ namespace LDS3000RC
             {
                 // Any key released outside the key test stops the whole test. The closing handler
                 // then restores normal settings.
-                FormMsg.ShowBox("Warning", "Test aborted!", false, (int)EMessageBoxButtons.No);
+                FormMsg.ShowBox("Warning", "Test aborted!", false);
                 Close();
             }
             e.Handled = true;

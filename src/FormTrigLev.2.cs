@@ -4,7 +4,6 @@ namespace LDS3000RC
 {
     public partial class FormTrigLev : System.Windows.Forms.Form
     {
-        private PictureBox pictureBoxLeft;
         /// <summary>
         /// Release handler of the help key: redraws the key in its released state, then opens the
         /// help text that fits the value this dialog was opened to edit.
@@ -94,9 +93,5 @@ namespace LDS3000RC
                     break;
             }
         }
-        private FormTrigLevSettings FormVersion;
-        private FormMain MainForm;
-        private bool[] MausDown;
-        private string RandomAccessNumberDisplay;
     }
 }

@@ -3,7 +3,6 @@
 using System;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using COMM_DLL;
 
 #endregion
 

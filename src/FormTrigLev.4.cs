@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Controls;
 using System.Xml.Serialization;
 using System.Drawing.Imaging;
 using Microsoft.Win32;
@@ -18,32 +17,32 @@ namespace LDS3000RC {
 			// spots for every serial number variant.
 			if (FormVersion == FormTrigLevSettings.SerialNo) {
 				this.SuspendLayout ();
-				e.Graphics.DrawString ("9", Program.drawFont_Bold[(int) SystemFonts.Large], Program.SB_White, 12, 30);
-				e.Graphics.DrawString ("0", Program.drawFont_Bold[(int) SystemFonts.Large], Program.SB_White, 12, 45);
-				e.Graphics.DrawString ("0", Program.drawFont_Bold[(int) SystemFonts.Large], Program.SB_White, 12, 60);
-				e.Graphics.DrawString ("0", Program.drawFont_Bold[(int) SystemFonts.Large], Program.SB_White, 12, 75);
+				e.Graphics.DrawString ("9", Program.drawFont_Bold[(int) Program.fsize.pt12], Program.SB_White, 12, 30);
+				e.Graphics.DrawString ("0", Program.drawFont_Bold[(int) Program.fsize.pt12], Program.SB_White, 12, 45);
+				e.Graphics.DrawString ("0", Program.drawFont_Bold[(int) Program.fsize.pt12], Program.SB_White, 12, 60);
+				e.Graphics.DrawString ("0", Program.drawFont_Bold[(int) Program.fsize.pt12], Program.SB_White, 12, 75);
 				this.ResumeLayout ();
 			}
 			// The SL, MSB and LD serial number variants paint the same digits as the plain serial
 			// number case.
 			if (FormVersion == FormTrigLevSettings.SerialNoSL || FormVersion == FormTrigLevSettings.SerialNoMSB || FormVersion == FormTrigLevSettings.SerialNoLD) {
 				this.SuspendLayout ();
-				e.Graphics.DrawString ("9", Program.drawFont_Bold[(int) SystemFonts.Large], Program.SB_White, 12, 30);
-				e.Graphics.DrawString ("0", Program.drawFont_Bold[(int) SystemFonts.Large], Program.SB_White, 12, 45);
-				e.Graphics.DrawString ("0", Program.drawFont_Bold[(int) SystemFonts.Large], Program.SB_White, 12, 60);
-				e.Graphics.DrawString ("0", Program.drawFont_Bold[(int) SystemFonts.Large], Program.SB_White, 12, 75);
+				e.Graphics.DrawString ("9", Program.drawFont_Bold[(int) Program.fsize.pt12], Program.SB_White, 12, 30);
+				e.Graphics.DrawString ("0", Program.drawFont_Bold[(int) Program.fsize.pt12], Program.SB_White, 12, 45);
+				e.Graphics.DrawString ("0", Program.drawFont_Bold[(int) Program.fsize.pt12], Program.SB_White, 12, 60);
+				e.Graphics.DrawString ("0", Program.drawFont_Bold[(int) Program.fsize.pt12], Program.SB_White, 12, 75);
 				this.ResumeLayout ();
 			}
 			if (FormVersion == FormTrigLevSettings.Date) {
 				this.SuspendLayout ();
 				// The date hint is centred on the point 120, 87 by the centre-centre string
 				// format.
-				e.Graphics.DrawString (StringRes.Get("Format_Date"), Program.drawFont_Bold[(int) SystemFonts.Large], Program.SB_White, 120, 87, Program.strFormatCenterCenter);
+				e.Graphics.DrawString (StringRes.Get("Format_Date"), Program.drawFont_Bold[(int) Program.fsize.pt12], Program.SB_White, 120, 87, Program.strFormatCenterCenter);
 				this.ResumeLayout ();
 			}
 			if (FormVersion == FormTrigLevSettings.Time) {
 				this.SuspendLayout ();
-				e.Graphics.DrawString (StringRes.Get("Format_Time"), Program.drawFont_Bold[(int) SystemFonts.Large], Program.SB_White, 120, 87, Program.strFormatCenterCenter);
+				e.Graphics.DrawString (StringRes.Get("Format_Time"), Program.drawFont_Bold[(int) Program.fsize.pt12], Program.SB_White, 120, 87, Program.strFormatCenterCenter);
 				this.ResumeLayout ();
 			}
 		}

@@ -1,6 +1,5 @@
 namespace LDS3000RC
 {
-    using LDS3000RC.Properties;
     using System;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
@@ -263,8 +262,8 @@ namespace LDS3000RC
                             i = ((int) this.FormVersion) - 0x15;
                             Param.GasPercentage.ValSet[i] = Param.GasPercentage.Val[i];
                             // The percentage is shown as extra information beside the entry, and
-                            // it is hidden when Param.IsArnova is set.
-                            this.labelInfo.Visible = !Param.IsArnova;
+                            // it is hidden when Param.IsZenridor is set.
+                            this.labelInfo.Visible = !Param.IsZenridor;
                             // Values below 100 keep one decimal and values of 100 or more are
                             // shown without decimals. For example, 5.25 is shown as "5.3%" and
                             // 100.0 is shown as "100%".

@@ -3,8 +3,6 @@
 using System;
 using System.Windows.Forms;
 
-using SeldeRix;
-using SeldeRix.Forms;
 
 #endregion
 

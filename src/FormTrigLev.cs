@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.Resources;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using LDS3000RC.HexConvert;
 
 namespace LDS3000RC
 {
@@ -805,7 +804,7 @@ namespace LDS3000RC
 
         case FormTrigLevSettings.IZero3TimeConstant:
           // This variant uses its own caption and omits the mass name.
-          if (Param.IsArnova)
+          if (Param.IsZenridor)
           {
             labelCaption.Text = StringRes.Get("EcoBoostVacTimeConstant");
           }

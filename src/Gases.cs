@@ -59,7 +59,7 @@ namespace LDS3000RC
         //constructor
         static GasLibrary()
         {
-            GasLibraryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\" + Program.GasLibraryName;
+            GasLibraryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + Program.GasLibraryName;
 
             // The static constructor runs once, on the first use of GasLibrary, so the file is
             // read only at that time.

@@ -1365,7 +1365,7 @@ namespace LDS3000RC
 				}
 				else
 				{
-					vt = GetMassNameFromValue(Mass.Val[0], bShowMenu: true);
+					vt = GetMassNameFromValue(Mass.Val[0], true);
 				}
 				break;
 			case 172:

@@ -26,10 +26,10 @@ namespace LDS3000RC
             // member is not rejected here and ends in the default branch.
             switch ((ParaListEntry)Index)
             {
-                case ParaListEntry.LIST_IDX_TRIGGER_MBARLS:
-                case ParaListEntry.LIST_IDX_TRIGGER_MBARLS_T2:
-                case ParaListEntry.LIST_IDX_TRIGGER_MBARLS_T3:
-                case ParaListEntry.LIST_IDX_TRIGGER_MBARLS_T4:
+                case ParaListEntry.PAR_Trigger1:
+                case ParaListEntry.PAR_Trigger2:
+                case ParaListEntry.PAR_Trigger3:
+                case ParaListEntry.PAR_Trigger4:
                     // With BaseName set, all trigger variants collapse to one key with no suffix.
                     if (BaseName)
                         entry = Param.TriggerMBARLS.Name;
@@ -45,31 +45,31 @@ namespace LDS3000RC
                     break;
                 // Date and Time share the base name "DateTime", so with BaseName set both entries
                 // map to the same key.
-                case ParaListEntry.LIST_IDX_DATE_TIME:
+                case ParaListEntry.PAR_Date:
                     if (BaseName)
                         entry = "DateTime";
                     else
                         entry = "Date";
                     break;
-                case ParaListEntry.LIST_IDX_DATE_TIME2:
+                case ParaListEntry.PAR_Time:
                     if (BaseName)
                         entry = "DateTime";
                     else
                         entry = "Time";
                     break;
-                case ParaListEntry.LIST_IDX_TL_INTERN:
+                case ParaListEntry.PAR_TLintern:
                     entry = Param.TLintern.Name;
                     break;
-                case ParaListEntry.LIST_IDX_TL_EXTERNVAC_NOMASS:
+                case ParaListEntry.PAR_TLexternVAC:
                     entry = Param.TLexternVACnoMass.Name;
                     break;
 
                 // With BaseName set, every mass variant of a group gives the same key, which lets
                 // the three entries be handled as one parameter. Without it, a space and the mass
                 // name are added.
-                case ParaListEntry.LIST_IDX_TL_EXTERNVAC:
-                case ParaListEntry.LIST_IDX_TL_EXTERNVAC_Mx2:
-                case ParaListEntry.LIST_IDX_TL_EXTERNVAC_Mx3:
+                case ParaListEntry.PAR_TLexternVAC_M2:
+                case ParaListEntry.PAR_TLexternVAC_M3:
+                case ParaListEntry.PAR_TLexternVAC_M4:
                     if (BaseName)
                         entry = Param.TLexternVAC.Name;
                     else
@@ -78,155 +78,155 @@ namespace LDS3000RC
                         // variants must stay consecutive in ParaListEntry. The offset (0, 1 or 2)
                         // is cast straight to MassIndex, so both enums must keep the same order;
                         // for example, the Mx3 member gives offset 2.
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_TL_EXTERNVAC;
+                        rindex = Index - (int)ParaListEntry.PAR_TLexternVAC_M2;
                         entry = Param.TLexternVAC.Name;
                         sym = " " + GetMassNameFromIndex((MassIndex)rindex);
                     }
                     break;
-                case ParaListEntry.LIST_IDX_TL_EXTERNSNIF_NOMASS:
+                case ParaListEntry.PAR_TLexternSNIFF:
                     entry = Param.TLexternSNIFnoMass.Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_TL_EXTERNSNIF:
-                case ParaListEntry.LIST_IDX_TL_EXTERNSNIF_Mx2:
-                case ParaListEntry.LIST_IDX_TL_EXTERNSNIF_Mx3:
+                case ParaListEntry.PAR_TLexternSNIFF_M2:
+                case ParaListEntry.PAR_TLexternSNIFF_M3:
+                case ParaListEntry.PAR_TLexternSNIFF_M4:
                     if (BaseName)
                         entry = Param.TLexternSNIF.Name;
                     else
                     {
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_TL_EXTERNSNIF;
+                        rindex = Index - (int)ParaListEntry.PAR_TLexternSNIFF_M2;
                         entry = Param.TLexternSNIF.Name;
                         sym = " " + GetMassNameFromIndex((MassIndex)rindex);
                     }
                     break;
 
-                case ParaListEntry.LIST_IDX_CAL_FACTOR_VAC:
-                case ParaListEntry.LIST_IDX_CAL_FACTOR_VAC_Mx2:
-                case ParaListEntry.LIST_IDX_CAL_FACTOR_VAC_Mx3:
+                case ParaListEntry.PAR_CalFactorVAC_M2:
+                case ParaListEntry.PAR_CalFactorVAC_M3:
+                case ParaListEntry.PAR_CalFactorVAC_M4:
                     if (BaseName)
                         entry = Param.CalibrationFactorVAC.Name;
                     else
                     {
                         // This follows the same offset-to-MassIndex rule as the other mass groups,
                         // so the three members must stay adjacent and in mass order.
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_CAL_FACTOR_VAC;
+                        rindex = Index - (int)ParaListEntry.PAR_CalFactorVAC_M2;
                         entry = Param.CalibrationFactorVAC.Name;
                         sym = " " + GetMassNameFromIndex((MassIndex)rindex);
                     }
                     break;
 
-                case ParaListEntry.LIST_IDX_CAL_FACTOR_SNIF:
-                case ParaListEntry.LIST_IDX_CAL_FACTOR_SNIF_Mx2:
-                case ParaListEntry.LIST_IDX_CAL_FACTOR_SNIF_Mx3:
+                case ParaListEntry.PAR_CalFactorSNIFF_M2:
+                case ParaListEntry.PAR_CalFactorSNIFF_M3:
+                case ParaListEntry.PAR_CalFactorSNIFF_M4:
                     if (BaseName)
                         entry = Param.CalibrationFactorSNIF.Name;
                     else
                     {
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_CAL_FACTOR_SNIF;
+                        rindex = Index - (int)ParaListEntry.PAR_CalFactorSNIFF_M2;
                         entry = Param.CalibrationFactorSNIF.Name;
                         sym = " " + GetMassNameFromIndex((MassIndex)rindex);
                     }
                     break;
 
-                case ParaListEntry.LIST_IDX_CAL_FACTOR_VAC_LARGE:
-                case ParaListEntry.LIST_IDX_CAL_FACTOR_VAC_LARGE_Mx2:
-                case ParaListEntry.LIST_IDX_CAL_FACTOR_VAC_LARGE_Mx3:
+                case ParaListEntry.PAR_CalFactorXL_M2:
+                case ParaListEntry.PAR_CalFactorXL_M3:
+                case ParaListEntry.PAR_CalFactorXL_M4:
                     if (BaseName)
                         entry = Param.CalibrationFactorXL.Name;
                     else
                     {
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_CAL_FACTOR_VAC_LARGE;
+                        rindex = Index - (int)ParaListEntry.PAR_CalFactorXL_M2;
                         entry = Param.CalibrationFactorXL.Name;
                         sym = " " + GetMassNameFromIndex((MassIndex)rindex);
                     }
                     break;
 
-                case ParaListEntry.LIST_IDX_CHAMBER_VOLUME:
+                case ParaListEntry.PAR_ChamberVolume:
                     entry = Param.ChamberVolume.Name;
                     break;
-                case ParaListEntry.LIST_IDX_ACCUMULATION_STATUS:
+                case ParaListEntry.PAR_AccumulationStatus:
                     entry = Param.AccumulationStatus.Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_MACHINE_FACTOR_VAC:
-                case ParaListEntry.LIST_IDX_MACHINE_FACTOR_VAC_Mx2:
-                case ParaListEntry.LIST_IDX_MACHINE_FACTOR_VAC_Mx3:
+                case ParaListEntry.PAR_MachineFactor_M2:
+                case ParaListEntry.PAR_MachineFactor_M3:
+                case ParaListEntry.PAR_MachineFactor_M4:
                     if (BaseName)
                         entry = Param.MachineFactorVAC.Name;
                     else
                     {
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_MACHINE_FACTOR_VAC;
+                        rindex = Index - (int)ParaListEntry.PAR_MachineFactor_M2;
                         entry = Param.MachineFactorVAC.Name;
                         sym = " " + GetMassNameFromIndex((MassIndex)rindex);
                     }
                     break;
-                case ParaListEntry.LIST_IDX_MACHINE_FACTOR_SNIF:
-                case ParaListEntry.LIST_IDX_MACHINE_FACTOR_SNIF_Mx2:
-                case ParaListEntry.LIST_IDX_MACHINE_FACTOR_SNIF_Mx3:
+                case ParaListEntry.PAR_SniffFactor_M2:
+                case ParaListEntry.PAR_SniffFactor_M3:
+                case ParaListEntry.PAR_SniffFactor_M4:
                     if (BaseName)
                         entry = Param.MachineFactorSNIF.Name;
                     else
                     {
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_MACHINE_FACTOR_SNIF;
+                        rindex = Index - (int)ParaListEntry.PAR_SniffFactor_M2;
                         entry = Param.MachineFactorSNIF.Name;
                         sym = " " + GetMassNameFromIndex((MassIndex)rindex);
                     }
                     break;
-                case ParaListEntry.LIST_IDX_EMISSION_SETUP_VALUE:
+                case ParaListEntry.PAR_EmissionCur:
                     entry = Param.EmissionSetCurrent.Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_LEAKRATE_THRESHOLD_FILTER:
+                case ParaListEntry.PAR_FilterSettings:
                     entry = Param.LeakrateThresholdFilter.Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_GAS_PERCENTAGE:
-                case ParaListEntry.LIST_IDX_GAS_PERCENTAGE_Mx2:
-                case ParaListEntry.LIST_IDX_GAS_PERCENTAGE_Mx3:
+                case ParaListEntry.PAR_GasPercentage_M2:
+                case ParaListEntry.PAR_GasPercentage_M3:
+                case ParaListEntry.PAR_GasPercentage_M4:
                     if (BaseName)
                         entry = Param.GasPercentage.Name;
                     else
                     {
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_GAS_PERCENTAGE;
+                        rindex = Index - (int)ParaListEntry.PAR_GasPercentage_M2;
                         entry = Param.GasPercentage.Name;
                         sym = " " + GetMassNameFromIndex((MassIndex)rindex);
                     }
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_FACTOR:
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_FACTOR_Mx2:
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_FACTOR_Mx3:
+                case ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2:
+                case ParaListEntry.PAR_EquivalenceGasFactorSNIF_M3:
+                case ParaListEntry.PAR_EquivalenceGasFactorSNIF_M4:
                     if (BaseName)
                         entry = Param.EquivalenceGasFactorSNIF.Name;
                     else
                     {
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_FACTOR;
+                        rindex = Index - (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2;
                         entry = Param.EquivalenceGasFactorSNIF.Name;
                         sym = " " + GetMassNameFromIndex((MassIndex)rindex);
                     }
                     break;
 
-                case ParaListEntry.LIST_IDX_MOLAR_MASS_OF_EQUIVALENCE_GAS_SNIF:
-                case ParaListEntry.LIST_IDX_MOLAR_MASS_OF_EQUIVALENCE_GAS_SNIF_Mx2:
-                case ParaListEntry.LIST_IDX_MOLAR_MASS_OF_EQUIVALENCE_GAS_SNIF_Mx3:
+                case ParaListEntry.PAR_MolarMassEquivalenceGas_M2:
+                case ParaListEntry.PAR_MolarMassEquivalenceGas_M3:
+                case ParaListEntry.PAR_MolarMassEquivalenceGas_M4:
                     if (BaseName)
                         entry = Param.MolarMassEquivalenceGas.Name;
                     else
                     {
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_MOLAR_MASS_OF_EQUIVALENCE_GAS_SNIF;
+                        rindex = Index - (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M2;
                         entry = Param.MolarMassEquivalenceGas.Name;
                         sym = " " + GetMassNameFromIndex((MassIndex)rindex);
                     }
                     break;
 
-                case ParaListEntry.LIST_IDX_500GOHM_VALUE:
+                case ParaListEntry.PAR_ResistorValue:
                     entry = Param.Value500GOhm.Name;
                     break;
-                case ParaListEntry.LIST_IDX_IZERO3_TIME_CONSTANT:
+                case ParaListEntry.PAR_IZero3TimeConstant:
                     // On Arnova devices the name is the same with or without BaseName, and no mass
                     // suffix is added. Otherwise the full name is always tied to MassIndex.MASS_A.
                     if (BaseName)
-                        entry = IsArnova ? "EcoBoostVacTimeConstant" : Param.IZero3TimeConstant.Name;
-                    else if (IsArnova)
+                        entry = IsZenridor ? "EcoBoostVacTimeConstant" : Param.IZero3TimeConstant.Name;
+                    else if (IsZenridor)
                         entry = "EcoBoostVacTimeConstant";
                     else
                     {
@@ -235,33 +235,33 @@ namespace LDS3000RC
                     }
                     break;
 
-                case ParaListEntry.LIST_IDX_MIN_PRESSURE_SNIFFER:
+                case ParaListEntry.PAR_MinPressureSniff:
                     entry = Param.MinPressureSniffer.Name;
                     break;
-                case ParaListEntry.LIST_IDX_MAX_PRESSURE_SNIFFER:
+                case ParaListEntry.PAR_MaxPressureSniff:
                     entry = Param.MaxPressureSniffer.Name;
                     break;
-                case ParaListEntry.LIST_IDX_MIN_PRESSURE_XL_SNIFFER:
+                case ParaListEntry.PAR_MinPressureXLSniff:
                     entry = Param.MinPressureXLSniffer.Name;
                     break;
-                case ParaListEntry.LIST_IDX_MAX_PRESSURE_XL_SNIFFER:
+                case ParaListEntry.PAR_MaxPressureXLSniff:
                     entry = Param.MaxPressureXLSniffer.Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_MIN_P_BEFORE_DETECTION_AQ:
+                case ParaListEntry.PAR_MinPressureAQMode:
                     entry = Param.MinPressureAQMode.Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_MAX_P_BEFORE_DETECTION_AQ:
+                case ParaListEntry.PAR_MaxPressureAQMode:
                     entry = Param.MaxPressureAQMode.Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_BUS_MODUL_ADDRESS:
+                case ParaListEntry.PAR_BusAddress:
                     entry = Param.BusModulAddress.Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_LEAK_LIMITS_VAC:
-                case ParaListEntry.LIST_IDX_LEAK_LIMITS_VAC2:
+                case ParaListEntry.PAR_LRLimitVAC_LOWER:
+                case ParaListEntry.PAR_LRLimitVAC_UPPER:
                     if (BaseName)
                         entry = Param.LeakrateLimitsVAC.Name;
                     else
@@ -270,7 +270,7 @@ namespace LDS3000RC
                         // is added to the key. That makes the key itself differ per variant, not
                         // only the suffix. An offset that is not defined in that enum would show
                         // up as a number.
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_LEAK_LIMITS_VAC;
+                        rindex = Index - (int)ParaListEntry.PAR_LRLimitVAC_LOWER;
                         entry = Param.LeakrateLimitsVAC.Name + "_" + ((LeakrateLimitsIndex)rindex).ToString();
                         // The Interface suffix separates these limits from the entries that are
                         // marked as Display.
@@ -278,146 +278,146 @@ namespace LDS3000RC
                     }
                     break;
 
-                case ParaListEntry.LIST_IDX_LEAK_LIMITS_SNIF:
-                case ParaListEntry.LIST_IDX_LEAK_LIMITS_SNIF2:
+                case ParaListEntry.PAR_LRLimitSNIF_LOWER:
+                case ParaListEntry.PAR_LRLimitSNIF_UPPER:
                     if (BaseName)
                         entry = Param.LeakrateLimitsSNIF.Name;
                     else
                     {
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_LEAK_LIMITS_SNIF;
+                        rindex = Index - (int)ParaListEntry.PAR_LRLimitSNIF_LOWER;
                         entry = Param.LeakrateLimitsSNIF.Name + "_" + ((LeakrateLimitsIndex)rindex).ToString();
                         sym = " (" + StringRes.Get("Interface") + ")";
                     }
                     break;
 
                 // Settings
-                case ParaListEntry.LIST_IDX_TRIGGER_INDEX:
+                case ParaListEntry.PAR_ActiveTrigger:
                     entry = Settings.TriggerIndex_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_VOLUME_RC:
+                case ParaListEntry.PAR_Audio_P1:
                     entry = Settings.VolumeRC_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_AUDIO_MODE:
+                case ParaListEntry.PAR_Audio_P2:
                     entry = Settings.AudioMode_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_BACK_LIGHT_LEVEL:
+                case ParaListEntry.PAR_Brightness:
                     entry = Settings.BackLightLevel_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_Q_T_GRAPH:
+                case ParaListEntry.PAR_Graph_view_P1:
                     entry = Settings.Q_t_graph_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_GRAPH_SHOW_VALUE:
+                case ParaListEntry.PAR_Graph_view_P2:
                     entry = Settings.GraphShowValue_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_LANGUAGE:
+                case ParaListEntry.PAR_Language:
                     entry = Settings.Language_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_HIGH_LIMIT_DECADE:
+                case ParaListEntry.PAR_LimitDSP_P1:
                     entry = Settings.HighLimitDecade_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_LOW_LIMIT_DECADE:
+                case ParaListEntry.PAR_LimitDSP_P3:
                     entry = Settings.LowLimitDecade_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_SHOW_WARNINGS:
+                case ParaListEntry.PAR_Messages:
                     entry = Settings.ShowWarnings_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_SHOW_CAL_REQUEST:
+                case ParaListEntry.PAR_ShowCalRequest:
                     entry = Settings.ShowCalRequest_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_SHOW_CAL_NOTE:
+                case ParaListEntry.PAR_ShowCalNote:
                     entry = Settings.ShowCalNote_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_PEAK_HOLD_MODE:
+                case ParaListEntry.PAR_PeakHoldMode:
                     entry = Settings.PeakHoldMode_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_PEAK_HOLD_TIME:
+                case ParaListEntry.PAR_PeakHoldTime:
                     entry = Settings.PeakHoldTime_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_BACKLIGHT_OFF_TIME:
+                case ParaListEntry.PAR_Power:
                     entry = Settings.BacklightOffTime_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_RECORD_DATA:
+                case ParaListEntry.PAR_Recorder_P1:
                     entry = Settings.RecordData_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_RECORD_INTERVAL:
+                case ParaListEntry.PAR_Recorder_P2:
                     entry = Settings.RecordInterval_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_MEMORY_LOCATION:
+                case ParaListEntry.PAR_Recorder_P3:
                     entry = Settings.MemoryLocationUSB_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_LOG_ORDINATE_SCALE:
+                case ParaListEntry.PAR_Scale_P1:
                     entry = Settings.LogOrdinateScale_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_DECADE_COUNT:
+                case ParaListEntry.PAR_Scale_P2:
                     entry = Settings.DecadeCnt_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_AUTO_SCALE:
+                case ParaListEntry.PAR_Scale_P3:
                     entry = Settings.AutoScale_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_TIME_BASE:
+                case ParaListEntry.PAR_TimeBase:
                     entry = Settings.TimeBase_Name;
                     break;
 
                 // The Display suffix marks the handset's own display unit, as opposed to the
                 // device interface units that carry the Interface suffix further down.
-                case ParaListEntry.LIST_IDX_LEAK_UNIT_DISP_VAC:
+                case ParaListEntry.PAR_UnitsDisp_P1:
                     entry = Settings.LeakUnitDispVAC_Name;
                     sym = " (" + StringRes.Get("Display") + ")";
                     break;
 
-                case ParaListEntry.LIST_IDX_LEAK_UNIT_DISP_SNIF:
+                case ParaListEntry.PAR_UnitsDisp_P2:
                     entry = Settings.LeakUnitDispSNIF_Name;
                     sym = " (" + StringRes.Get("Display") + ")";
                     break;
 
-                case ParaListEntry.LIST_IDX_PRESSURE_UNIT_DISP:
+                case ParaListEntry.PAR_UnitsDisp_P3:
                     entry = Settings.PressureUnitDisp_Name;
                     sym = " (" + StringRes.Get("Display") + ")";
                     break;
 
-                case ParaListEntry.LIST_IDX_VOLUME_UNIT_DISP:
+                case ParaListEntry.PAR_VolumeUnitDisp:
                     entry = Settings.VolumeUnitDisp_Name;
                     sym = " (" + StringRes.Get("Display") + ")";
                     break;
 
-                case ParaListEntry.LIST_IDX_ERROR_INFO_LEVEL_0:
+                case ParaListEntry.PAR_Warnings_P1:
                     entry = Settings.ErrorInfoLevel0_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_ERROR_INFO_LEVEL_1:
+                case ParaListEntry.PAR_Warnings_P2:
                     entry = Settings.ErrorInfoLevel1_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_ERROR_INFO_LEVEL_2:
+                case ParaListEntry.PAR_Warnings_P3:
                     entry = Settings.ErrorInfoLevel2_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_INDEX:
+                case ParaListEntry.PAR_EquivalenceGasIndex:
                     entry = Settings.EquivalenceGasIndex_Name;
                     break;
 
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_1:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas1_Name:
                     if (BaseName)
                         entry = "EquiGasList";
                     else
@@ -428,266 +428,266 @@ namespace LDS3000RC
                         sym = " Gas1_" + "Name";
                     }
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_1_MOLMASS:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas1_Molmass:
                     // These gas fields have no BaseName branch, so the slot and field suffix is
                     // added even when a base name is requested.
                     entry = "EquiGasList";
                     sym = " Gas1_" + "Molmass";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_1_MEASURINGGAS:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas1_MeasuringGasMass:
                     entry = "EquiGasList";
                     sym = " Gas1_" + "MeasuringGasMass";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_1_MEAS_PERCENT:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas1_MeasuringGasPercentage:
                     entry = "EquiGasList";
                     sym = " Gas1_" + "MeasuringGasPercentage";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_1_EQUI_PRESSURE:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas1_PressureEquivalenceGas:
                     entry = "EquiGasList";
                     sym = " Gas1_" + "PressureEquivalenceGas";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_1_MEAS_PRESSURE:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas1_PressureMeasuringGas:
                     entry = "EquiGasList";
                     sym = " Gas1_" + "PressureMeasuringGas";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_1_VISCOSITY:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas1_ViscosityFactor:
                     entry = "EquiGasList";
                     sym = " Gas1_" + "ViscosityFactor";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_2:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas2_Name:
                     entry = "EquiGasList";
                     sym = " Gas2_" + "Name";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_2_MOLMASS:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas2_Molmass:
                     entry = "EquiGasList";
                     sym = " Gas2_" + "Molmass";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_2_MEASURINGGAS:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas2_MeasuringGasMass:
                     entry = "EquiGasList";
                     sym = " Gas2_" + "MeasuringGasMass";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_2_MEAS_PERCENT:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas2_MeasuringGasPercentage:
                     entry = "EquiGasList";
                     sym = " Gas2_" + "MeasuringGasPercentage";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_2_EQUI_PRESSURE:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas2_PressureEquivalenceGas:
                     entry = "EquiGasList";
                     sym = " Gas2_" + "PressureEquivalenceGas";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_2_MEAS_PRESSURE:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas2_PressureMeasuringGas:
                     entry = "EquiGasList";
                     sym = " Gas2_" + "PressureMeasuringGas";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_2_VISCOSITY:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas2_ViscosityFactor:
                     entry = "EquiGasList";
                     sym = " Gas2_" + "ViscosityFactor";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_3:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas3_Name:
                     entry = "EquiGasList";
                     sym = " Gas3_" + "Name";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_3_MOLMASS:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas3_Molmass:
                     entry = "EquiGasList";
                     sym = " Gas3_" + "Molmass";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_3_MEASURINGGAS:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas3_MeasuringGasMass:
                     entry = "EquiGasList";
                     sym = " Gas3_" + "MeasuringGasMass";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_3_MEAS_PERCENT:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas3_MeasuringGasPercentage:
                     entry = "EquiGasList";
                     sym = " Gas3_" + "MeasuringGasPercentage";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_3_EQUI_PRESSURE:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas3_PressureEquivalenceGas:
                     entry = "EquiGasList";
                     sym = " Gas3_" + "PressureEquivalenceGas";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_3_MEAS_PRESSURE:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas3_PressureMeasuringGas:
                     entry = "EquiGasList";
                     sym = " Gas3_" + "PressureMeasuringGas";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_3_VISCOSITY:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas3_ViscosityFactor:
                     entry = "EquiGasList";
                     sym = " Gas3_" + "ViscosityFactor";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_4:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas4_Name:
                     entry = "EquiGasList";
                     sym = " Gas4_" + "Name";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_4_MOLMASS:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas4_Molmass:
                     entry = "EquiGasList";
                     sym = " Gas4_" + "Molmass";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_4_MEASURINGGAS:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas4_MeasuringGasMass:
                     entry = "EquiGasList";
                     sym = " Gas4_" + "MeasuringGasMass";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_4_MEAS_PERCENT:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas4_MeasuringGasPercentage:
                     entry = "EquiGasList";
                     sym = " Gas4_" + "MeasuringGasPercentage";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_4_EQUI_PRESSURE:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas4_PressureEquivalenceGas:
                     entry = "EquiGasList";
                     sym = " Gas4_" + "PressureEquivalenceGas";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_4_MEAS_PRESSURE:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas4_PressureMeasuringGas:
                     entry = "EquiGasList";
                     sym = " Gas4_" + "PressureMeasuringGas";
                     break;
-                case ParaListEntry.LIST_IDX_EQUIVALENCE_GAS_4_VISCOSITY:
+                case ParaListEntry.PAR_EquivalenceGasList_Gas4_ViscosityFactor:
                     entry = "EquiGasList";
                     sym = " Gas4_" + "ViscosityFactor";
                     break;
 
                 // PARAIDX_AMP_CONTROL_LOCATION
-                case ParaListEntry.LIST_IDX_AMP_CONTROL_LOCATION:
+                case ParaListEntry.PAR_AmplifierRange_P1:
                     entry = Param.AmplifierControlLocation.Name;
                     break;
 
                 // PARAIDX_AMP_RANGE
-                case ParaListEntry.LIST_IDX_AMP_RANGE:
+                case ParaListEntry.PAR_AmplifierRange_P2:
                     entry = Param.AmplifierRange.Name;
                     break;
 
                 // PARAIDX_AMP_ALT_MONITORING
-                case ParaListEntry.LIST_IDX_AMP_ALT_MONITORING:
+                case ParaListEntry.PAR_AmplifierAlternatingMonitoring:
                     entry = Param.AmplifierAlternatingMonitoring.Name;
                     break;
 
                 // PARAIDX_AMP_TEST_AT_CAL
-                case ParaListEntry.LIST_IDX_AMP_TEST_AT_CAL:
+                case ParaListEntry.PAR_AmplifierTestAtCal:
                     entry = Param.AmplifierTestAtCal.Name;
                     break;
 
                 // PARAIDX_ANODE_HIGH_VOLTAGE_M2
-                case ParaListEntry.LIST_IDX_ANODE_HIGH_VOLTAGE_M2:
+                case ParaListEntry.PAR_AnodeVolt_P1:
                     entry = Param.AnodeVoltageM2.Name;
                     break;
 
                 // PARAIDX_ANODE_HIGH_VOLTAGE_M3
-                case ParaListEntry.LIST_IDX_ANODE_HIGH_VOLTAGE_M3:
+                case ParaListEntry.PAR_AnodeVolt_P2:
                     entry = Param.AnodeVoltageM3.Name;
                     break;
 
                 // PARAIDX_ANODE_HIGH_VOLTAGE_M4
-                case ParaListEntry.LIST_IDX_ANODE_HIGH_VOLTAGE_M4:
+                case ParaListEntry.PAR_AnodeVolt_P3:
                     entry = Param.AnodeVoltageM4.Name;
                     break;
                 // Current value
-                case ParaListEntry.LIST_IDX_ANODE_HIGH_VOLTAGE:
+                case ParaListEntry.PAR_AnodeVolt_MassA:
                     // Each anode voltage entry is tied to one fixed mass instead of working out an
                     // offset, so these three members do not need to be adjacent.
                     entry = "AnodeVolt";
                     sym = " " + GetMassNameFromIndex(MassIndex.MASS_A);
                     break;
-                case ParaListEntry.LIST_IDX_ANODE_HIGH_VOLTAGE_Mx2:
+                case ParaListEntry.PAR_AnodeVolt_MassB:
                     entry = "AnodeVolt";
                     sym = " " + GetMassNameFromIndex(MassIndex.MASS_B);
                     break;
-                case ParaListEntry.LIST_IDX_ANODE_HIGH_VOLTAGE_Mx3:
+                case ParaListEntry.PAR_AnodeVolt_MassC:
                     entry = "AnodeVolt";
                     sym = " " + GetMassNameFromIndex(MassIndex.MASS_C);
                     break;
 
                 // PARAIDX_ANALOG_OUTPUTS_CONFIG_IO1
                 // PARAIDX_ANALOG_OUTPUTS_CONFIG_IO2
-                case ParaListEntry.LIST_IDX_ANALOG_OUTPUTS_CONFIG_IO1:
-                case ParaListEntry.LIST_IDX_ANALOG_OUTPUTS_CONFIG_IO2:
+                case ParaListEntry.PAR_AOConfig_P1:
+                case ParaListEntry.PAR_AOConfig_P2:
                     if (BaseName)
                         entry = Param.AnalogOutputsConfigIO.Name;
                     else
                     {
                         // Adding 1 makes the number 1-based, so IO1 gives " 1" and IO2 gives " 2".
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_ANALOG_OUTPUTS_CONFIG_IO1 + 1;
+                        rindex = Index - (int)ParaListEntry.PAR_AOConfig_P1 + 1;
                         entry = Param.AnalogOutputsConfigIO.Name;
                         sym = String.Format(" {0:D1}", rindex);
                     }
                     break;
 
                 // PARAIDX_ANALOG_OUTPUTS_SCALE_IO
-                case ParaListEntry.LIST_IDX_ANALOG_OUTPUTS_SCALE_IO:
+                case ParaListEntry.PAR_AOScale_P1:
                     entry = Param.AnalogOutputsScaleIO.Name;
                     break;
 
                 // PARAIDX_ANALOG_OUTPUTS_UPPEREXP_IO
-                case ParaListEntry.LIST_IDX_ANALOG_OUTPUTS_UPPEREXP_IO:
+                case ParaListEntry.PAR_AOScale_P2:
                     entry = Param.AnalogOutputsUpperExpIO.Name;
                     break;
 
                 // PARAIDX_AUTO_STANDBY_INTERVALL
-                case ParaListEntry.LIST_IDX_AUTO_STANDBY_INTERVALL:
+                case ParaListEntry.PAR_AutoStandbyInterval:
                     entry = Param.AutoStandbyInterval.Name;
                     break;
 
                 // PARAIDX_CALIBRATION_INQ
-                case ParaListEntry.LIST_IDX_CALIBRATION_INQ:
+                case ParaListEntry.PAR_Calibration:
                     entry = Param.CalibrationInquiry.Name;
                     break;
 
                 // PARAIDX_CALMATE_MODE
-                case ParaListEntry.LIST_IDX_CALMATE_MODE:
+                case ParaListEntry.PAR_CalMateMode:
                     entry = Param.CalMateMode.Name;
                     break;
 
                 // PARAIDX_CALIBRATION_MESSAGE
-                case ParaListEntry.LIST_IDX_CALIBRATION_MESSAGE:
+                case ParaListEntry.PAR_CALmessages:
                     entry = Param.CalibrationMessages.Name;
                     break;
 
                 // PARAIDX_CATHODE_SELECTION
-                case ParaListEntry.LIST_IDX_CATHODE_SELECTION:
+                case ParaListEntry.PAR_Cathode:
                     entry = Param.CathodeSelection.Name;
                     break;
 
                 // PARAIDX_COMPATIBILITY_MODE
-                case ParaListEntry.LIST_IDX_COMPATIBILITY_MODE:
+                case ParaListEntry.PAR_Compatibility:
                     entry = Param.CompatibilityMode.Name;
                     break;
                 // Device detection
-                case ParaListEntry.LIST_IDX_IO_DEVICES:
+                case ParaListEntry.PAR_DeviceSelection:
                     entry = "IO_Connector_Device";
                     break;
 
                 // PARAIDX_IO_PLC_INPUT_CONFIG01 -  PARAIDX_IO_PLC_INPUT_CONFIG10
-                case ParaListEntry.LIST_IDX_IO_PLC_INPUT_CONFIG01:
-                case ParaListEntry.LIST_IDX_IO_PLC_INPUT_CONFIG02:
-                case ParaListEntry.LIST_IDX_IO_PLC_INPUT_CONFIG03:
-                case ParaListEntry.LIST_IDX_IO_PLC_INPUT_CONFIG04:
-                case ParaListEntry.LIST_IDX_IO_PLC_INPUT_CONFIG05:
-                case ParaListEntry.LIST_IDX_IO_PLC_INPUT_CONFIG06:
-                case ParaListEntry.LIST_IDX_IO_PLC_INPUT_CONFIG07:
-                case ParaListEntry.LIST_IDX_IO_PLC_INPUT_CONFIG08:
-                case ParaListEntry.LIST_IDX_IO_PLC_INPUT_CONFIG09:
-                case ParaListEntry.LIST_IDX_IO_PLC_INPUT_CONFIG10:
+                case ParaListEntry.PAR_DIConfig_I01:
+                case ParaListEntry.PAR_DIConfig_I02:
+                case ParaListEntry.PAR_DIConfig_I03:
+                case ParaListEntry.PAR_DIConfig_I04:
+                case ParaListEntry.PAR_DIConfig_I05:
+                case ParaListEntry.PAR_DIConfig_I06:
+                case ParaListEntry.PAR_DIConfig_I07:
+                case ParaListEntry.PAR_DIConfig_I08:
+                case ParaListEntry.PAR_DIConfig_I09:
+                case ParaListEntry.PAR_DIConfig_I10:
                     if (BaseName)
                         entry = Param.IOPLCInputConfig.Name;
                     else
                     {
                         // The numbers run from 1 and are padded to two digits, so CONFIG01 gives "
                         // 01" and CONFIG10 gives " 10".
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_IO_PLC_INPUT_CONFIG01 + 1;
+                        rindex = Index - (int)ParaListEntry.PAR_DIConfig_I01 + 1;
                         entry = Param.IOPLCInputConfig.Name;
                         sym = String.Format(" {0:D2}", rindex);
                     }
                     break;
 
                 // PARAIDX_IO_PLC_OUTPUT_CONFIG01 - PARAIDX_IO_PLC_OUTPUT_CONFIG16
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG01:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG02:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG03:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG04:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG05:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG06:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG07:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG08:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG09:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG10:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG11:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG12:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG13:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG14:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG15:
-                case ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG16:
+                case ParaListEntry.PAR_DOConfig_O1:
+                case ParaListEntry.PAR_DOConfig_O2:
+                case ParaListEntry.PAR_DOConfig_O3:
+                case ParaListEntry.PAR_DOConfig_O4:
+                case ParaListEntry.PAR_DOConfig_O5:
+                case ParaListEntry.PAR_DOConfig_O6:
+                case ParaListEntry.PAR_DOConfig_O7:
+                case ParaListEntry.PAR_DOConfig_O8:
+                case ParaListEntry.PAR_DOConfig_O9:
+                case ParaListEntry.PAR_DOConfig_O10:
+                case ParaListEntry.PAR_DOConfig_O11:
+                case ParaListEntry.PAR_DOConfig_O12:
+                case ParaListEntry.PAR_DOConfig_O13:
+                case ParaListEntry.PAR_DOConfig_O14:
+                case ParaListEntry.PAR_DOConfig_O15:
+                case ParaListEntry.PAR_DOConfig_O16:
                     // IO1500 use 16 outputs where all other variants use 7
                     // Difference is looked up here - if IO1500, need to access IOPLC16OutputConfig
                     if (IsIO1500)
@@ -698,7 +698,7 @@ namespace LDS3000RC
                         {
                             // With 16 outputs the numbers are padded to two digits, so
                             // OUTPUT_CONFIG16 gives " 16" and OUTPUT_CONFIG01 gives " 01".
-                            rindex = Index - (int)ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG01 + 1;
+                            rindex = Index - (int)ParaListEntry.PAR_DOConfig_O1 + 1;
                             entry = Param.IOPLC16OutputConfig.Name;
                             sym = String.Format(" {0:D2}", rindex);
                         }
@@ -712,139 +712,139 @@ namespace LDS3000RC
                             // The other variants use a single-digit format, so output 7 gives "
                             // 7". "D1" never truncates, so higher entries are still written in
                             // full.
-                            rindex = Index - (int)ParaListEntry.LIST_IDX_IO_PLC_OUTPUT_CONFIG01 + 1;
+                            rindex = Index - (int)ParaListEntry.PAR_DOConfig_O1 + 1;
                             entry = Param.IOPLCOutputConfig.Name;
                             sym = String.Format(" {0:D1}", rindex);
                         }
                     }
                     break;
                 // PARAIDX_ECOBOOST
-                case ParaListEntry.LIST_IDX_EcoBoost:
+                case ParaListEntry.PAR_EcoBoost:
                     entry = "EcoBoost";
                     break;
 
                 // PARAIDX_EMISSION
-                case ParaListEntry.LIST_IDX_EMISSION:
+                case ParaListEntry.PAR_Emission:
                     entry = Param.EmissionOnOff.Name;
                     break;
 
                 // PARAIDX_FIELDBUSPROFIL
-                case ParaListEntry.LIST_IDX_FIELDBUSPROFIL:
+                case ParaListEntry.PAR_FieldbusProfile:
                     entry = Param.FieldBusProfile.Name;
                     break;
 
                 // PARAIDX_FILTER
-                case ParaListEntry.LIST_IDX_FILTER:
+                case ParaListEntry.PAR_Filter:
                     entry = Param.LeakrateFilter.Name;
                     break;
 
                 // PARAIDX_FLOW_CONTROL
-                case ParaListEntry.LIST_IDX_FLOW_CONTROL:
+                case ParaListEntry.PAR_FlowControl:
                     entry = Param.FlowControl.Name;
                     break;
 
                 // PARAIDX_IO_SETPOINT_VALUE
-                case ParaListEntry.LIST_IDX_IO_SETPOINT_VALUE:
+                case ParaListEntry.PAR_IOAudioVolume:
                     entry = Param.SpeakerVolume.Name;
                     break;
                 // PARAIDX_LED_SPEAKER_MODE
-                case ParaListEntry.LIST_IDX_LED_SPEAKER_MODE:
+                case ParaListEntry.PAR_IOAudioAlarmType:
                     entry = Param.AudioAlarmType.Name;
                     break;
                 // PARAIDX_MASS_PROTOCOL
-                case ParaListEntry.LIST_IDX_MASS_PROTOCOL:
+                case ParaListEntry.PAR_IOProtocol:
                     entry = Param.ProtocolIO.Name;
                     break;
 
                 // PARAIDX_MACHINE_FACTOR_STANDBY
-                case ParaListEntry.LIST_IDX_MACHINE_FACTOR_STANDBY:
+                case ParaListEntry.PAR_LRCorrection:
                     entry = Param.MachineFactorStandby.Name;
                     break;
 
                 // PARAIDX_MAINTENANCE
-                case ParaListEntry.LIST_IDX_MAINTENANCE:
+                case ParaListEntry.PAR_MaintenanceOnOff:
                     entry = Param.MaintenanceOnOff.Name;
                     break;
 
                 // PARAIDX_MASS
-                case ParaListEntry.LIST_IDX_MASS:
+                case ParaListEntry.PAR_Masse:
                     entry = Param.Mass.Name;
                     break;
 
                 // PARAIDX_MEAS_TIME
-                case ParaListEntry.LIST_IDX_MEAS_TIME:
+                case ParaListEntry.PAR_MeasurementTime:
                     entry = Param.MeasurementTime.Name;
                     break;
 
                 // PARAIDX_ZEROTIMEAQ
-                case ParaListEntry.LIST_IDX_ZEROTIMEAQ:
+                case ParaListEntry.PAR_ZeroTimeAQ:
                     entry = Param.ZeroTimeAQ.Name;
                     break;
 
                 // PARAIDX_RANGEDOWNDELAY
-                case ParaListEntry.LIST_IDX_RANGEDOWNDELAY:
+                case ParaListEntry.PAR_RangeDownDelay500GOhm:
                     entry = Param.RangeDownDelay500GOhm.Name;
                     break;
 
                 // PARAIDX_SEARCH_MODE
-                case ParaListEntry.LIST_IDX_SEARCH_MODE:
+                case ParaListEntry.PAR_SearchMode:
                     entry = Param.SearchMode.Name;
                     break;
 
                 // PARAIDX_SNIFFER_ZERO_KEY_ENABLE
-                case ParaListEntry.LIST_IDX_SNIFFER_ZERO_KEY_ENABLE:
+                case ParaListEntry.PAR_SnifferKey:
                     entry = Param.SnifferZeroKeyEnable.Name;
                     break;
 
                 // PARAIDX_SNIFFER_FLOW_KEY_ENABLE
-                case ParaListEntry.LIST_IDX_SNIFFER_FLOW_KEY_ENABLE:
+                case ParaListEntry.PAR_SnifferKeyFlow:
                     entry = Param.SnifferFlowKeyEnable.Name;
                     break;
 
 
                 // PARAIDX_SNIFFER_LED_ALARM_CONFIG
-                case ParaListEntry.LIST_IDX_SNIFFER_LED_ALARM_CONFIG:
+                case ParaListEntry.PAR_SnifferLEDAlarmConfig:
                     entry = Param.SnifferLEDAlarmConfig.Name;
                     break;
 
 
                 // PARAIDX_SNIFFER_LED_BRIGHTNESS
-                case ParaListEntry.LIST_IDX_SNIFFER_LED_BRIGHTNESS:
+                case ParaListEntry.PAR_SnifferLEDBrightness:
                     entry = Param.SnifferLEDBrightness.Name;
                     break;
 
                 // PARAIDX_SNIFFER_BEEP
-                case ParaListEntry.LIST_IDX_SNIFFER_BEEP:
+                case ParaListEntry.PAR_SnifferBeep:
                     entry = Param.SnifferBeep.Name;
                     break;
 
                 // PARAIDX_SNIFFER_DETECTION
-                case ParaListEntry.LIST_IDX_SNIFFER_DETECTION:
+                case ParaListEntry.PAR_SnifferDetection:
                     entry = Param.SnifferDetection.Name;
                     break;
 
                 // PARAIDX_STARTSTOP
-                case ParaListEntry.LIST_IDX_STARTSTOP:
+                case ParaListEntry.PAR_StartStop:
                     entry = "StartStop";
                     break;
 
                 // PARAIDX_TMP_CONTROL
-                case ParaListEntry.LIST_IDX_TMP_CONTROL:
+                case ParaListEntry.PAR_TMP_P1:
                     entry = Param.TMPOnOff.Name;
                     break;
 
                 // PARAIDX_TMP_SETFREQUENCY
-                case ParaListEntry.LIST_IDX_TMP_SETFREQUENCY:
+                case ParaListEntry.PAR_TMP_P2:
                     entry = Param.TMPSetFrequency.Name;
                     break;
 
                 // PARAIDX_TMP_FANOUTPUT
-                case ParaListEntry.LIST_IDX_TMP_FANOUTPUT:
+                case ParaListEntry.PAR_TMP_P3:
                     entry = Param.TMPFanOutput.Name;
                     break;
 
                 // PARAIDX_UNIT_VAC
-                case ParaListEntry.LIST_IDX_LEAK_UNIT_IF_VAC:
+                case ParaListEntry.PAR_UnitsInterface_P1:
                     // The interface units take the Interface suffix so they can be told apart from
                     // the Display unit entries above that have similar names.
                     entry = Param.LeakUnitVac.Name;
@@ -852,71 +852,71 @@ namespace LDS3000RC
                     break;
 
                 // PARAIDX_UNIT_SNIF
-                case ParaListEntry.LIST_IDX_LEAK_UNIT_IF_SNIF:
+                case ParaListEntry.PAR_UnitsInterface_P2:
                     entry = Param.LeakUnitSnif.Name;
                     sym = " (" + StringRes.Get("Interface") + ")";
                     break;
 
                 // PARAIDX_PRESSURE
-                case ParaListEntry.LIST_IDX_PRESSURE:
+                case ParaListEntry.PAR_UnitsInterface_P3:
                     entry = Param.PressureUnit.Name;
                     sym = " (" + StringRes.Get("Interface") + ")";
                     break;
 
                 // PARAIDX_OPERATION
-                case ParaListEntry.LIST_IDX_OPERATION:
+                case ParaListEntry.PAR_VAC_SNIFF:
                     entry = Param.OperationMode.Name;
                     break;
 
                 // PARAIDX_INTERNALLEAK
-                case ParaListEntry.LIST_IDX_INTERNALLEAK:
+                case ParaListEntry.PAR_Valves_P1:
                     entry = Param.InternalTestleakOpCl.Name;
                     break;
 
                 // PARAIDX_GASBALLAST
-                case ParaListEntry.LIST_IDX_GASBALLAST:
+                case ParaListEntry.PAR_Valves_P2:
                     entry = Param.GasballastMode.Name;
                     break;
 
                 // PARAIDX_WARNINGS_SHOWN_AS_ERRORS
-                case ParaListEntry.LIST_IDX_WARNINGS_SHOWN_AS_ERRORS:
-                case ParaListEntry.LIST_IDX_WARNINGS_SHOWN_AS_ERRORS2:
-                case ParaListEntry.LIST_IDX_WARNINGS_SHOWN_AS_ERRORS3:
-                case ParaListEntry.LIST_IDX_WARNINGS_SHOWN_AS_ERRORS4:
-                case ParaListEntry.LIST_IDX_WARNINGS_SHOWN_AS_ERRORS5:
-                case ParaListEntry.LIST_IDX_WARNINGS_SHOWN_AS_ERRORS6:
-                case ParaListEntry.LIST_IDX_WARNINGS_SHOWN_AS_ERRORS7:
-                case ParaListEntry.LIST_IDX_WARNINGS_SHOWN_AS_ERRORS8:
+                case ParaListEntry.PAR_WarningsShownAsErrors_1:
+                case ParaListEntry.PAR_WarningsShownAsErrors_2:
+                case ParaListEntry.PAR_WarningsShownAsErrors_3:
+                case ParaListEntry.PAR_WarningsShownAsErrors_4:
+                case ParaListEntry.PAR_WarningsShownAsErrors_5:
+                case ParaListEntry.PAR_WarningsShownAsErrors_6:
+                case ParaListEntry.PAR_WarningsShownAsErrors_7:
+                case ParaListEntry.PAR_WarningsShownAsErrors_8:
                     if (BaseName)
                         entry = Param.WarningsShownAsErrors.Name;
                     else
                     {
                         // The number is 1-based over the eight adjacent members, so ERRORS gives "
                         // 1" and ERRORS8 gives " 8".
-                        rindex = Index - (int)ParaListEntry.LIST_IDX_WARNINGS_SHOWN_AS_ERRORS + 1;
+                        rindex = Index - (int)ParaListEntry.PAR_WarningsShownAsErrors_1 + 1;
                         entry = Param.WarningsShownAsErrors.Name;
                         sym = string.Format(" {0:D1}", rindex);
                     }
                     break;
 
                 // PARAIDX_ZERO
-                case ParaListEntry.LIST_IDX_ZERO:
+                case ParaListEntry.PAR_Zero:
                     entry = Param.ZeroOnOff.Name;
                     break;
 
                 // PARAIDX_ZERO_WITH_START
-                case ParaListEntry.LIST_IDX_ZERO_WITH_START:
+                case ParaListEntry.PAR_ZeroSettings_P1:
                     entry = Param.ZeroWithStart.Name;
                     break;
 
                 // PARAIDX_ZERO_MODE
-                case ParaListEntry.LIST_IDX_ZERO_MODE:
+                case ParaListEntry.PAR_ZeroSettings_P2:
                     entry = Param.ZeroMode.Name;
                     break;
 
 
                 // PARAIDX_ZERO_TIME
-                case ParaListEntry.LIST_IDX_ZERO_TIME:
+                case ParaListEntry.PAR_ZeroTime:
                     entry = Param.ZeroTime.Name;
                     break;
 

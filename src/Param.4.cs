@@ -24,238 +24,237 @@ namespace LDS3000RC
             {
                 // The trigger entry and the three evaluation offset entries are all served by one
                 // read of TriggerMBARLS. Reading any one of them refreshes the whole group.
-                case ParaListEntry.TriggerMBARLS:
-                case ParaListEntry.EvalOffsetVAC:
-                case ParaListEntry.EvalOffsetSNIF:
-                case ParaListEntry.EvalOffsetStandby:
+                case ParaListEntry.PAR_Trigger1:
+                case ParaListEntry.PAR_Trigger2:
+                case ParaListEntry.PAR_Trigger3:
+                case ParaListEntry.PAR_Trigger4:
                     FormMain.WriteCommand2QueueIfConsistent(TriggerMBARLS,
                         FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
                 // The prompt calibration date entry has no setting of its own here and reads the
                 // same DateTime setting as the date and time entry.
-                case ParaListEntry.PromptCalDate:
-                case ParaListEntry.DateTime:
+                case ParaListEntry.PAR_Date:
+                case ParaListEntry.PAR_Time:
                     FormMain.WriteCommand2QueueIfConsistent(DateTime, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.TLintern:
+                case ParaListEntry.PAR_TLintern:
                     FormMain.WriteCommand2QueueIfConsistent(TLintern, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.TLexternVACnoMass:
+                case ParaListEntry.PAR_TLexternVAC:
                     FormMain.WriteCommand2QueueIfConsistent(TLexternVACnoMass, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
                 // The three numbered VAC entries share the single TLexternVAC read, while the
                 // entry without a mass number above uses its own setting.
-                case ParaListEntry.TLexternVAC1:
-                case ParaListEntry.TLexternVAC2:
-                case ParaListEntry.TLexternVAC3:
+                case ParaListEntry.PAR_TLexternVAC_M2:
+                case ParaListEntry.PAR_TLexternVAC_M3:
+                case ParaListEntry.PAR_TLexternVAC_M4:
                     FormMain.WriteCommand2QueueIfConsistent(TLexternVAC, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.TLexternSNIFnoMass:
+                case ParaListEntry.PAR_TLexternSNIFF:
                     FormMain.WriteCommand2QueueIfConsistent(TLexternSNIFnoMass, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
                 // Same pattern as VAC: the three numbered SNIF entries share one read, and the
                 // entry without a mass number is read separately.
-                case ParaListEntry.TLexternSNIF1:
-                case ParaListEntry.TLexternSNIF2:
-                case ParaListEntry.TLexternSNIF3:
+                case ParaListEntry.PAR_TLexternSNIFF_M2:
+                case ParaListEntry.PAR_TLexternSNIFF_M3:
+                case ParaListEntry.PAR_TLexternSNIFF_M4:
                     FormMain.WriteCommand2QueueIfConsistent(TLexternSNIF, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
                 // The three numbered entries of each calibration factor group (VAC, SNIF, XL)
                 // share one read for that group.
-                case ParaListEntry.CalibrationFactorVAC1:
-                case ParaListEntry.CalibrationFactorVAC2:
-                case ParaListEntry.CalibrationFactorVAC3:
+                case ParaListEntry.PAR_CalFactorVAC_M2:
+                case ParaListEntry.PAR_CalFactorVAC_M3:
+                case ParaListEntry.PAR_CalFactorVAC_M4:
                     FormMain.WriteCommand2QueueIfConsistent(CalibrationFactorVAC, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.CalibrationFactorSNIF1:
-                case ParaListEntry.CalibrationFactorSNIF2:
-                case ParaListEntry.CalibrationFactorSNIF3:
+                case ParaListEntry.PAR_CalFactorSNIFF_M2:
+                case ParaListEntry.PAR_CalFactorSNIFF_M3:
+                case ParaListEntry.PAR_CalFactorSNIFF_M4:
                     FormMain.WriteCommand2QueueIfConsistent(CalibrationFactorSNIF, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.CalibrationFactorXL1:
-                case ParaListEntry.CalibrationFactorXL2:
-                case ParaListEntry.CalibrationFactorXL3:
+                case ParaListEntry.PAR_CalFactorXL_M2:
+                case ParaListEntry.PAR_CalFactorXL_M3:
+                case ParaListEntry.PAR_CalFactorXL_M4:
                     FormMain.WriteCommand2QueueIfConsistent(CalibrationFactorXL, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.ChamberVolume:
+                case ParaListEntry.PAR_ChamberVolume:
                     FormMain.WriteCommand2QueueIfConsistent(ChamberVolume, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AccumulationStatus:
+                case ParaListEntry.PAR_AccumulationStatus:
                     FormMain.WriteCommand2QueueIfConsistent(AccumulationStatus, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
                 // The machine factor entries follow the same rule as the calibration factors, with
                 // one read per VAC or SNIF group of three.
-                case ParaListEntry.MachineFactorVAC1:
-                case ParaListEntry.MachineFactorVAC2:
-                case ParaListEntry.MachineFactorVAC3:
+                case ParaListEntry.PAR_MachineFactor_M2:
+                case ParaListEntry.PAR_MachineFactor_M3:
+                case ParaListEntry.PAR_MachineFactor_M4:
                     FormMain.WriteCommand2QueueIfConsistent(MachineFactorVAC, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.MachineFactorSNIF1:
-                case ParaListEntry.MachineFactorSNIF2:
-                case ParaListEntry.MachineFactorSNIF3:
+                case ParaListEntry.PAR_SniffFactor_M2:
+                case ParaListEntry.PAR_SniffFactor_M3:
+                case ParaListEntry.PAR_SniffFactor_M4:
                     FormMain.WriteCommand2QueueIfConsistent(MachineFactorSNIF, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.EmissionSetCurrent:
+                case ParaListEntry.PAR_EmissionCur:
                     FormMain.WriteCommand2QueueIfConsistent(EmissionSetCurrent, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.LeakrateThresholdFilter:
+                case ParaListEntry.PAR_FilterSettings:
                     FormMain.WriteCommand2QueueIfConsistent(LeakrateThresholdFilter, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
                 // The base entry and its _sel1 and _sel2 variants all read the same setting. The
                 // same holds for the two gas factor groups that follow.
-                case ParaListEntry.GasPercentage:
-                case ParaListEntry.GasPercentage_sel1:
-                case ParaListEntry.GasPercentage_sel2:
+                case ParaListEntry.PAR_GasPercentage_M2:
+                case ParaListEntry.PAR_GasPercentage_M3:
+                case ParaListEntry.PAR_GasPercentage_M4:
                     FormMain.WriteCommand2QueueIfConsistent(GasPercentage, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.EquivalenceGasFactorSNIF:
-                case ParaListEntry.EquivalenceGasFactorSNIF_sel1:
-                case ParaListEntry.EquivalenceGasFactorSNIF_sel2:
+                case ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2:
+                case ParaListEntry.PAR_EquivalenceGasFactorSNIF_M3:
+                case ParaListEntry.PAR_EquivalenceGasFactorSNIF_M4:
                     FormMain.WriteCommand2QueueIfConsistent(EquivalenceGasFactorSNIF, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.MolarMassEquivalenceGas:
-                case ParaListEntry.MolarMassEquivalenceGas_sel1:
-                case ParaListEntry.MolarMassEquivalenceGas_sel2:
+                case ParaListEntry.PAR_MolarMassEquivalenceGas_M2:
+                case ParaListEntry.PAR_MolarMassEquivalenceGas_M3:
+                case ParaListEntry.PAR_MolarMassEquivalenceGas_M4:
                     FormMain.WriteCommand2QueueIfConsistent(MolarMassEquivalenceGas, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.Value500GOhm:
+                case ParaListEntry.PAR_ResistorValue:
                     FormMain.WriteCommand2QueueIfConsistent(Value500GOhm, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.IZero3TimeConstant:
+                case ParaListEntry.PAR_IZero3TimeConstant:
                     FormMain.WriteCommand2QueueIfConsistent(IZero3TimeConstant, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.MinPressureSniffer:
+                case ParaListEntry.PAR_MinPressureSniff:
                     FormMain.WriteCommand2QueueIfConsistent(MinPressureSniffer, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.MaxPressureSniffer:
+                case ParaListEntry.PAR_MaxPressureSniff:
                     FormMain.WriteCommand2QueueIfConsistent(MaxPressureSniffer, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.MinPressureXLSniffer:
+                case ParaListEntry.PAR_MinPressureXLSniff:
                     FormMain.WriteCommand2QueueIfConsistent(MinPressureXLSniffer, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.MaxPressureXLSniffer:
+                case ParaListEntry.PAR_MaxPressureXLSniff:
                     FormMain.WriteCommand2QueueIfConsistent(MaxPressureXLSniffer, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.MinPressureAQMode:
+                case ParaListEntry.PAR_MinPressureAQMode:
                     FormMain.WriteCommand2QueueIfConsistent(MinPressureAQMode, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.MaxPressureAQMode:
+                case ParaListEntry.PAR_MaxPressureAQMode:
                     FormMain.WriteCommand2QueueIfConsistent(MaxPressureAQMode, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.BusModulAddress:
+                case ParaListEntry.PAR_BusAddress:
                     FormMain.WriteCommand2QueueIfConsistent(BusModulAddress, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
                 // The minimum and maximum entries of each leak rate limit pair are both refreshed
                 // by one read of the pair's setting.
-                case ParaListEntry.LeakrateLimitsVAC_Min:
-                case ParaListEntry.LeakrateLimitsVAC_Max:
+                case ParaListEntry.PAR_LRLimitVAC_LOWER:
+                case ParaListEntry.PAR_LRLimitVAC_UPPER:
                     FormMain.WriteCommand2QueueIfConsistent(LeakrateLimitsVAC, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.LeakrateLimitsSNIF_Min:
-                case ParaListEntry.LeakrateLimitsSNIF_Max:
+                case ParaListEntry.PAR_LRLimitSNIF_LOWER:
+                case ParaListEntry.PAR_LRLimitSNIF_UPPER:
                     FormMain.WriteCommand2QueueIfConsistent(LeakrateLimitsSNIF, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AmplifierControlLocation:
+                case ParaListEntry.PAR_AmplifierRange_P1:
                     FormMain.WriteCommand2QueueIfConsistent(AmplifierControlLocation, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AmplifierRange:
+                case ParaListEntry.PAR_AmplifierRange_P2:
                     FormMain.WriteCommand2QueueIfConsistent(AmplifierRange, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AmplifierAlternatingMonitoring:
+                case ParaListEntry.PAR_AmplifierAlternatingMonitoring:
                     FormMain.WriteCommand2QueueIfConsistent(AmplifierAlternatingMonitoring, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AmplifierTestAtCal:
+                case ParaListEntry.PAR_AmplifierTestAtCal:
                     FormMain.WriteCommand2QueueIfConsistent(AmplifierTestAtCal, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AnodeVoltageM2:
+                case ParaListEntry.PAR_AnodeVolt_P1:
                     FormMain.WriteCommand2QueueIfConsistent(AnodeVoltageM2, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AnodeVoltageM3:
+                case ParaListEntry.PAR_AnodeVolt_P2:
                     FormMain.WriteCommand2QueueIfConsistent(AnodeVoltageM3, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AnodeVoltageM4:
+                case ParaListEntry.PAR_AnodeVolt_P3:
                     FormMain.WriteCommand2QueueIfConsistent(AnodeVoltageM4, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AnodeVoltageMassA:
+                case ParaListEntry.PAR_AnodeVolt_MassA:
                     FormMain.WriteCommand2QueueIfConsistent(AnodeVoltageMassA, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AnodeVoltageMassB:
+                case ParaListEntry.PAR_AnodeVolt_MassB:
                     FormMain.WriteCommand2QueueIfConsistent(AnodeVoltageMassB, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AnodeVoltageMassC:
+                case ParaListEntry.PAR_AnodeVolt_MassC:
                     FormMain.WriteCommand2QueueIfConsistent(AnodeVoltageMassC, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
                 // The definition entry reads the same AnalogOutputsConfigIO setting as the config
                 // entry.
-                case ParaListEntry.AnalogOutputsConfigIO:
-                case ParaListEntry.AnalogOutputsDefinition:
+                case ParaListEntry.PAR_AOConfig_P1:
+                case ParaListEntry.PAR_AOConfig_P2:
                     FormMain.WriteCommand2QueueIfConsistent(AnalogOutputsConfigIO, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AnalogOutputsScaleIO:
+                case ParaListEntry.PAR_AOScale_P1:
                     FormMain.WriteCommand2QueueIfConsistent(AnalogOutputsScaleIO, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AnalogOutputsUpperExpIO:
+                case ParaListEntry.PAR_AOScale_P2:
                     FormMain.WriteCommand2QueueIfConsistent(AnalogOutputsUpperExpIO, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AutoStandbyInterval:
+                case ParaListEntry.PAR_AutoStandbyInterval:
                     FormMain.WriteCommand2QueueIfConsistent(AutoStandbyInterval, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.CalibrationInquiry:
+                case ParaListEntry.PAR_Calibration:
                     FormMain.WriteCommand2QueueIfConsistent(CalibrationInquiry, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.CalMateMode:
+                case ParaListEntry.PAR_CalMateMode:
                     FormMain.WriteCommand2QueueIfConsistent(CalMateMode, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.CalibrationMessages:
+                case ParaListEntry.PAR_CALmessages:
                     FormMain.WriteCommand2QueueIfConsistent(CalibrationMessages, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.CathodeSelection:
+                case ParaListEntry.PAR_Cathode:
                     FormMain.WriteCommand2QueueIfConsistent(CathodeSelection, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.CompatibilityMode:
+                case ParaListEntry.PAR_Compatibility:
                     FormMain.WriteCommand2QueueIfConsistent(CompatibilityMode, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
                 // This entry is the only one that queues two reads. The protocol switch is queued
                 // before the used interface, so both values are requested each time this entry is
                 // selected, in that order.
-                case ParaListEntry.InterfaceProtocol:
+                case ParaListEntry.PAR_DeviceSelection:
                     FormMain.WriteCommand2QueueIfConsistent(SwitchInterfaceProtocol, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     FormMain.WriteCommand2QueueIfConsistent(UsedInterface, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
                 // The base input config entry and its numbered entries 01 to 09 all share one
                 // input configuration read.
-                case ParaListEntry.IOPLCInputConfig:
-                case ParaListEntry.IOPLCInputConfig01:
-                case ParaListEntry.IOPLCInputConfig02:
-                case ParaListEntry.IOPLCInputConfig03:
-                case ParaListEntry.IOPLCInputConfig04:
-                case ParaListEntry.IOPLCInputConfig05:
-                case ParaListEntry.IOPLCInputConfig06:
-                case ParaListEntry.IOPLCInputConfig07:
-                case ParaListEntry.IOPLCInputConfig08:
-                case ParaListEntry.IOPLCInputConfig09:
+                case ParaListEntry.PAR_DIConfig_I01:
+                case ParaListEntry.PAR_DIConfig_I02:
+                case ParaListEntry.PAR_DIConfig_I03:
+                case ParaListEntry.PAR_DIConfig_I04:
+                case ParaListEntry.PAR_DIConfig_I05:
+                case ParaListEntry.PAR_DIConfig_I06:
+                case ParaListEntry.PAR_DIConfig_I07:
+                case ParaListEntry.PAR_DIConfig_I08:
+                case ParaListEntry.PAR_DIConfig_I09:
+                case ParaListEntry.PAR_DIConfig_I10:
                     FormMain.WriteCommand2QueueIfConsistent(IOPLCInputConfig, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
                 // The base output config entry and its numbered entries 01 to 16 share one read.
                 // Which setting is read depends on IsIO1500 at the moment of the call, not when
                 // the list was built.
-                case ParaListEntry.IOPLCOutputConfig:
-                case ParaListEntry.IOPLCOutputConfig01:
-                case ParaListEntry.IOPLCOutputConfig02:
-                case ParaListEntry.IOPLCOutputConfig03:
-                case ParaListEntry.IOPLCOutputConfig04:
-                case ParaListEntry.IOPLCOutputConfig05:
-                case ParaListEntry.IOPLCOutputConfig06:
-                case ParaListEntry.IOPLCOutputConfig07:
-                case ParaListEntry.IOPLCOutputConfig08:
-                case ParaListEntry.IOPLCOutputConfig09:
-                case ParaListEntry.IOPLCOutputConfig10:
-                case ParaListEntry.IOPLCOutputConfig11:
-                case ParaListEntry.IOPLCOutputConfig12:
-                case ParaListEntry.IOPLCOutputConfig13:
-                case ParaListEntry.IOPLCOutputConfig14:
-                case ParaListEntry.IOPLCOutputConfig15:
-                case ParaListEntry.IOPLCOutputConfig16:
+                case ParaListEntry.PAR_DOConfig_O1:
+                case ParaListEntry.PAR_DOConfig_O2:
+                case ParaListEntry.PAR_DOConfig_O3:
+                case ParaListEntry.PAR_DOConfig_O4:
+                case ParaListEntry.PAR_DOConfig_O5:
+                case ParaListEntry.PAR_DOConfig_O6:
+                case ParaListEntry.PAR_DOConfig_O7:
+                case ParaListEntry.PAR_DOConfig_O8:
+                case ParaListEntry.PAR_DOConfig_O9:
+                case ParaListEntry.PAR_DOConfig_O10:
+                case ParaListEntry.PAR_DOConfig_O11:
+                case ParaListEntry.PAR_DOConfig_O12:
+                case ParaListEntry.PAR_DOConfig_O13:
+                case ParaListEntry.PAR_DOConfig_O14:
+                case ParaListEntry.PAR_DOConfig_O15:
+                case ParaListEntry.PAR_DOConfig_O16:
                     // With IsIO1500 set, the 16-output configuration setting is read. Otherwise
                     // the standard output configuration setting is read. Only one of the two is
                     // ever queued per call.
@@ -268,115 +267,115 @@ namespace LDS3000RC
                         FormMain.WriteCommand2QueueIfConsistent(IOPLCOutputConfig, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     }
                     break;
-                case ParaListEntry.ZeroMode:
+                case ParaListEntry.PAR_EcoBoost:
                     FormMain.WriteCommand2QueueIfConsistent(ZeroMode, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.EmissionOnOff:
+                case ParaListEntry.PAR_Emission:
                     FormMain.WriteCommand2QueueIfConsistent(EmissionOnOff, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.FieldBusProfile:
+                case ParaListEntry.PAR_FieldbusProfile:
                     FormMain.WriteCommand2QueueIfConsistent(FieldBusProfile, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.LeakrateFilter:
+                case ParaListEntry.PAR_Filter:
                     FormMain.WriteCommand2QueueIfConsistent(LeakrateFilter, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.FlowControl:
+                case ParaListEntry.PAR_FlowControl:
                     FormMain.WriteCommand2QueueIfConsistent(FlowControl, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.SpeakerVolume:
+                case ParaListEntry.PAR_IOAudioVolume:
                     FormMain.WriteCommand2QueueIfConsistent(SpeakerVolume, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.AudioAlarmType:
+                case ParaListEntry.PAR_IOAudioAlarmType:
                     FormMain.WriteCommand2QueueIfConsistent(AudioAlarmType, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.ProtocolIO:
+                case ParaListEntry.PAR_IOProtocol:
                     FormMain.WriteCommand2QueueIfConsistent(ProtocolIO, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.MachineFactorStandby:
+                case ParaListEntry.PAR_LRCorrection:
                     FormMain.WriteCommand2QueueIfConsistent(MachineFactorStandby, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.MaintenanceOnOff:
+                case ParaListEntry.PAR_MaintenanceOnOff:
                     FormMain.WriteCommand2QueueIfConsistent(MaintenanceOnOff, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.Mass:
+                case ParaListEntry.PAR_Masse:
                     FormMain.WriteCommand2QueueIfConsistent(Mass, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.MeasurementTime:
+                case ParaListEntry.PAR_MeasurementTime:
                     FormMain.WriteCommand2QueueIfConsistent(MeasurementTime, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.ZeroTimeAQ:
+                case ParaListEntry.PAR_ZeroTimeAQ:
                     FormMain.WriteCommand2QueueIfConsistent(ZeroTimeAQ, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.RangeDownDelay500GOhm:
+                case ParaListEntry.PAR_RangeDownDelay500GOhm:
                     FormMain.WriteCommand2QueueIfConsistent(RangeDownDelay500GOhm, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.SearchMode:
+                case ParaListEntry.PAR_SearchMode:
                     FormMain.WriteCommand2QueueIfConsistent(SearchMode, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.SnifferZeroKeyEnable:
+                case ParaListEntry.PAR_SnifferKey:
                     FormMain.WriteCommand2QueueIfConsistent(SnifferZeroKeyEnable, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.SnifferFlowKeyEnable:
+                case ParaListEntry.PAR_SnifferKeyFlow:
                     FormMain.WriteCommand2QueueIfConsistent(SnifferFlowKeyEnable, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.SnifferLEDAlarmConfig:
+                case ParaListEntry.PAR_SnifferLEDAlarmConfig:
                     FormMain.WriteCommand2QueueIfConsistent(SnifferLEDAlarmConfig, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.SnifferLEDBrightness:
+                case ParaListEntry.PAR_SnifferLEDBrightness:
                     FormMain.WriteCommand2QueueIfConsistent(SnifferLEDBrightness, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.SnifferBeep:
+                case ParaListEntry.PAR_SnifferBeep:
                     FormMain.WriteCommand2QueueIfConsistent(SnifferBeep, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.SnifferDetection:
+                case ParaListEntry.PAR_SnifferDetection:
                     FormMain.WriteCommand2QueueIfConsistent(SnifferDetection, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.TMPOnOff:
+                case ParaListEntry.PAR_TMP_P1:
                     FormMain.WriteCommand2QueueIfConsistent(TMPOnOff, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.TMPSetFrequency:
+                case ParaListEntry.PAR_TMP_P2:
                     FormMain.WriteCommand2QueueIfConsistent(TMPSetFrequency, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.TMPFanOutput:
+                case ParaListEntry.PAR_TMP_P3:
                     FormMain.WriteCommand2QueueIfConsistent(TMPFanOutput, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.LeakUnitVac:
+                case ParaListEntry.PAR_UnitsInterface_P1:
                     FormMain.WriteCommand2QueueIfConsistent(LeakUnitVac, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.LeakUnitSnif:
+                case ParaListEntry.PAR_UnitsInterface_P2:
                     FormMain.WriteCommand2QueueIfConsistent(LeakUnitSnif, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.PressureUnit:
+                case ParaListEntry.PAR_UnitsInterface_P3:
                     FormMain.WriteCommand2QueueIfConsistent(PressureUnit, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.OperationMode:
+                case ParaListEntry.PAR_VAC_SNIFF:
                     FormMain.WriteCommand2QueueIfConsistent(OperationMode, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.InternalTestleakOpCl:
+                case ParaListEntry.PAR_Valves_P1:
                     FormMain.WriteCommand2QueueIfConsistent(InternalTestleakOpCl, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.GasballastMode:
+                case ParaListEntry.PAR_Valves_P2:
                     FormMain.WriteCommand2QueueIfConsistent(GasballastMode, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
                 // The base entry and its numbered entries 1 to 7 share one read of
                 // WarningsShownAsErrors.
-                case ParaListEntry.WarningsShownAsErrors:
-                case ParaListEntry.WarningsShownAsErrors_1:
-                case ParaListEntry.WarningsShownAsErrors_2:
-                case ParaListEntry.WarningsShownAsErrors_3:
-                case ParaListEntry.WarningsShownAsErrors_4:
-                case ParaListEntry.WarningsShownAsErrors_5:
-                case ParaListEntry.WarningsShownAsErrors_6:
-                case ParaListEntry.WarningsShownAsErrors_7:
+                case ParaListEntry.PAR_WarningsShownAsErrors_1:
+                case ParaListEntry.PAR_WarningsShownAsErrors_2:
+                case ParaListEntry.PAR_WarningsShownAsErrors_3:
+                case ParaListEntry.PAR_WarningsShownAsErrors_4:
+                case ParaListEntry.PAR_WarningsShownAsErrors_5:
+                case ParaListEntry.PAR_WarningsShownAsErrors_6:
+                case ParaListEntry.PAR_WarningsShownAsErrors_7:
+                case ParaListEntry.PAR_WarningsShownAsErrors_8:
                     FormMain.WriteCommand2QueueIfConsistent(WarningsShownAsErrors, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.ZeroTime:
+                case ParaListEntry.PAR_ZeroTime:
                     FormMain.WriteCommand2QueueIfConsistent(ZeroTime, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.ZeroWithStart:
+                case ParaListEntry.PAR_ZeroSettings_P1:
                     FormMain.WriteCommand2QueueIfConsistent(ZeroWithStart, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
-                case ParaListEntry.ResetSecretCode:
+                case ParaListEntry.PAR_ZeroSettings_P2:
                     FormMain.WriteCommand2QueueIfConsistent(ZeroMode, FormMain.CmdCodes.READ_VALUE, FormMain.CmdModes.NORMAL);
                     break;
             }

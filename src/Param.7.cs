@@ -16,46 +16,46 @@ namespace LDS3000RC
             // MIDDLE or LEFT index, falls to the default and yields -1.
             switch (Index)
             {
-                case Settings.TRIGGER_MBAR_L_S_IND:
+                case (int)ParaListEntry.PAR_Trigger1:
                     // Four entries: the head at TRIGGER_MBAR_L_S_IND and the three indices after
                     // it, which GetParaAccess handles as cases 1, 2 and 3 when the head index is
                     // 0.
                     return 4;
 
-                case Settings.TLEXTERN_VAC_RIGHT_IND:
-                case Settings.TLEXTERN_SNIF_RIGHT_IND:
-                case Settings.CALIBRATION_FACTOR_VAC_RIGHT_IND:
-                case Settings.CALIBRATION_FACTOR_SNIF_IND:
-                case Settings.CALIBRATION_FACTOR_XL_IND:
-                case Settings.MACHINE_FACTOR_VAC_RIGHT_IND:
-                case Settings.MACHINE_FACTOR_SNIF_IND:
-                case Settings.GAS_PERCENTAGE_IND:
-                case Settings.EQUIVALENCE_GAS_FACTOR_SNIF_IND:
-                case Settings.MOLAR_MASS_EQUIVALENCE_GAS_IND:
+                case (int)ParaListEntry.PAR_TLexternVAC_M2:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M2:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M2:
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M2:
+                case (int)ParaListEntry.PAR_CalFactorXL_M2:
+                case (int)ParaListEntry.PAR_MachineFactor_M2:
+                case (int)ParaListEntry.PAR_SniffFactor_M2:
+                case (int)ParaListEntry.PAR_GasPercentage_M2:
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2:
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M2:
                     // Three entries per setting: the RIGHT or head index plus its MIDDLE and LEFT
                     // companions, which GetParaAccess handles right after the head.
                     return 3;
 
-                case Settings.LEAK_RATE_LIMITS_VAC_RIGHT_IND:
-                case Settings.LEAK_RATE_LIMITS_SNIF_IND:
-                case Settings.ANALOG_OUTPUTS_CONFIG_IO_IND:
+                case (int)ParaListEntry.PAR_LRLimitVAC_LOWER:
+                case (int)ParaListEntry.PAR_LRLimitSNIF_LOWER:
+                case (int)ParaListEntry.PAR_AOConfig_P1:
                     // Two entries: the head plus one companion, for example
                     // ANALOG_OUTPUTS_CONFIG_IO_IND together with
                     // ANALOG_OUTPUTS_CONFIG_IO_RIGHT_IND.
                     return 2;
 
-                case Settings.EQUIVALENCE_GAS_INDEX_LEFT_IND:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Name:
                     // Twenty-eight entries: the LEFT head plus the 27 indices that GetParaAccess
                     // lists as cases 87 to 113. This only matches if the head sits directly before
                     // 87, and both places must change together.
                     return 28;
 
-                case Settings.PLC_OUTPUT_CONFIG_IND:
+                case (int)ParaListEntry.PAR_DIConfig_I01:
                     // Ten entries: PLC_OUTPUT_CONFIG_IND plus the nine PLC_OUTPUT_CONFIG_*_SAW_IND
                     // companions.
                     return 10;
 
-                case Settings.PLC_OUTPUT_CONFIG_IO_IND:
+                case (int)ParaListEntry.PAR_DOConfig_O1:
                     // The length depends on the variant. With IsIO1500 the list grows from 8 to
                     // 16, and the extra entries match the cases 153 to 160 that GetParaAccess
                     // hides when IsIO1500 is false.
@@ -68,7 +68,7 @@ namespace LDS3000RC
                         return 8;
                     }
 
-                case Settings.WARNINGS_SHOWN_AS_ERRORS_IND:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_1:
                     // Eight entries for the warnings-as-errors group, which GetParaAccess spreads
                     // over the head and its IO and LEFT companion indices.
                     return 8;
@@ -95,7 +95,7 @@ namespace LDS3000RC
             // together.
             switch (Index)
             {
-                case Settings.TRIGGER_MBAR_L_S_IND:
+                case (int)ParaListEntry.PAR_Trigger1:
                     ret = Settings.TriggerMBARLS_UserLevel;
                     break;
                 // Plain numbers here are positions in the list that have no named constant; they
@@ -106,16 +106,16 @@ namespace LDS3000RC
                 case 3:
                     ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
                     break;
-                case Settings.DATE_TIME_IND:
+                case (int)ParaListEntry.PAR_Date:
                     ret = Settings.DateTime_UserLevel;
                     break;
                 case 5:
                     ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
                     break;
-                case Settings.TL_INTERN_IND:
+                case (int)ParaListEntry.PAR_TLintern:
                     ret = Settings.TLintern_UserLevel;
                     break;
-                case Settings.TL_EXTERN_VAC_IND:
+                case (int)ParaListEntry.PAR_TLexternVAC:
                     // A bConsistent flag that is false hides the setting. The NoMass variant is
                     // gated by its own flag, separate from the RIGHT group below.
                     if (TLexternVACnoMass.bConsistent == true)
@@ -127,7 +127,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.TLEXTERN_VAC_RIGHT_IND:
+                case (int)ParaListEntry.PAR_TLexternVAC_M2:
                     if (TLexternVAC.bConsistent == true)
                     {
                         ret = Settings.TLexternVAC_UserLevel;
@@ -137,8 +137,8 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.TLEXTERN_VAC_MIDDLE_IND:
-                case Settings.TLEXTERN_VAC_LEFT_IND:
+                case (int)ParaListEntry.PAR_TLexternVAC_M3:
+                case (int)ParaListEntry.PAR_TLexternVAC_M4:
                     if (TLexternVAC.bConsistent == true)
                     {
                         ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
@@ -148,7 +148,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.TL_EXTERN_SNIF_IND:
+                case (int)ParaListEntry.PAR_TLexternSNIFF:
                     // This sniffer head uses TLexternVAC_UserLevel rather than a SNIF level,
                     // unlike TLEXTERN_SNIF_RIGHT_IND below; keep that in mind when changing either
                     // level.
@@ -161,7 +161,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.TLEXTERN_SNIF_RIGHT_IND:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M2:
                     // Sniffer settings are hidden on SlimFast and on Zenridor, except on Zenridor
                     // devices that have a sniffer.
                     if ((TLexternSNIF.bConsistent == true) && (IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
@@ -173,8 +173,8 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.TLEXTERN_SNIF_MIDDLE_IND:
-                case Settings.TLEXTERN_SNIF_LEFT_IND:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M3:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M4:
                     if ((TLexternSNIF.bConsistent == true) && (IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
@@ -185,14 +185,14 @@ namespace LDS3000RC
                     }
                     break;
 
-                case Settings.CALIBRATION_FACTOR_VAC_RIGHT_IND:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M2:
                     ret = Settings.CalibrationFactorVAC_UserLevel;
                     break;
-                case Settings.CALIBRATION_FACTOR_VAC_MIDDLE_IND:
-                case Settings.CALIBRATION_FACTOR_VAC_LEFT_IND:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M3:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M4:
                     ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
                     break;
-                case Settings.CALIBRATION_FACTOR_SNIF_IND:
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M2:
                     if ((IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = Settings.CalibrationFactorSNIF_UserLevel;
@@ -202,8 +202,8 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.CALIBRATION_FACTOR_SNIF_MIDDLE_IND:
-                case Settings.CALIBRATION_FACTOR_SNIF_LEFT_IND:
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M3:
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M4:
                     if ((IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
@@ -213,7 +213,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.CALIBRATION_FACTOR_XL_IND:
+                case (int)ParaListEntry.PAR_CalFactorXL_M2:
                     // XL settings are hidden on every Zenridor, with no exception for a Zenridor
                     // with a sniffer.
                     if ((CalibrationFactorXL.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
@@ -225,8 +225,8 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.CALIBRATION_FACTOR_XL_MIDDLE_IND:
-                case Settings.CALIBRATION_FACTOR_XL_LEFT_IND:
+                case (int)ParaListEntry.PAR_CalFactorXL_M3:
+                case (int)ParaListEntry.PAR_CalFactorXL_M4:
                     if ((CalibrationFactorXL.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
@@ -236,7 +236,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.CHAMBER_VOLUME_IND:
+                case (int)ParaListEntry.PAR_ChamberVolume:
                     if ((ChamberVolume.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.ChamberVolume_UserLevel;
@@ -246,7 +246,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.ACCUMULATION_STATUS_IND:
+                case (int)ParaListEntry.PAR_AccumulationStatus:
                     if ((AccumulationStatus.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
@@ -256,14 +256,14 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.MACHINE_FACTOR_VAC_RIGHT_IND:
+                case (int)ParaListEntry.PAR_MachineFactor_M2:
                     ret = Settings.MachineFactorVAC_UserLevel;
                     break;
-                case Settings.MACHINE_FACTOR_VAC_MIDDLE_IND:
-                case Settings.MACHINE_FACTOR_VAC_LEFT_IND:
+                case (int)ParaListEntry.PAR_MachineFactor_M3:
+                case (int)ParaListEntry.PAR_MachineFactor_M4:
                     ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
                     break;
-                case Settings.MACHINE_FACTOR_SNIF_IND:
+                case (int)ParaListEntry.PAR_SniffFactor_M2:
                     if ((IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = Settings.MachineFactorSNIF_UserLevel;
@@ -273,8 +273,8 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.MACHINE_FACTOR_SNIF_MIDDLE_IND:
-                case Settings.MACHINE_FACTOR_SNIF_LEFT_IND:
+                case (int)ParaListEntry.PAR_SniffFactor_M3:
+                case (int)ParaListEntry.PAR_SniffFactor_M4:
                     if ((IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
@@ -284,7 +284,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.EMISSION_SET_CURRENT_IND:
+                case (int)ParaListEntry.PAR_EmissionCur:
                     if (EmissionSetCurrent.bConsistent == true)
                     {
                         ret = Settings.EmissionSetCurrent_UserLevel;
@@ -294,7 +294,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.LEAK_RATE_THRESHOLD_FILTER_IND:
+                case (int)ParaListEntry.PAR_FilterSettings:
                     if (IsSlimFast == false)
                     {
                         ret = Settings.LeakrateThresholdFilter_UserLevel;
@@ -304,7 +304,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.GAS_PERCENTAGE_IND:
+                case (int)ParaListEntry.PAR_GasPercentage_M2:
                     if ((GasPercentage.bConsistent == true) && (IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = Settings.GasPercentage_UserLevel;
@@ -314,8 +314,8 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.GAS_PERCENTAGE_MIDDLE_IND:
-                case Settings.GAS_PERCENTAGE_LEFT_IND:
+                case (int)ParaListEntry.PAR_GasPercentage_M3:
+                case (int)ParaListEntry.PAR_GasPercentage_M4:
                     if ((GasPercentage.bConsistent == true) && (IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
@@ -325,7 +325,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.EQUIVALENCE_GAS_FACTOR_SNIF_IND:
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2:
                     if ((EquivalenceGasFactorSNIF.bConsistent == true) && (IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = Settings.EquivalenceGasFactorSNIF_UserLevel;
@@ -335,8 +335,8 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.EQUIVALENCE_GAS_FACTOR_SNIF_MIDDLE_IND:
-                case Settings.EQUIVALENCE_GAS_FACTOR_SNIF_LEFT_IND:
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M3:
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M4:
                     if ((EquivalenceGasFactorSNIF.bConsistent == true) && (IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
@@ -346,7 +346,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.MOLAR_MASS_EQUIVALENCE_GAS_IND:
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M2:
                     if ((MolarMassEquivalenceGas.bConsistent == true) && (IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = Settings.MolarMassEquivalenceGas_UserLevel;
@@ -356,8 +356,8 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.MOLAR_MASS_EQUIVALENCE_GAS_MIDDLE_IND:
-                case Settings.MOLAR_MASS_EQUIVALENCE_GAS_LEFT_IND:
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M3:
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M4:
                     if ((MolarMassEquivalenceGas.bConsistent == true) && (IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
@@ -367,10 +367,10 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.VALUE_500GOHM_IND:
+                case (int)ParaListEntry.PAR_ResistorValue:
                     ret = Settings.Value500GOhm_UserLevel;
                     break;
-                case Settings.IZERO3_TIME_CONSTANT_IND:
+                case (int)ParaListEntry.PAR_IZero3TimeConstant:
                     // Hidden in accumulation mode and sniffer mode, as well as on SlimFast.
                     if ((IZero3TimeConstant.bConsistent == true) && (IsSlimFast == false) && (IsAccu == false) && (IsModeSniffer == false))
                     {
@@ -381,7 +381,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.MIN_PRESSURE_SNIFFER_IND:
+                case (int)ParaListEntry.PAR_MinPressureSniff:
                     if ((IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = Settings.MinPressureSniffer_UserLevel;
@@ -391,7 +391,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.MAX_PRESSURE_SNIFFER_IND:
+                case (int)ParaListEntry.PAR_MaxPressureSniff:
                     if ((IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = Settings.MaxPressureSniffer_UserLevel;
@@ -401,7 +401,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.MIN_PRESSURE_XL_SNIFFER_IND:
+                case (int)ParaListEntry.PAR_MinPressureXLSniff:
                     if ((MinPressureXLSniffer.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.MinPressureXLSniffer_UserLevel;
@@ -411,7 +411,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.MAX_PRESSURE_XL_SNIFFER_IND:
+                case (int)ParaListEntry.PAR_MaxPressureXLSniff:
                     if ((MaxPressureXLSniffer.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.MaxPressureXLSniffer_UserLevel;
@@ -421,7 +421,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.MIN_PRESSURE_AQ_MODE_IND:
+                case (int)ParaListEntry.PAR_MinPressureAQMode:
                     if ((MinPressureAQMode.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.MinPressureAQMode_UserLevel;
@@ -431,7 +431,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.MAX_PRESSURE_AQ_MODE_IND:
+                case (int)ParaListEntry.PAR_MaxPressureAQMode:
                     if ((MaxPressureAQMode.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.MaxPressureAQMode_UserLevel;
@@ -441,10 +441,10 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.BUS_MODUL_ADDRESS_IND:
+                case (int)ParaListEntry.PAR_BusAddress:
                     ret = Settings.BusModulAddress_UserLevel;
                     break;
-                case Settings.LEAK_RATE_LIMITS_VAC_RIGHT_IND:
+                case (int)ParaListEntry.PAR_LRLimitVAC_LOWER:
                     ret = Settings.LeakrateLimitsVAC_UserLevel;
                     break;
                 // This is the companion of LEAK_RATE_LIMITS_VAC_RIGHT_IND, as its count of 2
@@ -452,7 +452,7 @@ namespace LDS3000RC
                 case 53:
                     ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
                     break;
-                case Settings.LEAK_RATE_LIMITS_SNIF_IND:
+                case (int)ParaListEntry.PAR_LRLimitSNIF_LOWER:
                     if ((IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = Settings.LeakrateLimitsSNIF_UserLevel;
@@ -474,7 +474,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.TRIGGER_INDEX_IND:
+                case (int)ParaListEntry.PAR_ActiveTrigger:
                     if (IsAccu == false)
                     {
                         ret = Settings.TriggerIndex_UserLevel;
@@ -484,40 +484,40 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.VOLUME_RC_IND:
+                case (int)ParaListEntry.PAR_Audio_P1:
                     ret = Settings.VolumeRC_UserLevel;
                     break;
-                case Settings.AUDIO_MODE_IND:
+                case (int)ParaListEntry.PAR_Audio_P2:
                     ret = Settings.AudioMode_UserLevel;
                     break;
-                case Settings.BACKLIGHT_LEVEL_IND:
+                case (int)ParaListEntry.PAR_Brightness:
                     ret = Settings.BackLightLevel_UserLevel;
                     break;
-                case Settings.Q_T_GRAPH_IND:
+                case (int)ParaListEntry.PAR_Graph_view_P1:
                     ret = Settings.Q_t_graph_UserLevel;
                     break;
-                case Settings.GRAPH_SHOW_VALUE_IND:
+                case (int)ParaListEntry.PAR_Graph_view_P2:
                     ret = Settings.GraphShowValue_UserLevel;
                     break;
-                case Settings.LANGUAGE_IND:
+                case (int)ParaListEntry.PAR_Language:
                     ret = Settings.Language_UserLevel;
                     break;
-                case Settings.HIGH_LIMIT_DECADE_IND:
+                case (int)ParaListEntry.PAR_LimitDSP_P1:
                     ret = Settings.HighLimitDecade_UserLevel;
                     break;
-                case Settings.LOW_LIMIT_DECADE_IND:
+                case (int)ParaListEntry.PAR_LimitDSP_P3:
                     ret = Settings.LowLimitDecade_UserLevel;
                     break;
-                case Settings.SHOW_WARNINGS_IND:
+                case (int)ParaListEntry.PAR_Messages:
                     ret = Settings.ShowWarnings_UserLevel;
                     break;
-                case Settings.SHOW_CAL_REQUEST_IND:
+                case (int)ParaListEntry.PAR_ShowCalRequest:
                     ret = Settings.ShowCalRequest_UserLevel;
                     break;
-                case Settings.SHOW_CAL_NOTE_IND:
+                case (int)ParaListEntry.PAR_ShowCalNote:
                     ret = Settings.ShowCalNote_UserLevel;
                     break;
-                case Settings.PEAK_HOLD_MODE_IND:
+                case (int)ParaListEntry.PAR_PeakHoldMode:
                     if ((IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.PeakHoldMode_UserLevel;
@@ -527,7 +527,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.PEAK_HOLD_TIME_IND:
+                case (int)ParaListEntry.PAR_PeakHoldTime:
                     if ((IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.PeakHoldTime_UserLevel;
@@ -537,34 +537,34 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.BACKLIGHT_OFF_TIME_IND:
+                case (int)ParaListEntry.PAR_Power:
                     ret = Settings.BacklightOffTime_UserLevel;
                     break;
-                case Settings.RECORD_DATA_IND:
+                case (int)ParaListEntry.PAR_Recorder_P1:
                     ret = Settings.RecordData_UserLevel;
                     break;
-                case Settings.RECORD_INTERVAL_IND:
+                case (int)ParaListEntry.PAR_Recorder_P2:
                     ret = Settings.RecordInterval_UserLevel;
                     break;
-                case Settings.MEMORY_LOCATION_USB_IND:
+                case (int)ParaListEntry.PAR_Recorder_P3:
                     ret = Settings.MemoryLocationUSB_UserLevel;
                     break;
-                case Settings.LOG_ORDINATE_SCALE_IND:
+                case (int)ParaListEntry.PAR_Scale_P1:
                     ret = Settings.LogOrdinateScale_UserLevel;
                     break;
-                case Settings.DECADE_CNT_IND:
+                case (int)ParaListEntry.PAR_Scale_P2:
                     ret = Settings.DecadeCnt_UserLevel;
                     break;
-                case Settings.AUTO_SCALE_IND:
+                case (int)ParaListEntry.PAR_Scale_P3:
                     ret = Settings.AutoScale_UserLevel;
                     break;
-                case Settings.TIME_BASE_IND:
+                case (int)ParaListEntry.PAR_TimeBase:
                     ret = Settings.TimeBase_UserLevel;
                     break;
-                case Settings.LEAK_UNIT_DISP_VAC_IND:
+                case (int)ParaListEntry.PAR_UnitsDisp_P1:
                     ret = Settings.LeakUnitDispVAC_UserLevel;
                     break;
-                case Settings.LEAK_UNIT_DISP_SNIF_IND:
+                case (int)ParaListEntry.PAR_UnitsDisp_P2:
                     if ((IsSlimFast == false) && (IsAccu == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = Settings.LeakUnitDispSNIF_UserLevel;
@@ -574,10 +574,10 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.PRESSURE_UNIT_DISP_IND:
+                case (int)ParaListEntry.PAR_UnitsDisp_P3:
                     ret = Settings.PressureUnitDisp_UserLevel;
                     break;
-                case Settings.VOLUME_UNIT_DISP_IND:
+                case (int)ParaListEntry.PAR_VolumeUnitDisp:
                     if ((IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.VolumeUnitDisp_UserLevel;
@@ -587,16 +587,16 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.ERROR_INFO_LEVEL0_IND:
+                case (int)ParaListEntry.PAR_Warnings_P1:
                     ret = Settings.ErrorInfoLevel0_UserLevel;
                     break;
-                case Settings.ERROR_INFO_LEVEL1_IND:
+                case (int)ParaListEntry.PAR_Warnings_P2:
                     ret = Settings.ErrorInfoLevel1_UserLevel;
                     break;
-                case Settings.ERROR_INFO_LEVEL2_IND:
+                case (int)ParaListEntry.PAR_Warnings_P3:
                     ret = Settings.ErrorInfoLevel2_UserLevel;
                     break;
-                case Settings.EQUIVALENCE_GAS_INDEX_IND:
+                case (int)ParaListEntry.PAR_EquivalenceGasIndex:
                     if ((IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.EquivalenceGasIndex_UserLevel;
@@ -606,7 +606,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.EQUIVALENCE_GAS_INDEX_LEFT_IND:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Name:
                     if ((IsSlimFast == false) && (IsZenridor == false))
                     {
                         // The same index is visible or hidden depending on the view: the parameter
@@ -672,16 +672,16 @@ namespace LDS3000RC
                     }
                     break;
 
-                case Settings.AMPLIFIER_CONTROL_LOCATION_IND:
+                case (int)ParaListEntry.PAR_AmplifierRange_P1:
                     ret = Settings.AmplifierControlLocation_UserLevel;
                     break;
-                case Settings.AMPLIFIER_RANGE_IND:
+                case (int)ParaListEntry.PAR_AmplifierRange_P2:
                     ret = Settings.AmplifierRange_UserLevel;
                     break;
-                case Settings.AMPLIFIER_ALTERNATING_MONITORING_IND:
+                case (int)ParaListEntry.PAR_AmplifierAlternatingMonitoring:
                     ret = Settings.AmplifierAlternatingMonitoring_UserLevel;
                     break;
-                case Settings.AMPLIFIER_TEST_AT_CAL_IND:
+                case (int)ParaListEntry.PAR_AmplifierTestAtCal:
                     if (AmplifierTestAtCal.bConsistent == true) 
                     { 
                         ret = Settings.AmplifierTestAtCal_UserLevel; 
@@ -691,7 +691,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.ANODE_VOLTAGE_M2_IND:
+                case (int)ParaListEntry.PAR_AnodeVolt_P1:
                     if (AnodeVoltageM2.bConsistent == true) 
                     { 
                         ret = Settings.AnodeVoltageM2_UserLevel; 
@@ -701,7 +701,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.ANODE_VOLTAGE_MASS_A_IND:
+                case (int)ParaListEntry.PAR_AnodeVolt_MassA:
                     if (AnodeVoltageMassA.bConsistent == true)
                     {
                         // There is no separate level for mass A; it shares the M2 level. The same
@@ -713,7 +713,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.ANODE_VOLTAGE_M3_IND:
+                case (int)ParaListEntry.PAR_AnodeVolt_P2:
                     if (AnodeVoltageM3.bConsistent == true) 
                     { 
                         ret = Settings.AnodeVoltageM3_UserLevel; 
@@ -723,7 +723,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.ANODE_VOLTAGE_MASS_B_IND:
+                case (int)ParaListEntry.PAR_AnodeVolt_MassB:
                     if (AnodeVoltageMassB.bConsistent == true)
                     {
                         ret = Settings.AnodeVoltageM3_UserLevel; // MASS B is Mass 3 if exists or shown instead
@@ -733,7 +733,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.ANODE_VOLTAGE_M4_IND:
+                case (int)ParaListEntry.PAR_AnodeVolt_P3:
                     if (AnodeVoltageM4.bConsistent == true) 
                     { 
                         ret = Settings.AnodeVoltageM4_UserLevel; 
@@ -743,7 +743,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.ANODE_VOLTAGE_MASS_C_IND:
+                case (int)ParaListEntry.PAR_AnodeVolt_MassC:
                     if (AnodeVoltageMassC.bConsistent == true)
                     {
                         ret = Settings.AnodeVoltageM4_UserLevel; // MASS C is Mass 4 if exists or shown instead
@@ -753,19 +753,19 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.ANALOG_OUTPUTS_CONFIG_IO_IND:
+                case (int)ParaListEntry.PAR_AOConfig_P1:
                     ret = Settings.AnalogOutputsConfigIO_UserLevel;
                     break;
-                case Settings.ANALOG_OUTPUTS_CONFIG_IO_RIGHT_IND:
+                case (int)ParaListEntry.PAR_AOConfig_P2:
                     ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
                     break;                    
-                case Settings.ANALOG_OUTPUTS_SCALE_IO_IND:
+                case (int)ParaListEntry.PAR_AOScale_P1:
                     ret = Settings.AnalogOutputsScaleIO_UserLevel;
                     break;
-                case Settings.ANALOG_OUTPUTS_UPPER_EXP_IO_IND:
+                case (int)ParaListEntry.PAR_AOScale_P2:
                     ret = Settings.AnalogOutputsUpperExpIO_UserLevel;
                     break;
-                case Settings.AUTO_STANDBY_INTERVAL_IND:
+                case (int)ParaListEntry.PAR_AutoStandbyInterval:
                     if ((AutoStandbyInterval.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.AutoStandbyInterval_UserLevel;
@@ -775,10 +775,10 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.CALIBRATION_INQUIRY_IND:
+                case (int)ParaListEntry.PAR_Calibration:
                     ret = Settings.CalibrationInquiry_UserLevel;
                     break;
-                case Settings.CAL_MATE_MODE_IND:
+                case (int)ParaListEntry.PAR_CalMateMode:
                     if ((IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.CalMateMode_UserLevel;
@@ -788,7 +788,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.CALIBRATION_MESSAGES_IND:
+                case (int)ParaListEntry.PAR_CALmessages:
                     if (CalibrationMessages.bConsistent == true)
                     {
                         ret = Settings.CalibrationMessages_UserLevel;
@@ -798,10 +798,10 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.CATHODE_SELECTION_IND:
+                case (int)ParaListEntry.PAR_Cathode:
                     ret = Settings.CathodeSelection_UserLevel;
                     break;
-                case Settings.COMPATIBILITY_MODE_IND:
+                case (int)ParaListEntry.PAR_Compatibility:
                     if ((IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.CompatibilityMode_UserLevel;
@@ -811,27 +811,27 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.SWITCH_INTERFACE_PROTOCOL_IND:
+                case (int)ParaListEntry.PAR_DeviceSelection:
                     ret = Settings.SwitchInterfaceProtocol_UserLevel;
                     break;
-                case Settings.PLC_OUTPUT_CONFIG_IND:
+                case (int)ParaListEntry.PAR_DIConfig_I01:
                     // The output-config head uses the input-config level field.
                     ret = Settings.IOPLCInputConfig_UserLevel;
                     break;
 
                 /* no parameter list */
-                case Settings.PLC_OUTPUT_CONFIG_SAW_IND:
-                case Settings.PLC_OUTPUT_CONFIG_2_SAW_IND:
-                case Settings.PLC_OUTPUT_CONFIG_3_SAW_IND:
-                case Settings.PLC_OUTPUT_CONFIG_4_SAW_IND:
-                case Settings.PLC_OUTPUT_CONFIG_5_SAW_IND:
-                case Settings.PLC_OUTPUT_CONFIG_6_SAW_IND:
-                case Settings.PLC_OUTPUT_CONFIG_7_SAW_IND:
-                case Settings.PLC_OUTPUT_CONFIG_8_SAW_IND:
-                case Settings.PLC_OUTPUT_CONFIG_9_SAW_IND:
+                case (int)ParaListEntry.PAR_DIConfig_I02:
+                case (int)ParaListEntry.PAR_DIConfig_I03:
+                case (int)ParaListEntry.PAR_DIConfig_I04:
+                case (int)ParaListEntry.PAR_DIConfig_I05:
+                case (int)ParaListEntry.PAR_DIConfig_I06:
+                case (int)ParaListEntry.PAR_DIConfig_I07:
+                case (int)ParaListEntry.PAR_DIConfig_I08:
+                case (int)ParaListEntry.PAR_DIConfig_I09:
+                case (int)ParaListEntry.PAR_DIConfig_I10:
                     ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
                     break;
-                case Settings.PLC_OUTPUT_CONFIG_IO_IND:
+                case (int)ParaListEntry.PAR_DOConfig_O1:
                     ret = Settings.IOPLCOutputConfig_UserLevel;
                     break;
                 // These are the sub-entries of PLC_OUTPUT_CONFIG_IO_IND that are always present,
@@ -864,7 +864,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.ZERO_MODE_ECO_BOOST_IND:
+                case (int)ParaListEntry.PAR_EcoBoost:
                     if ((IsSlimFast == false) && (IsAccu == false) && (IsModeSniffer == false))
                     {
                         ret = Settings.ZeroModeEcoBoost_UserLevel;
@@ -874,10 +874,10 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.EMISSION_ON_OFF_IND:
+                case (int)ParaListEntry.PAR_Emission:
                     ret = Settings.EmissionOnOff_UserLevel;
                     break;
-                case Settings.FIELDBUS_PROFILE_IND:
+                case (int)ParaListEntry.PAR_FieldbusProfile:
                     if (FieldBusProfile.bConsistent == true)
                     {
                         ret = Settings.FieldBusProfile_UserLevel;
@@ -887,10 +887,10 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.FILTER_CONST_IND:
+                case (int)ParaListEntry.PAR_Filter:
                     ret = Settings.LeakrateFilter_UserLevel;
                     break;
-                case Settings.FLOW_CONTROL_IND:
+                case (int)ParaListEntry.PAR_FlowControl:
                     if ((FlowControl.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.FlowControl_UserLevel;
@@ -900,7 +900,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.SPEAKER_VOLUME_IND:
+                case (int)ParaListEntry.PAR_IOAudioVolume:
                     if (IsIO1500 == true)
                     {
                         ret = Settings.SpeakerVolume_UserLevel;
@@ -910,7 +910,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.AUDIO_ALARM_TYPE_IND:
+                case (int)ParaListEntry.PAR_IOAudioAlarmType:
                     if (IsIO1500 == true)
                     {
                         ret = Settings.AudioAlarmType_UserLevel;
@@ -920,21 +920,21 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.PROTOCOL_IO_IND:
+                case (int)ParaListEntry.PAR_IOProtocol:
                     ret = Settings.ProtocolIO_UserLevel;
                     break;
-                case Settings.QMASS_MODE_IND:
+                case (int)ParaListEntry.PAR_LRCorrection:
                     // The QMass mode entry is gated by the standby machine-factor level rather
                     // than by a level of its own.
                     ret = Settings.MachineFactorStandby_UserLevel;
                     break;
-                case Settings.MAINTENANCE_ON_OFF_IND:
+                case (int)ParaListEntry.PAR_MaintenanceOnOff:
                     ret = Settings.MaintenanceOnOff_UserLevel;
                     break;
-                case Settings.MASS_IND:
+                case (int)ParaListEntry.PAR_Masse:
                     ret = Settings.Mass_UserLevel;
                     break;
-                case Settings.MEASUREMENT_TIME_IND:
+                case (int)ParaListEntry.PAR_MeasurementTime:
                     if ((MeasurementTime.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.MeasurementTime_UserLevel;
@@ -944,7 +944,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.ZEROTIME_AQ_IND:
+                case (int)ParaListEntry.PAR_ZeroTimeAQ:
                     if ((ZeroTimeAQ.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.ZeroTimeAQ_UserLevel;
@@ -954,7 +954,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.RANGE_DOWN_DELAY_500_G_OHM_IND:
+                case (int)ParaListEntry.PAR_RangeDownDelay500GOhm:
                     // This is the only setting that also requires IsSL3000.
                     if ((RangeDownDelay500GOhm.bConsistent == true) && (IsSL3000 == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
@@ -965,7 +965,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.SEARCH_MODE_IND:
+                case (int)ParaListEntry.PAR_SearchMode:
                     if ((SearchMode.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.SearchMode_UserLevel;
@@ -975,7 +975,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.SNIFFER_ZERO_KEY_ENABLE_IND:
+                case (int)ParaListEntry.PAR_SnifferKey:
                     if ((IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = Settings.SnifferZeroKeyEnable_UserLevel;
@@ -985,7 +985,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.SNIFFER_FLOW_KEY_ENABLE_IND:
+                case (int)ParaListEntry.PAR_SnifferKeyFlow:
                     if ((SnifferFlowKeyEnable.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.SnifferFlowKeyEnable_UserLevel;
@@ -1017,7 +1017,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.SNIFFER_BEEP_IND:
+                case (int)ParaListEntry.PAR_SnifferBeep:
                     if ((SnifferBeep.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.SnifferBeep_UserLevel;
@@ -1027,7 +1027,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.SNIFFER_DETECTION_IND:
+                case (int)ParaListEntry.PAR_SnifferDetection:
                     if ((SnifferDetection.bConsistent == true) && (IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = Settings.SnifferDetection_UserLevel;
@@ -1038,13 +1038,13 @@ namespace LDS3000RC
                     }
                     break;
 
-                case Settings.START_IND:
+                case (int)ParaListEntry.PAR_StartStop:
                     ret = Settings.Start_UserLevel;
                     break;
-                case Settings.TMP_ON_OFF_IND:
+                case (int)ParaListEntry.PAR_TMP_P1:
                     ret = Settings.TMPOnOff_UserLevel;
                     break;
-                case Settings.TMP_SET_FREQUENCY_IND:
+                case (int)ParaListEntry.PAR_TMP_P2:
                     // The TMP frequency and fan settings are hidden when IsTellerixTMP is true.
                     if (IsTellerixTMP == false)
                     {
@@ -1055,7 +1055,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.TMP_FAN_OUTPUT_IND:
+                case (int)ParaListEntry.PAR_TMP_P3:
                     if (IsTellerixTMP == false)
                     {
                         ret = Settings.TMPFanOutput_UserLevel;
@@ -1065,10 +1065,10 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.LEAK_RATE_UNIT_VAC_IND:
+                case (int)ParaListEntry.PAR_UnitsInterface_P1:
                     ret = Settings.LeakUnitVac_UserLevel;
                     break;
-                case Settings.LEAK_RATE_UNIT_SNIF_IND:
+                case (int)ParaListEntry.PAR_UnitsInterface_P2:
                     if ((IsSlimFast == false) && (IsAccu == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = Settings.LeakUnitSnif_UserLevel;
@@ -1078,10 +1078,10 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.PRESSURE_UNIT_IND:
+                case (int)ParaListEntry.PAR_UnitsInterface_P3:
                     ret = Settings.PressureUnit_UserLevel;
                     break;
-                case Settings.OPERATION_MODE_IND:
+                case (int)ParaListEntry.PAR_VAC_SNIFF:
                     if (IsSlimFast == false)
                     {
                         ret = Settings.OperationMode_UserLevel;
@@ -1091,10 +1091,10 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.INTERNAL_TESTLEAK_OP_CL_IND:
+                case (int)ParaListEntry.PAR_Valves_P1:
                     ret = Settings.InternalTestleakOpCl_UserLevel;
                     break;
-                case Settings.GASBALLAST_MODE_IND:
+                case (int)ParaListEntry.PAR_Valves_P2:
                     if (IsSlimFast == false)
                     {
                         ret = Settings.GasballastMode_UserLevel;
@@ -1104,7 +1104,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.WARNINGS_SHOWN_AS_ERRORS_IND:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_1:
                     if (WarningsShownAsErrors.bConsistent == true) 
                     { 
                         ret = Settings.WarningsShownAsErrors_UserLevel; 
@@ -1114,13 +1114,13 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.WARNINGS_SHOWN_AS_ERRORS_IO_IND:
-                case Settings.WARNINGS_SHOWN_AS_ERRORS_IO_LEFT_IND:
-                case Settings.WARNINGS_SHOWN_AS_ERRORS_IO_LEFT1_IND:
-                case Settings.WARNINGS_SHOWN_AS_ERRORS_IO_LEFT2_IND:
-                case Settings.WARNINGS_SHOWN_AS_ERRORS_IO_LEFT3_IND:
-                case Settings.WARNINGS_SHOWN_AS_ERRORS_IO_LEFT4_IND:
-                case Settings.WARNINGS_SHOWN_AS_ERRORS_IO_LEFT5_IND:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_2:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_3:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_4:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_5:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_6:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_7:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_8:
                     if (WarningsShownAsErrors.bConsistent == true)
                     {
                         ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
@@ -1130,16 +1130,16 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case Settings.ZERO_ON_OFF_IND:
+                case (int)ParaListEntry.PAR_Zero:
                     ret = Settings.ZeroOnOff_UserLevel;
                     break;
-                case Settings.ZERO_WITH_START_IND:
+                case (int)ParaListEntry.PAR_ZeroSettings_P1:
                     ret = Settings.ZeroWithStart_UserLevel;
                     break;
-                case Settings.ZERO_MODE_IND:
+                case (int)ParaListEntry.PAR_ZeroSettings_P2:
                     ret = Settings.ZeroMode_UserLevel;
                     break;
-                case Settings.ZERO_TIME_IND:
+                case (int)ParaListEntry.PAR_ZeroTime:
                     ret = Settings.ZeroTime_UserLevel;
                     break;
                 default:

@@ -5,39 +5,6 @@ namespace LDS3000RC {
     /* Parameters */
     public partial class Param {
 
-        public static Param.ParamUInt8 FlowControl;
-        public static Param.ParamUInt16 ListOfActiveErrors;
-        public static Param.ParamUInt8 FieldBusProfile;
-        public static Param.ParamUInt8 SearchMode;
-        public static Param.ParamFloat TLexternVAC;
-        public static Param.ParamFloat TLexternSNIF;
-        public static Param.ParamFloat TLintern;
-        public static Param.ParamUInt8 LeakrateFilter;
-        public static Param.ParamUInt8 ZeroMode;
-        public static Param.ParamUInt16 ZeroTime;
-        public static Param.ParamUInt8 SnifferBeep;
-        public static Param.ParamUInt8 LeakUnitVac;
-        public static Param.ParamUInt8 AmplifierRange;
-        public static Param.ParamFloat MinPressureAQMode;
-        public static Param.ParamFloat MaxPressureAQMode;
-        public static Param.ParamUInt8 AccumulationStatus;
-
-        public static Param.ParamFloat ChamberVolume;
-        public static Param.ParamUInt16 MeasurementTime;
-        public static Param.ParamUInt8 CompatibilityMode;
-                
-        /* New added parameters are inserted here */
-        public static Param.Parameter[] aParameter = new Param.Parameter[204];
-
-        /// <summary>
-        /// Device variant flags. They select which compatibility modes, filters and zero modes can
-        /// be reached, and which digital-output dialog opens.
-        /// </summary>
-        public static bool IsRalleria = false;
-        public static bool IsSlimFast = false;
-        public static bool IsIO1500 = false;
-        public static bool IsAccuKey = false;
-        public static bool IsZenridor = false;
 
         /// <summary>
         /// Stores the user level for the Settings access field that guards this list entry. Several
@@ -46,443 +13,444 @@ namespace LDS3000RC {
         /// </summary>
         public static void SetParaAccess(int Index, FormMain.UserLevel UserLevel) {
             switch(Index) {
-                case (int)ListIndex.TriggerLevel1:
-                case (int)ListIndex.TriggerLevel2:
-                case (int)ListIndex.TriggerLevel3:
-                case (int)ListIndex.TriggerLevel4:
+                case (int)ParaListEntry.PAR_Trigger1:
+                case (int)ParaListEntry.PAR_Trigger2:
+                case (int)ParaListEntry.PAR_Trigger3:
+                case (int)ParaListEntry.PAR_Trigger4:
                     Settings.TriggerMBARLS_UserLevel = UserLevel;
                     break;
 
-                case (int)ListIndex.Date:
-                case (int)ListIndex.Time:
+                case (int)ParaListEntry.PAR_Date:
+                case (int)ParaListEntry.PAR_Time:
                     Settings.DateTime_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.TLintern:
+                case (int)ParaListEntry.PAR_TLintern:
                     Settings.TLintern_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.TLexternVAC:
+                case (int)ParaListEntry.PAR_TLexternVAC:
                     Settings.TLexternVAC_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.TriggerLevelLowVakuum:
-                case (int)ListIndex.TriggerLevelMeasuringVakuum:
-                case (int)ListIndex.TriggerLevelHighVakuum:
+                case (int)ParaListEntry.PAR_TLexternVAC_M2:
+                case (int)ParaListEntry.PAR_TLexternVAC_M3:
+                case (int)ParaListEntry.PAR_TLexternVAC_M4:
                     // The VAC trigger levels share TLexternVAC's access field, so their level
                     // cannot be set apart from that entry.
                     Settings.TLexternVAC_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.TLexternSNIF:
+                case (int)ParaListEntry.PAR_TLexternSNIFF:
                     Settings.TLexternSNIF_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.TriggerLevelSens:
-                case (int)ListIndex.TriggerLevelMeasuringSens:
-                case (int)ListIndex.TriggerLevelHighSens:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M2:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M3:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M4:
                     // The sniffer trigger levels share TLexternSNIF's access field in the same
                     // way.
                     Settings.TLexternSNIF_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.CalibrationFactorVAC:
-                case (int)ListIndex.CalibrationFactorVACOffset:
-                case (int)ListIndex.CalibrationFactorVACBasic:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M2:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M3:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M4:
                     Settings.CalibrationFactorVAC_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.CalibrationFactorSNIF:
-                case (int)ListIndex.CalibrationFactorSNIFOffset:
-                case (int)ListIndex.CalibrationFactorSNIFBasic:
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M2:
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M3:
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M4:
                     Settings.CalibrationFactorSNIF_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.XLCalibrationFactor:
-                case (int)ListIndex.XLCalibrationFactorOffset:
-                case (int)ListIndex.XLCalibrationFactorBasic:
+                case (int)ParaListEntry.PAR_CalFactorXL_M2:
+                case (int)ParaListEntry.PAR_CalFactorXL_M3:
+                case (int)ParaListEntry.PAR_CalFactorXL_M4:
                     Settings.CalibrationFactorXL_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ChamberVolume:
+                case (int)ParaListEntry.PAR_ChamberVolume:
                     Settings.ChamberVolume_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MachineFactorVAC:
-                case (int)ListIndex.MachineFactorVACIFilter:
-                case (int)ListIndex.MachineFactorVACDynTime:
+                case (int)ParaListEntry.PAR_MachineFactor_M2:
+                case (int)ParaListEntry.PAR_MachineFactor_M3:
+                case (int)ParaListEntry.PAR_MachineFactor_M4:
                     Settings.MachineFactorVAC_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MachineFactorSNIF:
-                case (int)ListIndex.MachineFactorSNIFIFilter:
-                case (int)ListIndex.MachineFactorSNIFDynTime:
+                case (int)ParaListEntry.PAR_SniffFactor_M2:
+                case (int)ParaListEntry.PAR_SniffFactor_M3:
+                case (int)ParaListEntry.PAR_SniffFactor_M4:
                     Settings.MachineFactorSNIF_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.EmissionSetCurrent:
+                case (int)ParaListEntry.PAR_EmissionCur:
                     Settings.EmissionSetCurrent_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.LeakrateThresholdFilter:
+                case (int)ParaListEntry.PAR_FilterSettings:
                     Settings.LeakrateThresholdFilter_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.GasPercentage:
-                case (int)ListIndex.GasPercentageOffset:
-                case (int)ListIndex.GasPercentageBasic:
+                case (int)ParaListEntry.PAR_GasPercentage_M2:
+                case (int)ParaListEntry.PAR_GasPercentage_M3:
+                case (int)ParaListEntry.PAR_GasPercentage_M4:
                     Settings.GasPercentage_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.EquivalenceGasFactorSNIF:
-                case (int)ListIndex.EquivalenceGasFactorSNIFOffset:
-                case (int)ListIndex.EquivalenceGasFactorSNIFBasic:
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2:
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M3:
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M4:
                     Settings.EquivalenceGasFactorSNIF_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MolarMassEquivalenceGas:
-                case (int)ListIndex.MolarMassEquivalenceGasOffset:
-                case (int)ListIndex.MolarMassEquivalenceGasBasic:
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M2:
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M3:
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M4:
                     Settings.MolarMassEquivalenceGas_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ResistorValue:
+                case (int)ParaListEntry.PAR_ResistorValue:
                     Settings.Value500GOhm_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.H2TimeConstant:
+                case (int)ParaListEntry.PAR_IZero3TimeConstant:
                     Settings.IZero3TimeConstantH2_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MinPressureSnif:
+                case (int)ParaListEntry.PAR_MinPressureSniff:
                     Settings.MinPressureSniffer_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MaxPressureSnif:
+                case (int)ParaListEntry.PAR_MaxPressureSniff:
                     Settings.MaxPressureSniffer_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MinPressureXLSnif:
+                case (int)ParaListEntry.PAR_MinPressureXLSniff:
                     Settings.MinPressureXLSniffer_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MaxPressureXLSnif:
+                case (int)ParaListEntry.PAR_MaxPressureXLSniff:
                     Settings.MaxPressureXLSniffer_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MinPressureAQMode:
+                case (int)ParaListEntry.PAR_MinPressureAQMode:
                     Settings.MinPressureAQMode_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MaxPressureAQMode:
+                case (int)ParaListEntry.PAR_MaxPressureAQMode:
                     Settings.MaxPressureAQMode_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.BusAddress:
+                case (int)ParaListEntry.PAR_BusAddress:
                     Settings.BusModulAddress_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.VACLimitMax:
-                case (int)ListIndex.VACLimitMin:
+                case (int)ParaListEntry.PAR_LRLimitVAC_LOWER:
+                case (int)ParaListEntry.PAR_LRLimitVAC_UPPER:
                     Settings.LeakrateLimitsVAC_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.SNIFLimitMax:
-                case (int)ListIndex.SNIFLimitMin:
+                case (int)ParaListEntry.PAR_LRLimitSNIF_LOWER:
+                case (int)ParaListEntry.PAR_LRLimitSNIF_UPPER:
                     Settings.LeakrateLimitsSNIF_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.TriggerIndex:
+                case (int)ParaListEntry.PAR_ActiveTrigger:
                     Settings.TriggerIndex_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.VolumeRC:
+                case (int)ParaListEntry.PAR_Audio_P1:
                     Settings.VolumeRC_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AudioMode:
+                case (int)ParaListEntry.PAR_Audio_P2:
                     Settings.AudioMode_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.Brightness:
+                case (int)ParaListEntry.PAR_Brightness:
                     Settings.BackLightLevel_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.Graph_view:
+                case (int)ParaListEntry.PAR_Graph_view_P1:
                     Settings.Q_t_graph_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.GraphShowValue:
+                case (int)ParaListEntry.PAR_Graph_view_P2:
                     Settings.GraphShowValue_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.Language:
+                case (int)ParaListEntry.PAR_Language:
                     Settings.Language_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.HighLimitDecade:
+                case (int)ParaListEntry.PAR_LimitDSP_P1:
                     Settings.HighLimitDecade_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.LowLimitDecade:
+                case (int)ParaListEntry.PAR_LimitDSP_P3:
                     Settings.LowLimitDecade_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ShowWarnings:
+                case (int)ParaListEntry.PAR_Messages:
                     Settings.ShowWarnings_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ShowCalRequest:
+                case (int)ParaListEntry.PAR_ShowCalRequest:
                     Settings.ShowCalRequest_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ShowCalNote:
+                case (int)ParaListEntry.PAR_ShowCalNote:
                     Settings.ShowCalNote_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.PeakHoldMode:
+                case (int)ParaListEntry.PAR_PeakHoldMode:
                     Settings.PeakHoldMode_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.PeakHoldTime:
+                case (int)ParaListEntry.PAR_PeakHoldTime:
                     Settings.PeakHoldTime_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.BacklightOffTime:
+                case (int)ParaListEntry.PAR_Power:
                     Settings.BacklightOffTime_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.RecordData:
+                case (int)ParaListEntry.PAR_Recorder_P1:
                     Settings.RecordData_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.RecordInterval:
+                case (int)ParaListEntry.PAR_Recorder_P2:
                     Settings.RecordInterval_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MemoryLocationUSB:
+                case (int)ParaListEntry.PAR_Recorder_P3:
                     Settings.MemoryLocationUSB_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.LogOrdinateScale:
+                case (int)ParaListEntry.PAR_Scale_P1:
                     Settings.LogOrdinateScale_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.DecadeCnt:
+                case (int)ParaListEntry.PAR_Scale_P2:
                     Settings.DecadeCnt_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AutoScale:
+                case (int)ParaListEntry.PAR_Scale_P3:
                     Settings.AutoScale_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.TimeBase:
+                case (int)ParaListEntry.PAR_TimeBase:
                     Settings.TimeBase_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.LeakUnitDispVAC:
+                case (int)ParaListEntry.PAR_UnitsDisp_P1:
                     Settings.LeakUnitDispVAC_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.LeakUnitDispSNIF:
+                case (int)ParaListEntry.PAR_UnitsDisp_P2:
                     Settings.LeakUnitDispSNIF_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.PressureUnitDisp:
+                case (int)ParaListEntry.PAR_UnitsDisp_P3:
                     Settings.PressureUnitDisp_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.VolumeUnitDisp:
+                case (int)ParaListEntry.PAR_VolumeUnitDisp:
                     Settings.VolumeUnitDisp_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ErrorInfoLevel0:
+                case (int)ParaListEntry.PAR_Warnings_P1:
                     Settings.ErrorInfoLevel0_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ErrorInfoLevel1:
+                case (int)ParaListEntry.PAR_Warnings_P2:
                     Settings.ErrorInfoLevel1_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ErrorInfoLevel2:
+                case (int)ParaListEntry.PAR_Warnings_P3:
                     Settings.ErrorInfoLevel2_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.EquivalenceGasIndex:
+                case (int)ParaListEntry.PAR_EquivalenceGasIndex:
                     Settings.EquivalenceGasIndex_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.EquivalenceGas1:
-                case (int)ListIndex.EquivalenceGas2:
-                case (int)ListIndex.EquivalenceGas3:
-                case (int)ListIndex.EquivalenceGas4:
-                case (int)ListIndex.EquivalenceGas5:
-                case (int)ListIndex.EquivalenceGas6:
-                case (int)ListIndex.EquivalenceGas7:
-                case (int)ListIndex.EquivalenceGas8:
-                case (int)ListIndex.EquivalenceGas9:
-                case (int)ListIndex.EquivalenceGas10:
-                case (int)ListIndex.EquivalenceGas11:
-                case (int)ListIndex.EquivalenceGas12:
-                case (int)ListIndex.EquivalenceGas13:
-                case (int)ListIndex.EquivalenceGas14:
-                case (int)ListIndex.EquivalenceGas15:
-                case (int)ListIndex.EquivalenceGas16:
-                case (int)ListIndex.EquivalenceGas17:
-                case (int)ListIndex.EquivalenceGas18:
-                case (int)ListIndex.EquivalenceGas19:
-                case (int)ListIndex.EquivalenceGas20:
-                case (int)ListIndex.EquivalenceGas21:
-                case (int)ListIndex.EquivalenceGas22:
-                case (int)ListIndex.EquivalenceGas23:
-                case (int)ListIndex.EquivalenceGas24:
-                case (int)ListIndex.EquivalenceGas25:
-                case (int)ListIndex.EquivalenceGas26:
-                case (int)ListIndex.EquivalenceGas27:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Name:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Molmass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_MeasuringGasMass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_MeasuringGasPercentage:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_PressureEquivalenceGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_PressureMeasuringGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_ViscosityFactor:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_Name:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_Molmass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_MeasuringGasMass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_MeasuringGasPercentage:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_PressureEquivalenceGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_PressureMeasuringGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_ViscosityFactor:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_Name:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_Molmass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_MeasuringGasMass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_MeasuringGasPercentage:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_PressureEquivalenceGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_PressureMeasuringGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_ViscosityFactor:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_Name:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_Molmass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_MeasuringGasMass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_MeasuringGasPercentage:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_PressureEquivalenceGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_PressureMeasuringGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_ViscosityFactor:
                     Settings.EquivalenceGas_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AmplifierControlLocation:
+                case (int)ParaListEntry.PAR_AmplifierRange_P1:
                     Settings.AmplifierControlLocation_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AmplifierRange:
+                case (int)ParaListEntry.PAR_AmplifierRange_P2:
                     Settings.AmplifierRange_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AmplifierAlternatingMonitoring:
+                case (int)ParaListEntry.PAR_AmplifierAlternatingMonitoring:
                     Settings.AmplifierAlternatingMonitoring_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AmplifierTestAtCal:
+                case (int)ParaListEntry.PAR_AmplifierTestAtCal:
                     Settings.AmplifierTestAtCal_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AnodeVoltageM2:
-                case (int)ListIndex.AnodeVoltageM2Sniff:
+                case (int)ParaListEntry.PAR_AnodeVolt_P1:
+                case (int)ParaListEntry.PAR_AnodeVolt_MassA:
                     Settings.AnodeVoltageM2_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AnodeVoltageM3:
-                case (int)ListIndex.AnodeVoltageM3Sniff:
+                case (int)ParaListEntry.PAR_AnodeVolt_P2:
+                case (int)ParaListEntry.PAR_AnodeVolt_MassB:
                     Settings.AnodeVoltageM3_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AnodeVoltageM4:
-                case (int)ListIndex.AnodeVoltageM4Sniff:
+                case (int)ParaListEntry.PAR_AnodeVolt_P3:
+                case (int)ParaListEntry.PAR_AnodeVolt_MassC:
                     Settings.AnodeVoltageM4_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AnalogOutputConfigurationIO:
-                case (int)ListIndex.AnalogOutputConfigurationSniffer:
+                case (int)ParaListEntry.PAR_AOConfig_P1:
+                case (int)ParaListEntry.PAR_AOConfig_P2:
                     // Both analog-output configuration entries, IO and sniffer, write the IO
                     // access field.
                     Settings.AnalogOutputsConfigIO_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AnalogOutputsScaleIO:
+                case (int)ParaListEntry.PAR_AOScale_P1:
                     Settings.AnalogOutputsScaleIO_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AnalogOutputsUpperExpIO:
+                case (int)ParaListEntry.PAR_AOScale_P2:
                     Settings.AnalogOutputsUpperExpIO_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AutoStandbyTime:
+                case (int)ParaListEntry.PAR_AutoStandbyInterval:
                     Settings.AutoStandbyInterval_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.CalibrationInquiry:
+                case (int)ParaListEntry.PAR_Calibration:
                     Settings.CalibrationInquiry_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.CalMateMode:
+                case (int)ParaListEntry.PAR_CalMateMode:
                     Settings.CalMateMode_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.CalibrationMessages:
+                case (int)ParaListEntry.PAR_CALmessages:
                     Settings.CalibrationMessages_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.CathodeSelection:
+                case (int)ParaListEntry.PAR_Cathode:
                     Settings.CathodeSelection_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.CompatibilityMode:
+                case (int)ParaListEntry.PAR_Compatibility:
                     Settings.CompatibilityMode_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.SwitchInterfaceProtocol:
+                case (int)ParaListEntry.PAR_DeviceSelection:
                     Settings.SwitchInterfaceProtocol_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.DigitalInput1config:
-                case (int)ListIndex.DigitalInput2config:
-                case (int)ListIndex.DigitalInput3config:
-                case (int)ListIndex.DigitalInput4config:
-                case (int)ListIndex.DigitalInput5config:
-                case (int)ListIndex.DigitalInput6config:
-                case (int)ListIndex.DigitalInput7config:
-                case (int)ListIndex.DigitalInput8config:
-                case (int)ListIndex.DigitalInput9config:
-                case (int)ListIndex.DigitalInput10config:
+                case (int)ParaListEntry.PAR_DIConfig_I01:
+                case (int)ParaListEntry.PAR_DIConfig_I02:
+                case (int)ParaListEntry.PAR_DIConfig_I03:
+                case (int)ParaListEntry.PAR_DIConfig_I04:
+                case (int)ParaListEntry.PAR_DIConfig_I05:
+                case (int)ParaListEntry.PAR_DIConfig_I06:
+                case (int)ParaListEntry.PAR_DIConfig_I07:
+                case (int)ParaListEntry.PAR_DIConfig_I08:
+                case (int)ParaListEntry.PAR_DIConfig_I09:
+                case (int)ParaListEntry.PAR_DIConfig_I10:
                     Settings.IOPLCInputConfig_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.DigitalOutput1config:
-                case (int)ListIndex.DigitalOutput2config:
-                case (int)ListIndex.DigitalOutput3config:
-                case (int)ListIndex.DigitalOutput4config:
-                case (int)ListIndex.DigitalOutput5config:
-                case (int)ListIndex.DigitalOutput6config:
-                case (int)ListIndex.DigitalOutput7config:
-                case (int)ListIndex.DigitalOutput8config:
-                case (int)ListIndex.DigitalOutput9config:
-                case (int)ListIndex.DigitalOutput10config:
-                case (int)ListIndex.DigitalOutput11config:
-                case (int)ListIndex.DigitalOutput12config:
-                case (int)ListIndex.DigitalOutput13config:
-                case (int)ListIndex.DigitalOutput14config:
-                case (int)ListIndex.DigitalOutput15config:
-                case (int)ListIndex.DigitalOutput16config:
+                case (int)ParaListEntry.PAR_DOConfig_O1:
+                case (int)ParaListEntry.PAR_DOConfig_O2:
+                case (int)ParaListEntry.PAR_DOConfig_O3:
+                case (int)ParaListEntry.PAR_DOConfig_O4:
+                case (int)ParaListEntry.PAR_DOConfig_O5:
+                case (int)ParaListEntry.PAR_DOConfig_O6:
+                case (int)ParaListEntry.PAR_DOConfig_O7:
+                case (int)ParaListEntry.PAR_DOConfig_O8:
+                case (int)ParaListEntry.PAR_DOConfig_O9:
+                case (int)ParaListEntry.PAR_DOConfig_O10:
+                case (int)ParaListEntry.PAR_DOConfig_O11:
+                case (int)ParaListEntry.PAR_DOConfig_O12:
+                case (int)ParaListEntry.PAR_DOConfig_O13:
+                case (int)ParaListEntry.PAR_DOConfig_O14:
+                case (int)ParaListEntry.PAR_DOConfig_O15:
+                case (int)ParaListEntry.PAR_DOConfig_O16:
                     Settings.IOPLCOutputConfig_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.EcoBoost:
+                case (int)ParaListEntry.PAR_EcoBoost:
                     Settings.ZeroModeEcoBoost_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.Emission:
+                case (int)ParaListEntry.PAR_Emission:
                     Settings.EmissionOnOff_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.FieldBusProfile:
+                case (int)ParaListEntry.PAR_FieldbusProfile:
                     Settings.FieldBusProfile_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.Filter:
+                case (int)ParaListEntry.PAR_Filter:
                     Settings.LeakrateFilter_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.FlowControl:
+                case (int)ParaListEntry.PAR_FlowControl:
                     Settings.FlowControl_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.SpeakerVolume:
+                case (int)ParaListEntry.PAR_IOAudioVolume:
                     Settings.SpeakerVolume_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.AudioAlarmType:
+                case (int)ParaListEntry.PAR_IOAudioAlarmType:
                     Settings.AudioAlarmType_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ProtocolIO:
+                case (int)ParaListEntry.PAR_IOProtocol:
                     Settings.ProtocolIO_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MachineFactorStandby:
+                case (int)ParaListEntry.PAR_LRCorrection:
                     Settings.MachineFactorStandby_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MaintenanceOn:
+                case (int)ParaListEntry.PAR_MaintenanceOnOff:
                     Settings.MaintenanceOnOff_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.Mass:
+                case (int)ParaListEntry.PAR_Masse:
                     Settings.Mass_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.MeasurementTime:
+                case (int)ParaListEntry.PAR_MeasurementTime:
                     Settings.MeasurementTime_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ZeroTimeAQ:
+                case (int)ParaListEntry.PAR_ZeroTimeAQ:
                     Settings.ZeroTimeAQ_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.RangeDownDelay500GOhm:
+                case (int)ParaListEntry.PAR_RangeDownDelay500GOhm:
                     Settings.RangeDownDelay500GOhm_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.SearchMode:
+                case (int)ParaListEntry.PAR_SearchMode:
                     Settings.SearchMode_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.SnifferZeroKeyEnable:
+                case (int)ParaListEntry.PAR_SnifferKey:
                     Settings.SnifferZeroKeyEnable_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.SnifferFlowKeyEnable:
+                case (int)ParaListEntry.PAR_SnifferKeyFlow:
                     Settings.SnifferFlowKeyEnable_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.SnifferLED:
+                case (int)ParaListEntry.PAR_SnifferLEDAlarmConfig:
                     Settings.SnifferLEDAlarmConfig_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.SnifferLEDBrightness:
+                case (int)ParaListEntry.PAR_SnifferLEDBrightness:
                     Settings.SnifferLEDBrightness_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.SnifferBeep:
+                case (int)ParaListEntry.PAR_SnifferBeep:
                     Settings.SnifferBeep_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.SnifferDetection:
+                case (int)ParaListEntry.PAR_SnifferDetection:
                     Settings.SnifferDetection_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.StartBtnOnOff:
+                case (int)ParaListEntry.PAR_StartStop:
                     Settings.Start_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.TMPOn:
+                case (int)ParaListEntry.PAR_TMP_P1:
                     Settings.TMPOnOff_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.TMPSetFrequency:
+                case (int)ParaListEntry.PAR_TMP_P2:
                     Settings.TMPSetFrequency_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.TMPFanOutput:
+                case (int)ParaListEntry.PAR_TMP_P3:
                     Settings.TMPFanOutput_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.LeakUnitVac:
+                case (int)ParaListEntry.PAR_UnitsInterface_P1:
                     Settings.LeakUnitVac_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.LeakUnitSnif:
+                case (int)ParaListEntry.PAR_UnitsInterface_P2:
                     Settings.LeakUnitSnif_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.PressureUnit:
+                case (int)ParaListEntry.PAR_UnitsInterface_P3:
                     Settings.PressureUnit_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.OperationMode:
+                case (int)ParaListEntry.PAR_VAC_SNIFF:
                     Settings.OperationMode_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.InternalTestleakOpCl:
+                case (int)ParaListEntry.PAR_Valves_P1:
                     Settings.InternalTestleakOpCl_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.Gasballast:
+                case (int)ParaListEntry.PAR_Valves_P2:
                     Settings.GasballastMode_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.WarningsShownAsErrors0:
-                case (int)ListIndex.WarningsShownAsErrors1:
-                case (int)ListIndex.WarningsShownAsErrors2:
-                case (int)ListIndex.WarningsShownAsErrors3:
-                case (int)ListIndex.WarningsShownAsErrors4:
-                case (int)ListIndex.WarningsShownAsErrors5:
-                case (int)ListIndex.WarningsShownAsErrors6:
-                case (int)ListIndex.WarningsShownAsErrors7:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_1:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_2:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_3:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_4:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_5:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_6:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_7:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_8:
                     Settings.WarningsShownAsErrors_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ZeroOnOff:
+                case (int)ParaListEntry.PAR_Zero:
                     Settings.ZeroOnOff_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ZeroOnOffWithStart:
+                case (int)ParaListEntry.PAR_ZeroSettings_P1:
                     Settings.ZeroWithStart_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ZeroMode:
+                case (int)ParaListEntry.PAR_ZeroSettings_P2:
                     Settings.ZeroMode_UserLevel = UserLevel;
                     break;
-                case (int)ListIndex.ZeroTime:
+                case (int)ParaListEntry.PAR_ZeroTime:
                     Settings.ZeroTime_UserLevel = UserLevel;
                     break;
             }
@@ -514,94 +482,94 @@ namespace LDS3000RC {
 
             switch (Index) {
                 /* Triggers level 1-4 */
-                case (int)ListIndex.TriggerLevel1:
-                case (int)ListIndex.TriggerLevel2:
-                case (int)ListIndex.TriggerLevel3:
-                case (int)ListIndex.TriggerLevel4:
+                case (int)ParaListEntry.PAR_Trigger1:
+                case (int)ParaListEntry.PAR_Trigger2:
+                case (int)ParaListEntry.PAR_Trigger3:
+                case (int)ParaListEntry.PAR_Trigger4:
                     // Casts the list index straight to the dialog setting, so TriggerLevel1 to
-                    // TriggerLevel4 must have the same numeric values in ListIndex and in
+                    // TriggerLevel4 must have the same numeric values in ParaListEntry and in
                     // FormTrigLevSettings.
                     TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)Index);
                     bCallTrigLevDialog = true;
                     break;
 
                 /* Date */
-                case (int)ListIndex.Date:
+                case (int)ParaListEntry.PAR_Date:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.Date;
                     bCallTrigLevDialog = true;
                     break;
                 /* Time*/
-                case (int)ListIndex.Time:
+                case (int)ParaListEntry.PAR_Time:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.Time;
                     bCallTrigLevDialog = true;
                     break;
                 /* TL intern */
-                case (int)ListIndex.TLintern:
+                case (int)ParaListEntry.PAR_TLintern:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.TLintern;
                     bCallTrigLevDialog = true;
                     break;
                 /* TL extern VAC*/
-                case (int)ListIndex.TLexternVAC:
+                case (int)ParaListEntry.PAR_TLexternVAC:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.TLexternVAC;
                     bCallTrigLevDialog = true;
                     break;
                 /* Trigger levels VAC */
-                case (int)ListIndex.TriggerLevelLowVakuum:
-                case (int)ListIndex.TriggerLevelMeasuringVakuum:
-                case (int)ListIndex.TriggerLevelHighVakuum:
+                case (int)ParaListEntry.PAR_TLexternVAC_M2:
+                case (int)ParaListEntry.PAR_TLexternVAC_M3:
+                case (int)ParaListEntry.PAR_TLexternVAC_M4:
                     // Depends on the three VAC trigger entries being consecutive and in the same
-                    // order in ListIndex and in FormTrigLevSettings. For example,
+                    // order in ParaListEntry and in FormTrigLevSettings. For example,
                     // TriggerLevelHighVakuum is 2 above TriggerLevelLowVakuum, so it maps to
-                    // FormTrigLevSettings.TriggerLevelLowVakuum + 2. Reordering either enum opens
+                    // FormTrigLevSettings.TLexternVAC_M2 + 2. Reordering either enum opens
                     // the wrong editor.
-                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ListIndex.TriggerLevelLowVakuum + (int)FormTrigLev.FormTrigLevSettings.TriggerLevelLowVakuum));
+                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ParaListEntry.PAR_TLexternVAC_M2 + (int)FormTrigLev.FormTrigLevSettings.TLexternVAC_M2));
                     bCallTrigLevDialog = true;
                     break;
                 /* TL extern SNIF */
-                case (int)ListIndex.TLexternSNIF:
+                case (int)ParaListEntry.PAR_TLexternSNIFF:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.TLexternSNIF;
                     bCallTrigLevDialog = true;
                     break;
                 /* Trigger levels SNIF */
-                case (int)ListIndex.TriggerLevelSens:
-                case (int)ListIndex.TriggerLevelMeasuringSens:
-                case (int)ListIndex.TriggerLevelHighSens:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M2:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M3:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M4:
                     // Uses the same offset mapping as the VAC trigger levels, so the three sniffer
                     // trigger entries must be consecutive and in the same order in both enums.
-                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ListIndex.TriggerLevelSens + (int)FormTrigLev.FormTrigLevSettings.TriggerLevelSens));
+                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ParaListEntry.PAR_TLexternSNIFF_M2 + (int)FormTrigLev.FormTrigLevSettings.TLexternSNIF_M2));
                     bCallTrigLevDialog = true;
                     break;
                 /* Cal G VAC */
-                case (int)ListIndex.CalibrationFactorVAC:
-                case (int)ListIndex.CalibrationFactorVACOffset:
-                case (int)ListIndex.CalibrationFactorVACBasic:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M2:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M3:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M4:
                     // Maps value, offset and basic entries by their distance from
                     // CalibrationFactorVAC. The three entries must stay adjacent and in the same
                     // order in both enums.
-                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ListIndex.CalibrationFactorVAC + (int)FormTrigLev.FormTrigLevSettings.CalibrationFactorVAC));
+                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ParaListEntry.PAR_CalFactorVAC_M2 + (int)FormTrigLev.FormTrigLevSettings.CalFactorVAC_M2));
                     bCallTrigLevDialog = true;
                     break;
                 /* Cal G SNIF */
-                case (int)ListIndex.CalibrationFactorSNIF:
-                case (int)ListIndex.CalibrationFactorSNIFOffset:
-                case (int)ListIndex.CalibrationFactorSNIFBasic:
-                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ListIndex.CalibrationFactorSNIF + (int)FormTrigLev.FormTrigLevSettings.CalibrationFactorSNIF));
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M2:
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M3:
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M4:
+                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ParaListEntry.PAR_CalFactorSNIFF_M2 + (int)FormTrigLev.FormTrigLevSettings.CalFactorSNIF_M2));
                     bCallTrigLevDialog = true;
                     break;
                 /* XL Cal G */
-                case (int)ListIndex.XLCalibrationFactor:
-                case (int)ListIndex.XLCalibrationFactorOffset:
-                case (int)ListIndex.XLCalibrationFactorBasic:
-                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ListIndex.XLCalibrationFactor + (int)FormTrigLev.FormTrigLevSettings.XLCalibrationFactor));
+                case (int)ParaListEntry.PAR_CalFactorXL_M2:
+                case (int)ParaListEntry.PAR_CalFactorXL_M3:
+                case (int)ParaListEntry.PAR_CalFactorXL_M4:
+                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ParaListEntry.PAR_CalFactorXL_M2 + (int)FormTrigLev.FormTrigLevSettings.CalFactorXL_M2));
                     bCallTrigLevDialog = true;
                     break;
                 /* Gas volume */
-                case (int)ListIndex.ChamberVolume:
+                case (int)ParaListEntry.PAR_ChamberVolume:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.ChamberVolume;
                     bCallTrigLevDialog = true;
                     break;
                 /* pin accumulation */
-                case (int)ListIndex.PinAccumulationSet:
+                case (int)ParaListEntry.PAR_AccumulationStatus:
                     // Opens the pin dialog only while AccumulationStatus reads 0. In any other
                     // state the method returns without showing anything.
                     if(Param.AccumulationStatus.Val[0] == 0) {
@@ -610,497 +578,498 @@ namespace LDS3000RC {
                     } /* else accumulation not allowed */
                     break;
                 /* Corr factors VAC */
-                case (int)ListIndex.MachineFactorVAC:
-                case (int)ListIndex.MachineFactorVACIFilter:
-                case (int)ListIndex.MachineFactorVACDynTime:
-                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ListIndex.MachineFactorVAC + (int)FormTrigLev.FormTrigLevSettings.MachineFactorVAC));
+                case (int)ParaListEntry.PAR_MachineFactor_M2:
+                case (int)ParaListEntry.PAR_MachineFactor_M3:
+                case (int)ParaListEntry.PAR_MachineFactor_M4:
+                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ParaListEntry.PAR_MachineFactor_M2 + (int)FormTrigLev.FormTrigLevSettings.MachineFactor_M2));
                     bCallTrigLevDialog = true;
                     break;
                 /* Corr factors SNIF */
-                case (int)ListIndex.MachineFactorSNIF:
-                case (int)ListIndex.MachineFactorSNIFIFilter:
-                case (int)ListIndex.MachineFactorSNIFDynTime:
-                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ListIndex.MachineFactorSNIF + (int)FormTrigLev.FormTrigLevSettings.MachineFactorSNIF));
+                case (int)ParaListEntry.PAR_SniffFactor_M2:
+                case (int)ParaListEntry.PAR_SniffFactor_M3:
+                case (int)ParaListEntry.PAR_SniffFactor_M4:
+                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ParaListEntry.PAR_SniffFactor_M2 + (int)FormTrigLev.FormTrigLevSettings.SNIF_Factor_M2));
                     bCallTrigLevDialog = true;
                     break;
                 /* Emission Current */
-                case (int)ListIndex.EmissionSetCurrent:
+                case (int)ParaListEntry.PAR_EmissionCur:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.EmissionCur;
                     bCallTrigLevDialog = true;
                     break;
                 /* filter settings */
-                case (int)ListIndex.LeakrateThresholdFilter:
+                case (int)ParaListEntry.PAR_FilterSettings:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.FilterSettings;
                     bCallTrigLevDialog = true;
                     break;
                 /* gas percentage */
-                case (int)ListIndex.GasPercentage:
-                case (int)ListIndex.GasPercentageOffset:
-                case (int)ListIndex.GasPercentageBasic:
-                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ListIndex.GasPercentage + (int)FormTrigLev.FormTrigLevSettings.GasPercentage));
+                case (int)ParaListEntry.PAR_GasPercentage_M2:
+                case (int)ParaListEntry.PAR_GasPercentage_M3:
+                case (int)ParaListEntry.PAR_GasPercentage_M4:
+                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ParaListEntry.PAR_GasPercentage_M2 + (int)FormTrigLev.FormTrigLevSettings.GasPercentage_M2));
                     bCallTrigLevDialog = true;
                     break;
                 /* equivalence gas factor SNIF */
-                case (int)ListIndex.EquivalenceGasFactorSNIF:
-                case (int)ListIndex.EquivalenceGasFactorSNIFOffset:
-                case (int)ListIndex.EquivalenceGasFactorSNIFBasic:
-                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ListIndex.EquivalenceGasFactorSNIF + (int)FormTrigLev.FormTrigLevSettings.EquivalenceGasFactorSNIF));
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2:
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M3:
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M4:
+                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2 + (int)FormTrigLev.FormTrigLevSettings.EquivalenceGasFactorSNIF_M2));
                     bCallTrigLevDialog = true;
                     break;
                 /* molar mass of the equivalence gas */
-                case (int)ListIndex.MolarMassEquivalenceGas:
-                case (int)ListIndex.MolarMassEquivalenceGasOffset:
-                case (int)ListIndex.MolarMassEquivalenceGasBasic:
-                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ListIndex.MolarMassEquivalenceGas + (int)FormTrigLev.FormTrigLevSettings.MolarMassEquivalenceGas));
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M2:
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M3:
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M4:
+                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M2 + (int)FormTrigLev.FormTrigLevSettings.MolarMassEquivalenceGas_M2));
                     bCallTrigLevDialog = true;
                     break;
                 /* Resistor value */
-                case (int)ListIndex.ResistorValue:
+                case (int)ParaListEntry.PAR_ResistorValue:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.ResistorValue;
                     bCallTrigLevDialog = true;
                     break;
                 /* H2 Time Constant */
-                case (int)ListIndex.H2TimeConstant:
+                case (int)ParaListEntry.PAR_IZero3TimeConstant:
                     // The H2 time constant is edited in the EcoBoost scale page, the same page
                     // used for the EcoBoost entry below.
                     ScaleParameter = FormScale.FormScaleSetting.EcoBoost;
                     bCallScaleDialog = true;
                     break;
                 /* Min pressure Sniffer*/
-                case (int)ListIndex.MinPressureSnif:
+                case (int)ParaListEntry.PAR_MinPressureSniff:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.MinPressureSnif;
                     bCallTrigLevDialog = true;
                     break;
                 /* Max pressure Sniffer*/
-                case (int)ListIndex.MaxPressureSnif:
+                case (int)ParaListEntry.PAR_MaxPressureSniff:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.MaxPressureSnif;
                     bCallTrigLevDialog = true;
                     break;
                 /* Min pressure XL Sniffer*/
-                case (int)ListIndex.MinPressureXLSnif:
+                case (int)ParaListEntry.PAR_MinPressureXLSniff:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.MinPressureXLSnif;
                     bCallTrigLevDialog = true;
                     break;
                 /* Max pressure XL Sniffer*/
-                case (int)ListIndex.MaxPressureXLSnif:
+                case (int)ParaListEntry.PAR_MaxPressureXLSniff:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.MaxPressureXLSnif;
                     bCallTrigLevDialog = true;
                     break;
                 /* Min pressure AQMode*/
-                case (int)ListIndex.MinPressureAQMode:
+                case (int)ParaListEntry.PAR_MinPressureAQMode:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.MinPressureAQMode;
                     bCallTrigLevDialog = true;
                     break;
                 /* Max pressure AQMode*/
-                case (int)ListIndex.MaxPressureAQMode:
+                case (int)ParaListEntry.PAR_MaxPressureAQMode:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.MaxPressureAQMode;
                     bCallTrigLevDialog = true;
                     break;
                 /* module address */
-                case (int)ListIndex.BusAddress:
+                case (int)ParaListEntry.PAR_BusAddress:
                     TrigLevParameter = FormTrigLev.FormTrigLevSettings.BusAddress;
                     bCallTrigLevDialog = true;
                     break;
                 /* VAC leak rate limits */
-                case (int)ListIndex.VACLimitMax:
-                case (int)ListIndex.VACLimitMin:
+                case (int)ParaListEntry.PAR_LRLimitVAC_LOWER:
+                case (int)ParaListEntry.PAR_LRLimitVAC_UPPER:
                     // Maps Max to Max and Min to Max + 1, so VACLimitMin must come directly after
                     // VACLimitMax in both enums.
-                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ListIndex.VACLimitMax + (int)FormTrigLev.FormTrigLevSettings.VACLimitMax));
+                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ParaListEntry.PAR_LRLimitVAC_LOWER + (int)FormTrigLev.FormTrigLevSettings.LRLimitIF_VAC_Lower));
                     bCallTrigLevDialog = true;
                     break;
                 /* SNIF leak rate limits */
-                case (int)ListIndex.SNIFLimitMax:
-                case (int)ListIndex.SNIFLimitMin:
+                case (int)ParaListEntry.PAR_LRLimitSNIF_LOWER:
+                case (int)ParaListEntry.PAR_LRLimitSNIF_UPPER:
                     // Same adjacency rule as the VAC limits: SNIFLimitMin must follow SNIFLimitMax
                     // in both enums.
-                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ListIndex.SNIFLimitMax + (int)FormTrigLev.FormTrigLevSettings.SNIFLimitMax));
+                    TrigLevParameter = ((FormTrigLev.FormTrigLevSettings)(Index - (int)ParaListEntry.PAR_LRLimitSNIF_LOWER + (int)FormTrigLev.FormTrigLevSettings.LRLimitIF_SNIF_Lower));
                     bCallTrigLevDialog = true;
                     break;
                 /* active trigger */
-                case (int)ListIndex.TriggerIndex:
+                case (int)ParaListEntry.PAR_ActiveTrigger:
                     ScaleParameter = FormScale.FormScaleSetting.ActiveTrigger;
                     bCallScaleDialog = true;
                     break;
                 /* volume and audio mode */
-                case (int)ListIndex.VolumeRC:
-                case (int)ListIndex.AudioMode:
+                case (int)ParaListEntry.PAR_Audio_P1:
+                case (int)ParaListEntry.PAR_Audio_P2:
                     ScaleParameter = FormScale.FormScaleSetting.Audio;
                     bCallScaleDialog = true;
                     break;
                 /* Brightness handset display */
-                case (int)ListIndex.Brightness:
+                case (int)ParaListEntry.PAR_Brightness:
                     ScaleParameter = FormScale.FormScaleSetting.Brightness;
                     bCallScaleDialog = true;
                     break;
                 /* Graph view */
-                case (int)ListIndex.Graph_view:
-                case (int)ListIndex.GraphShowValue:
+                case (int)ParaListEntry.PAR_Graph_view_P1:
+                case (int)ParaListEntry.PAR_Graph_view_P2:
                     ScaleParameter = FormScale.FormScaleSetting.Graph_view;
                     bCallScaleDialog = true;
                     break;
                 /* Language */
-                case (int)ListIndex.Language:
+                case (int)ParaListEntry.PAR_Language:
                     ScaleParameter = FormScale.FormScaleSetting.Language;
                     bCallScaleDialog = true;
                     break;
                 /* Limits */
-                case (int)ListIndex.HighLimitDecade:
-                case (int)ListIndex.LowLimitDecade:
+                case (int)ParaListEntry.PAR_LimitDSP_P1:
+                case (int)ParaListEntry.PAR_LimitDSP_P3:
                     ScaleParameter = FormScale.FormScaleSetting.LimitDSP;
                     bCallScaleDialog = true;
                     break;
                 /* messages */
-                case (int)ListIndex.ShowWarnings:
-                case (int)ListIndex.ShowCalRequest:
-                case (int)ListIndex.ShowCalNote:
+                case (int)ParaListEntry.PAR_Messages:
+                case (int)ParaListEntry.PAR_ShowCalRequest:
+                case (int)ParaListEntry.PAR_ShowCalNote:
                     ScaleParameter = FormScale.FormScaleSetting.Messages;
                     bCallScaleDialog = true;
                     break;
                 /* Peak Hold */
-                case (int)ListIndex.PeakHoldMode:
-                case (int)ListIndex.PeakHoldTime:
+                case (int)ParaListEntry.PAR_PeakHoldMode:
+                case (int)ParaListEntry.PAR_PeakHoldTime:
                     ScaleParameter = FormScale.FormScaleSetting.PeakHold;
                     bCallScaleDialog = true;
                     break;
                 /* Auto Power Off time */
-                case (int)ListIndex.BacklightOffTime:
+                case (int)ParaListEntry.PAR_Power:
                     ScaleParameter = FormScale.FormScaleSetting.Power;
                     bCallScaleDialog = true;
                     break;
                 /* Recorder */
-                case (int)ListIndex.RecordData:
-                case (int)ListIndex.RecordInterval:
-                case (int)ListIndex.MemoryLocationUSB:
+                case (int)ParaListEntry.PAR_Recorder_P1:
+                case (int)ParaListEntry.PAR_Recorder_P2:
+                case (int)ParaListEntry.PAR_Recorder_P3:
                     ScaleParameter = FormScale.FormScaleSetting.Recorder;
                     bCallScaleDialog = true;
                     break;
                 /* Q t Ordinate Scale,  Display Range, Bereichsumschaltung */
-                case (int)ListIndex.LogOrdinateScale:
-                case (int)ListIndex.DecadeCnt:
-                case (int)ListIndex.AutoScale:
+                case (int)ParaListEntry.PAR_Scale_P1:
+                case (int)ParaListEntry.PAR_Scale_P2:
+                case (int)ParaListEntry.PAR_Scale_P3:
                     ScaleParameter = FormScale.FormScaleSetting.Scale;
                     bCallScaleDialog = true;
                     break;
                 /* Time base */
-                case (int)ListIndex.TimeBase:
+                case (int)ParaListEntry.PAR_TimeBase:
                     ScaleParameter = FormScale.FormScaleSetting.TimeBase;
                     bCallScaleDialog = true;
                     break;
                 /* Units,             Units,             Units */
                 /* VAC, SNIF, Pressure*/
-                case (int)ListIndex.LeakUnitDispVAC:
-                case (int)ListIndex.LeakUnitDispSNIF:
-                case (int)ListIndex.PressureUnitDisp:
+                case (int)ParaListEntry.PAR_UnitsDisp_P1:
+                case (int)ParaListEntry.PAR_UnitsDisp_P2:
+                case (int)ParaListEntry.PAR_UnitsDisp_P3:
                     ScaleParameter = FormScale.FormScaleSetting.UnitsDisp;
                     bCallScaleDialog = true;
                     break;
                 /* volume unit display */
-                case (int)ListIndex.VolumeUnitDisp:
+                case (int)ParaListEntry.PAR_VolumeUnitDisp:
                     ScaleParameter = FormScale.FormScaleSetting.VolumeUnitDisp;
                     bCallScaleDialog = true;
                     break;
                 /* errors & warnings */
-                case (int)ListIndex.ErrorInfoLevel0:
-                case (int)ListIndex.ErrorInfoLevel1:
-                case (int)ListIndex.ErrorInfoLevel2:
+                case (int)ParaListEntry.PAR_Warnings_P1:
+                case (int)ParaListEntry.PAR_Warnings_P2:
+                case (int)ParaListEntry.PAR_Warnings_P3:
                     ScaleParameter = FormScale.FormScaleSetting.Warnings;
                     bCallScaleDialog = true;
                     break;
                 /* equivalence gas */
-                case (int)ListIndex.EquivalenceGasIndex:
+                case (int)ParaListEntry.PAR_EquivalenceGasIndex:
                     ScaleParameter = FormScale.FormScaleSetting.ActiveEquiGas;
                     bCallScaleDialog = true;
                     break;
                 /* equivalence gas list configuration */
-                case (int)ListIndex.EquivalenceGas1:
-                case (int)ListIndex.EquivalenceGas2:
-                case (int)ListIndex.EquivalenceGas3:
-                case (int)ListIndex.EquivalenceGas4:
-                case (int)ListIndex.EquivalenceGas5:
-                case (int)ListIndex.EquivalenceGas6:
-                case (int)ListIndex.EquivalenceGas7:
-                case (int)ListIndex.EquivalenceGas8:
-                case (int)ListIndex.EquivalenceGas9:
-                case (int)ListIndex.EquivalenceGas10:
-                case (int)ListIndex.EquivalenceGas11:
-                case (int)ListIndex.EquivalenceGas12:
-                case (int)ListIndex.EquivalenceGas13:
-                case (int)ListIndex.EquivalenceGas14:
-                case (int)ListIndex.EquivalenceGas15:
-                case (int)ListIndex.EquivalenceGas16:
-                case (int)ListIndex.EquivalenceGas17:
-                case (int)ListIndex.EquivalenceGas18:
-                case (int)ListIndex.EquivalenceGas19:
-                case (int)ListIndex.EquivalenceGas20:
-                case (int)ListIndex.EquivalenceGas21:
-                case (int)ListIndex.EquivalenceGas22:
-                case (int)ListIndex.EquivalenceGas23:
-                case (int)ListIndex.EquivalenceGas24:
-                case (int)ListIndex.EquivalenceGas25:
-                case (int)ListIndex.EquivalenceGas26:
-                case (int)ListIndex.EquivalenceGas27:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Name:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Molmass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_MeasuringGasMass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_MeasuringGasPercentage:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_PressureEquivalenceGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_PressureMeasuringGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_ViscosityFactor:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_Name:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_Molmass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_MeasuringGasMass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_MeasuringGasPercentage:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_PressureEquivalenceGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_PressureMeasuringGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_ViscosityFactor:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_Name:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_Molmass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_MeasuringGasMass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_MeasuringGasPercentage:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_PressureEquivalenceGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_PressureMeasuringGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_ViscosityFactor:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_Name:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_Molmass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_MeasuringGasMass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_MeasuringGasPercentage:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_PressureEquivalenceGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_PressureMeasuringGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_ViscosityFactor:
                     ScaleParameter = FormScale.FormScaleSetting.EquiGasListConfig;
                     bCallScaleDialog = true;
                     break;
                 /* all amplifier */
-                case (int)ListIndex.AmplifierControlLocation:
-                case (int)ListIndex.AmplifierRange:
-                case (int)ListIndex.AmplifierAlternatingMonitoring:
+                case (int)ParaListEntry.PAR_AmplifierRange_P1:
+                case (int)ParaListEntry.PAR_AmplifierRange_P2:
+                case (int)ParaListEntry.PAR_AmplifierAlternatingMonitoring:
                     ScaleParameter = FormScale.FormScaleSetting.AmplifierRange;
                     bCallScaleDialog = true;
                     break;
                 /* Amplifier Test at Calibration */
-                case (int)ListIndex.AmplifierTestAtCal:
+                case (int)ParaListEntry.PAR_AmplifierTestAtCal:
                     ScaleParameter = FormScale.FormScaleSetting.AmplifierTest;
                     bCallScaleDialog = true;
                     break;
                 /* Anode voltage */
-                case (int)ListIndex.AnodeVoltageM2:
-                case (int)ListIndex.AnodeVoltageM3:
-                case (int)ListIndex.AnodeVoltageM4:
-                case (int)ListIndex.AnodeVoltageM2Sniff:
-                case (int)ListIndex.AnodeVoltageM3Sniff:
-                case (int)ListIndex.AnodeVoltageM4Sniff:
+                case (int)ParaListEntry.PAR_AnodeVolt_P1:
+                case (int)ParaListEntry.PAR_AnodeVolt_P2:
+                case (int)ParaListEntry.PAR_AnodeVolt_P3:
+                case (int)ParaListEntry.PAR_AnodeVolt_MassA:
+                case (int)ParaListEntry.PAR_AnodeVolt_MassB:
+                case (int)ParaListEntry.PAR_AnodeVolt_MassC:
                     ScaleParameter = FormScale.FormScaleSetting.AnodeVolt;
                     bCallScaleDialog = true;
                     break;
                 /* analog outputs */
-                case (int)ListIndex.AnalogOutputConfigurationIO:
-                case (int)ListIndex.AnalogOutputConfigurationSniffer:
+                case (int)ParaListEntry.PAR_AOConfig_P1:
+                case (int)ParaListEntry.PAR_AOConfig_P2:
                     ScaleParameter = FormScale.FormScaleSetting.AOConfig;
                     bCallScaleDialog = true;
                     break;
-                case (int)ListIndex.AnalogOutputsScaleIO:
-                case (int)ListIndex.AnalogOutputsUpperExpIO:
+                case (int)ParaListEntry.PAR_AOScale_P1:
+                case (int)ParaListEntry.PAR_AOScale_P2:
                     ScaleParameter = FormScale.FormScaleSetting.AOScale;
                     bCallScaleDialog = true;
                     break;
                 /* Auto Standby Time */
-                case (int)ListIndex.AutoStandbyTime:
+                case (int)ParaListEntry.PAR_AutoStandbyInterval:
                     ScaleParameter = FormScale.FormScaleSetting.AutoStandby;
                     bCallScaleDialog = true;
                     break;
                 /* CalMate handling */
-                case (int)ListIndex.CalMateMode:
+                case (int)ParaListEntry.PAR_CalMateMode:
                     ScaleParameter = FormScale.FormScaleSetting.CalMate;
                     bCallScaleDialog = true;
                     break;
-                case (int)ListIndex.CalibrationInquiry:
-                case (int)ListIndex.CalibrationMessages:
+                case (int)ParaListEntry.PAR_Calibration:
+                case (int)ParaListEntry.PAR_CALmessages:
                     ScaleParameter = FormScale.FormScaleSetting.Calibration;
                     bCallScaleDialog = true;
                     break;
                 /* Cathode selection */
-                case (int)ListIndex.CathodeSelection:
+                case (int)ParaListEntry.PAR_Cathode:
                     ScaleParameter = FormScale.FormScaleSetting.Cathode;
                     bCallScaleDialog = true;
                     break;
                 /* Compatibility mode */
-                case (int)ListIndex.CompatibilityMode:
+                case (int)ParaListEntry.PAR_Compatibility:
                     ScaleParameter = FormScale.FormScaleSetting.Compatibility;
                     bCallScaleDialog = true;
                     break;
                 /* Device selection */
-                case (int)ListIndex.SwitchInterfaceProtocol:
+                case (int)ParaListEntry.PAR_DeviceSelection:
                     ScaleParameter = FormScale.FormScaleSetting.DeviceSelection;
                     bCallScaleDialog = true;
                     break;
                 /* digital inputs */
-                case (int)ListIndex.DigitalInput1config:
-                case (int)ListIndex.DigitalInput2config:
-                case (int)ListIndex.DigitalInput3config:
-                case (int)ListIndex.DigitalInput4config:
-                case (int)ListIndex.DigitalInput5config:
-                case (int)ListIndex.DigitalInput6config:
-                case (int)ListIndex.DigitalInput7config:
-                case (int)ListIndex.DigitalInput8config:
-                case (int)ListIndex.DigitalInput9config:
-                case (int)ListIndex.DigitalInput10config:
+                case (int)ParaListEntry.PAR_DIConfig_I01:
+                case (int)ParaListEntry.PAR_DIConfig_I02:
+                case (int)ParaListEntry.PAR_DIConfig_I03:
+                case (int)ParaListEntry.PAR_DIConfig_I04:
+                case (int)ParaListEntry.PAR_DIConfig_I05:
+                case (int)ParaListEntry.PAR_DIConfig_I06:
+                case (int)ParaListEntry.PAR_DIConfig_I07:
+                case (int)ParaListEntry.PAR_DIConfig_I08:
+                case (int)ParaListEntry.PAR_DIConfig_I09:
+                case (int)ParaListEntry.PAR_DIConfig_I10:
                     ScaleParameter = FormScale.FormScaleSetting.DIConfig;
                     // Passes a zero-based channel number to the dialog: DigitalInput1config gives
                     // 0 and DigitalInput10config gives 9. This relies on the ten input entries
-                    // being consecutive in ListIndex.
-                    iPLCNumberInit = (byte)(Index - (int)ListIndex.DigitalInput1config);
+                    // being consecutive in ParaListEntry.
+                    iPLCNumberInit = (byte)(Index - (int)ParaListEntry.PAR_DIConfig_I01);
                     bCallScaleDialog = true;
                     break;
                 /* digital outputs */
-                case (int)ListIndex.DigitalOutput1config:
-                case (int)ListIndex.DigitalOutput2config:
-                case (int)ListIndex.DigitalOutput3config:
-                case (int)ListIndex.DigitalOutput4config:
-                case (int)ListIndex.DigitalOutput5config:
-                case (int)ListIndex.DigitalOutput6config:
-                case (int)ListIndex.DigitalOutput7config:
-                case (int)ListIndex.DigitalOutput8config:
-                case (int)ListIndex.DigitalOutput9config:
-                case (int)ListIndex.DigitalOutput10config:
-                case (int)ListIndex.DigitalOutput11config:
-                case (int)ListIndex.DigitalOutput12config:
-                case (int)ListIndex.DigitalOutput13config:
-                case (int)ListIndex.DigitalOutput14config:
-                case (int)ListIndex.DigitalOutput15config:
-                case (int)ListIndex.DigitalOutput16config:
+                case (int)ParaListEntry.PAR_DOConfig_O1:
+                case (int)ParaListEntry.PAR_DOConfig_O2:
+                case (int)ParaListEntry.PAR_DOConfig_O3:
+                case (int)ParaListEntry.PAR_DOConfig_O4:
+                case (int)ParaListEntry.PAR_DOConfig_O5:
+                case (int)ParaListEntry.PAR_DOConfig_O6:
+                case (int)ParaListEntry.PAR_DOConfig_O7:
+                case (int)ParaListEntry.PAR_DOConfig_O8:
+                case (int)ParaListEntry.PAR_DOConfig_O9:
+                case (int)ParaListEntry.PAR_DOConfig_O10:
+                case (int)ParaListEntry.PAR_DOConfig_O11:
+                case (int)ParaListEntry.PAR_DOConfig_O12:
+                case (int)ParaListEntry.PAR_DOConfig_O13:
+                case (int)ParaListEntry.PAR_DOConfig_O14:
+                case (int)ParaListEntry.PAR_DOConfig_O15:
+                case (int)ParaListEntry.PAR_DOConfig_O16:
                     // IO1500 devices get the 16-output dialog for all sixteen entries. Other
                     // devices reach only the first eight outputs, numbered 0 to 7. For outputs 9
                     // to 16 on those devices no dialog opens.
                     if(Param.IsIO1500) {
                         ScaleParameter = FormScale.FormScaleSetting.DO16Config;
-                        iPLCNumberInit = (byte)(Index - (int)ListIndex.DigitalOutput1config);
+                        iPLCNumberInit = (byte)(Index - (int)ParaListEntry.PAR_DOConfig_O1);
                         bCallScaleDialog = true;
-                    } else if((Index - (int)ListIndex.DigitalOutput1config) < 8) {
+                    } else if((Index - (int)ParaListEntry.PAR_DOConfig_O1) < 8) {
                         ScaleParameter = FormScale.FormScaleSetting.DOConfig;
-                        iPLCNumberInit = (byte)(Index - (int)ListIndex.DigitalOutput1config);
+                        iPLCNumberInit = (byte)(Index - (int)ParaListEntry.PAR_DOConfig_O1);
                         bCallScaleDialog = true;
                     } /* else not supportet */
                     break;
                 /* Eco Boost */
-                case (int)ListIndex.EcoBoost:
+                case (int)ParaListEntry.PAR_EcoBoost:
                     ScaleParameter = FormScale.FormScaleSetting.EcoBoost;
                     bCallScaleDialog = true;
                     break;
                 /* Emission */
-                case (int)ListIndex.Emission:
+                case (int)ParaListEntry.PAR_Emission:
                     ScaleParameter = FormScale.FormScaleSetting.Emission;
                     bCallScaleDialog = true;
                     break;
                 /* field bus profile */
-                case (int)ListIndex.FieldBusProfile:
+                case (int)ParaListEntry.PAR_FieldbusProfile:
                     ScaleParameter = FormScale.FormScaleSetting.FieldBusProfile;
                     bCallScaleDialog = true;
                     break;
                 /* filter */
-                case (int)ListIndex.Filter:
+                case (int)ParaListEntry.PAR_Filter:
                     ScaleParameter = FormScale.FormScaleSetting.Filter;
                     bCallScaleDialog = true;
                     break;
                 /* flow control at VAC */
-                case (int)ListIndex.FlowControl:
+                case (int)ParaListEntry.PAR_FlowControl:
                     ScaleParameter = FormScale.FormScaleSetting.FlowControl;
                     bCallScaleDialog = true;
                     break;
                 /* speaker volume and volume alarm*/
-                case (int)ListIndex.SpeakerVolume:
-                case (int)ListIndex.AudioAlarmType:
+                case (int)ParaListEntry.PAR_IOAudioVolume:
+                case (int)ParaListEntry.PAR_IOAudioAlarmType:
                     ScaleParameter = FormScale.FormScaleSetting.IOAudio;
                     bCallScaleDialog = true;
                     break;
                 /* Protocol IO */
-                case (int)ListIndex.ProtocolIO:
+                case (int)ParaListEntry.PAR_IOProtocol:
                     ScaleParameter = FormScale.FormScaleSetting.IOProtocol;
                     bCallScaleDialog = true;
                     break;
                 /* Machine factor Standby */
-                case (int)ListIndex.MachineFactorStandby:
+                case (int)ParaListEntry.PAR_LRCorrection:
                     ScaleParameter = FormScale.FormScaleSetting.LRCorrection;
                     bCallScaleDialog = true;
                     break;
                 /* maintenance */
-                case (int)ListIndex.MaintenanceOn:
+                case (int)ParaListEntry.PAR_MaintenanceOnOff:
                     ScaleParameter = FormScale.FormScaleSetting.Maintenance;
                     bCallScaleDialog = true;
                     break;
                 /* mass */
-                case (int)ListIndex.Mass:
+                case (int)ParaListEntry.PAR_Masse:
                     ScaleParameter = FormScale.FormScaleSetting.Masse;
                     bCallScaleDialog = true;
                     break;
                 /* Measurement Time and Zero time */
-                case (int)ListIndex.MeasurementTime:
-                case (int)ListIndex.ZeroTimeAQ:
+                case (int)ParaListEntry.PAR_MeasurementTime:
+                case (int)ParaListEntry.PAR_ZeroTimeAQ:
                     ScaleParameter = FormScale.FormScaleSetting.MeasurementTime;
                     bCallScaleDialog = true;
                     break;
                 /* 500GOhm Range Down delay */
-                case (int)ListIndex.RangeDownDelay500GOhm:
+                case (int)ParaListEntry.PAR_RangeDownDelay500GOhm:
                     ScaleParameter = FormScale.FormScaleSetting.AmplifierRangeTime;
                     bCallScaleDialog = true;
                     break;
                 /* Search Mode */
-                case (int)ListIndex.SearchMode:
+                case (int)ParaListEntry.PAR_SearchMode:
                     ScaleParameter = FormScale.FormScaleSetting.SearchMode;
                     bCallScaleDialog = true;
                     break;
                 /* Sniffer keyboard */
-                case (int)ListIndex.SnifferZeroKeyEnable:
-                case (int)ListIndex.SnifferFlowKeyEnable:
+                case (int)ParaListEntry.PAR_SnifferKey:
+                case (int)ParaListEntry.PAR_SnifferKeyFlow:
                     ScaleParameter = FormScale.FormScaleSetting.SnifferKey;
                     bCallScaleDialog = true;
                     break;
                 /* sniffer LED */
-                case (int)ListIndex.SnifferLED:
-                case (int)ListIndex.SnifferLEDBrightness:
+                case (int)ParaListEntry.PAR_SnifferLEDAlarmConfig:
+                case (int)ParaListEntry.PAR_SnifferLEDBrightness:
                     ScaleParameter = FormScale.FormScaleSetting.SnifferLED;
                     bCallScaleDialog = true;
                     break;
                 /* sniffer beep */
-                case (int)ListIndex.SnifferBeep:
+                case (int)ParaListEntry.PAR_SnifferBeep:
                     ScaleParameter = FormScale.FormScaleSetting.SnifferBeep;
                     bCallScaleDialog = true;
                     break;
                 /* sniffer messages */
-                case (int)ListIndex.SnifferDetection:
+                case (int)ParaListEntry.PAR_SnifferDetection:
                     ScaleParameter = FormScale.FormScaleSetting.SnifferMessages;
                     bCallScaleDialog = true;
                     break;
                 /* Start button */
-                case (int)ListIndex.StartBtnOnOff:
+                case (int)ParaListEntry.PAR_StartStop:
                     ScaleParameter = FormScale.FormScaleSetting.StartStop;
                     bCallScaleDialog = true;
                     break;
                 /* TMP frequency, TMP ON, fan output */
-                case (int)ListIndex.TMPOn:
-                case (int)ListIndex.TMPSetFrequency:
-                case (int)ListIndex.TMPFanOutput:
+                case (int)ParaListEntry.PAR_TMP_P1:
+                case (int)ParaListEntry.PAR_TMP_P2:
+                case (int)ParaListEntry.PAR_TMP_P3:
                     ScaleParameter = FormScale.FormScaleSetting.TMP;
                     bCallScaleDialog = true;
                     break;
                 /* units interface VAC, SNIF, pressure */
-                case (int)ListIndex.LeakUnitVac:
-                case (int)ListIndex.LeakUnitSnif:
-                case (int)ListIndex.PressureUnit:
+                case (int)ParaListEntry.PAR_UnitsInterface_P1:
+                case (int)ParaListEntry.PAR_UnitsInterface_P2:
+                case (int)ParaListEntry.PAR_UnitsInterface_P3:
                     ScaleParameter = FormScale.FormScaleSetting.UnitsInterface;
                     bCallScaleDialog = true;
                     break;
                 /* operation mode */
-                case (int)ListIndex.OperationMode:
+                case (int)ParaListEntry.PAR_VAC_SNIFF:
                     ScaleParameter = FormScale.FormScaleSetting.VAC_SNIF;
                     bCallScaleDialog = true;
                     break;
                 /* valves */
-                case (int)ListIndex.InternalTestleakOpCl:
-                case (int)ListIndex.Gasballast:
+                case (int)ParaListEntry.PAR_Valves_P1:
+                case (int)ParaListEntry.PAR_Valves_P2:
                     ScaleParameter = FormScale.FormScaleSetting.Valves;
                     bCallScaleDialog = true;
                     break;
                 /* warnings shown as errors */
-                case (int)ListIndex.WarningsShownAsErrors0:
-                case (int)ListIndex.WarningsShownAsErrors1:
-                case (int)ListIndex.WarningsShownAsErrors2:
-                case (int)ListIndex.WarningsShownAsErrors3:
-                case (int)ListIndex.WarningsShownAsErrors4:
-                case (int)ListIndex.WarningsShownAsErrors5:
-                case (int)ListIndex.WarningsShownAsErrors6:
-                case (int)ListIndex.WarningsShownAsErrors7:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_1:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_2:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_3:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_4:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_5:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_6:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_7:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_8:
                     ScaleParameter = FormScale.FormScaleSetting.WarningToError;
                     // Passes a zero-based register number, 0 to 7, for the eight warning-to-error
                     // entries. PLC number stays at its 0xFF default here.
-                    iIndexNumberInit = (byte)(Index - (int)ListIndex.WarningsShownAsErrors0);
+                    iIndexNumberInit = (byte)(Index - (int)ParaListEntry.PAR_WarningsShownAsErrors_1);
                     bCallScaleDialog = true;
                     break;
                 /* zero */
-                case (int)ListIndex.ZeroOnOff:
+                case (int)ParaListEntry.PAR_Zero:
                     ScaleParameter = FormScale.FormScaleSetting.Zero;
                     bCallScaleDialog = true;
                     break;
                 /* zero settings */
-                case (int)ListIndex.ZeroOnOffWithStart:
-                case (int)ListIndex.ZeroMode:
+                case (int)ParaListEntry.PAR_ZeroSettings_P1:
+                case (int)ParaListEntry.PAR_ZeroSettings_P2:
                     ScaleParameter = FormScale.FormScaleSetting.ZeroSettings;
                     bCallScaleDialog = true;
                     break;
                 /* Zero time: */
-                case (int)ListIndex.ZeroTime:
+                case (int)ParaListEntry.PAR_ZeroTime:
                     ScaleParameter = FormScale.FormScaleSetting.ZeroTime;
                     bCallScaleDialog = true;
                     break;
@@ -1155,7 +1124,7 @@ namespace LDS3000RC {
             bool bRetVal;
 
             switch(Index) {
-                case (int)Param.ListIndex.Date:
+                case (int)ParaListEntry.PAR_Date:
                     bRetVal = true;
                     break;
                 default:
@@ -1272,7 +1241,7 @@ namespace LDS3000RC {
                         bRetVal = true;     /* from SW ver 3.0 */
                     }
                     break;
-                case Param.CompatibilityModeValues.CompMode_RALLERIA:
+                case Param.CompatibilityModeValues.CompMode_YAMAHA:
                     /* - Not allowed for a regular controller (!IsRalleria)
                     * - Not allowed for a Slimfast controller (IsSlimfast)
                     * - Allowed only for a Ralleria controller (IsRalleria)

@@ -34,7 +34,7 @@ namespace LDS3000RC
 			{
 				// EcoBoost is refused on SlimFast, Accu and sniffer mode, and on non-Arnova
 				// devices when the current mass is mass 3.
-				if ( ( IsSlimFast ) || ( IsAccu ) || ( IsModeSniffer ) || ( !IsArnova && GetMassIndexFromValue( Param.Mass.Val[0] ) == MassIndex.MASS_B ) )
+				if ( ( IsSlimFast ) || ( IsAccu ) || ( IsModeSniffer ) || ( !IsZenridor && GetMassIndexFromValue( Param.Mass.Val[0] ) == MassIndex.MASS_B ) )
 				{
 					return false;
 				}
@@ -58,7 +58,7 @@ namespace LDS3000RC
 				{
 					// The binary and LDS1000 protocols are refused on SlimFast and Arnova. LD and
 					// ASCII are always allowed.
-					if ( IsSlimFast || IsArnova )
+					if ( IsSlimFast || IsZenridor )
 					{
 						return false;
 					}
@@ -192,7 +192,7 @@ namespace LDS3000RC
 				{
 					// Calibration, machine factor and dyn/normal select inputs are refused on
 					// Arnova.
-					if ( IsArnova ) { return false; } 
+					if ( IsZenridor ) { return false; } 
 					return true;
 				}
 				case IOPLCInputConfigValues.DI_SNIF_VAC:
@@ -201,7 +201,7 @@ namespace LDS3000RC
 				case IOPLCInputConfigValues.DI_PHOTOINTERRUPTER:
 				{
 					// These inputs are refused on both SlimFast and Arnova.
-					if ( ( IsSlimFast ) || ( IsArnova ) ) { return false; } 
+					if ( ( IsSlimFast ) || ( IsZenridor ) ) { return false; } 
 					return true;
 				}
 				case IOPLCInputConfigValues.DI_GASBALLAST_IO:
@@ -267,7 +267,7 @@ namespace LDS3000RC
 
 		public static String IOPLCInputConfig_GetName( IOPLCInputConfigValues PLCConfigVal )
 		{
-			if ( IsArnova )
+			if ( IsZenridor )
 			{
 			// On Arnova this input is shown under the DI_MASS_IDX1_3 text. Every other input uses
 			// its enum name as the string key.
@@ -286,7 +286,7 @@ namespace LDS3000RC
 		public static Boolean Mass_IsAllowed( Byte MassValue )
 		{
 			//arnova
-			if ( IsArnova )
+			if ( IsZenridor )
 			{
 			// Arnova uses the values 0 to 2 for its gases. Other devices use the mass numbers 2 to
 			// 4.
@@ -383,7 +383,7 @@ namespace LDS3000RC
 
 		public static MassIndex GetMassIndexFromValue( Byte MassValue )
 		{
-			if ( IsArnova )
+			if ( IsZenridor )
 			{
 			switch( MassValue )
 			{
@@ -420,7 +420,7 @@ namespace LDS3000RC
 		public static float GetMolMassFromValue( Byte MassValue )	
 		{
 			//arnova
-			if ( IsArnova )
+			if ( IsZenridor )
 			{
 			switch( MassValue )
 			{
@@ -447,7 +447,7 @@ namespace LDS3000RC
 		{
 		
 			//arnova
-			if ( IsArnova )
+			if ( IsZenridor )
 			{
 			switch( MassValue )
 			{
@@ -488,7 +488,7 @@ namespace LDS3000RC
 		
 		
 			//arnova
-			if ( IsArnova )
+			if ( IsZenridor )
 			{
 			switch( index )
 			{
@@ -521,9 +521,9 @@ namespace LDS3000RC
 			{
 				// On Arnova the Mass2, Mass3 and Mass4 buttons show the gas names. Other devices
 				// take the text from StringRes. Any other text is returned unchanged.
-				case "Mass2": if ( IsArnova ) { return "Air"; } return StringRes.Get( "Mass2" );
-				case "Mass3": if ( IsArnova ) { return "N/A"; } return StringRes.Get( "Mass3" );
-				case "Mass4": if ( IsArnova ) { return "Argon"; } return StringRes.Get( "Mass4" );
+				case "Mass2": if ( IsZenridor ) { return "Air"; } return StringRes.Get( "Mass2" );
+				case "Mass3": if ( IsZenridor ) { return "N/A"; } return StringRes.Get( "Mass3" );
+				case "Mass4": if ( IsZenridor ) { return "Argon"; } return StringRes.Get( "Mass4" );
 			}
 			
 			

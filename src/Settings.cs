@@ -111,10 +111,9 @@ namespace LDS3000RC
                 m_settings.Clear();
             }
 
-            // CodeBase is a URI string; Path.GetDirectoryName is applied to it as is, and
-            // WriteSettingsToXml builds the same path the same way, so both always refer to the
-            // same file.
-            m_settingsPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\Settings.xml";
+            // The file lies beside the exe; WriteSettingsToXml builds the same path the same way,
+            // so both always refer to the same file.
+            m_settingsPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Settings.xml";
             if (File.Exists(m_settingsPath))
             {
                 try
@@ -415,7 +414,7 @@ namespace LDS3000RC
 
             try
             {
-                m_settingsPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                m_settingsPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 m_settingsPath += @"\Settings.xml";
 
                 XmlWriterSettings sets = new XmlWriterSettings();
