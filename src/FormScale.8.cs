@@ -307,7 +307,7 @@ namespace LDS3000RC
                      // The ID is placed in ValSet before the write is queued.
                      Param.ProcessorID.ValSet[0] = (Byte)Param.ProcessorIdValues.SLXL;
                      FormMain.WriteCommand2Queue(Param.ProcessorID.CmdNo, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);
-                     FormMsg.ShowBox("Message", "ID stored.", false, null, 5);
+                     FormMsg.ShowBox("Message", "ID stored.", false, 0, 5);
                   }
                   break;
                case FormScaleSetting.SLXLBit:
