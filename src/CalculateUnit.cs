@@ -203,20 +203,19 @@ namespace LDS3000RC
         /// <summary>
         /// Converts a pressure in mbar to the unit at unitIndex (index into PressureUnitString).
         /// </summary>
-        public static float Pressure(float value, int unitIndex, bool round)
+        public static float Pressure(float value, int unitIndex, bool IsAbsolute)
         {
-            return Pressure(value, 0, unitIndex, round);
+            return Pressure(value, 0, unitIndex, IsAbsolute);
         }
 
         /// <summary>
         /// Converts a pressure between two units (indices into PressureUnitString; 0 = mbar, the
-        /// device's unit). An index outside the table counts as mbar. With round the result is
-        /// rounded to the three significant digits the display shows.
+        /// device's unit). An index outside the table counts as mbar. The units differ by a factor
+        /// only, so absolute and relative pressures convert alike.
         /// </summary>
-        public static float Pressure(float value, int fromUnitIndex, int toUnitIndex, bool round)
+        public static float Pressure(float value, int fromUnitIndex, int toUnitIndex, bool IsAbsolute)
         {
-            double result = value / TableFactor(PressureFactor, fromUnitIndex) * TableFactor(PressureFactor, toUnitIndex);
-            return round ? RoundSignificant3(result) : (float)result;
+            return (float)(value / TableFactor(PressureFactor, fromUnitIndex) * TableFactor(PressureFactor, toUnitIndex));
         }
 
         /// <summary>
@@ -239,16 +238,6 @@ namespace LDS3000RC
         private static double TableFactor(double[] table, int index)
         {
             return ((index >= 0) && (index < table.Length)) ? table[index] : 1.0;
-        }
-
-        private static float RoundSignificant3(double value)
-        {
-            if ((value == 0) || double.IsNaN(value) || double.IsInfinity(value))
-            {
-                return (float)value;
-            }
-            double scale = Math.Pow(10, Math.Floor(Math.Log10(Math.Abs(value))) - 2);
-            return (float)(Math.Round(value / scale) * scale);
         }
 
         /// <summary>
