@@ -1,0 +1,159 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DeviceStandIn;
+using Xunit;
+
+namespace LDS3000RC.Tests
+{
+    /// <summary>
+    /// The program as it runs: Program.Main on its own UI thread, COM1 a pty pair (socat) whose
+    /// other end the detector stand-in answers. Started once for the tests of the "rig" collection.
+    /// </summary>
+    public sealed class Rig : IDisposable
+    {
+        public readonly string RunDir;
+        public ProtocolEngine Device;
+        public FormMain Main;
+        readonly Process socat;
+        readonly Thread ui;
+        readonly FileStream line;
+        volatile bool stop;
+
+        public Rig()
+        {
+            RunDir = Path.Combine(Path.GetTempPath(), "lds3000rc-rig-" + Process.GetCurrentProcess().Id);
+            Directory.CreateDirectory(RunDir);
+            string appDir = Path.GetDirectoryName(typeof(FormMain).Assembly.Location);
+            File.Delete(Path.Combine(appDir, "Settings.xml"));
+
+            socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=COM1 pty,raw,echo=0,link=device-tty")
+            { WorkingDirectory = RunDir, UseShellExecute = false });
+            WaitFor(() => File.Exists(Path.Combine(RunDir, "COM1")) && File.Exists(Path.Combine(RunDir, "device-tty")), 10);
+
+            Device = DeviceStandIn.Program.Create(ParamTable.FromProgram(), RunDir, 2, 1e-9, false);
+            Device.Log = TextWriter.Null;
+            Device.Model.Log = TextWriter.Null;
+            line = new FileStream(Path.Combine(RunDir, "device-tty"), FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            new Thread(Serve) { IsBackground = true }.Start();
+
+            // Mono opens the port name "COM1" relative to the working folder.
+            Environment.CurrentDirectory = RunDir;
+            ui = new Thread(() => typeof(LDS3000RC.Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+
+            WaitFor(() => (Main = Application.OpenForms.OfType<FormMain>().FirstOrDefault()) != null && Main.IsHandleCreated, 60);
+            // The security check fails (there is no chip): its message is acknowledged once its OK key is released.
+            Acknowledge<FormMsg>(30);
+            WaitFor(() => FormMain.InitialisationState == FormMain.InitialisationStates.READY
+                          && FormMain.LDState == FormMain.LDStates.MEASURE, 180);
+        }
+
+        void Serve()
+        {
+            byte[] buf = new byte[512];
+            while (!stop)
+            {
+                int n;
+                try { n = line.Read(buf, 0, buf.Length); }
+                catch (IOException) { Thread.Sleep(20); continue; }
+                if (n <= 0) { Thread.Sleep(5); continue; }
+                byte[] reply;
+                lock (Device) { reply = Device.Feed(buf, n); }
+                if (reply.Length > 0) { line.Write(reply, 0, reply.Length); line.Flush(); }
+            }
+        }
+
+        public static void WaitFor(Func<bool> done, double seconds)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (sw.Elapsed.TotalSeconds > seconds)
+                    throw new TimeoutException("condition not reached in " + seconds + " s");
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>Runs f on the UI thread and returns its result.</summary>
+        public T Ui<T>(Func<T> f) { return (T)Main.Invoke(f); }
+        public void Ui(Action a) { Main.Invoke(a); }
+
+        /// <summary>Starts a on the UI thread without waiting, for actions that open a modal dialog.</summary>
+        public void Post(Action a) { Main.BeginInvoke(a); }
+
+        /// <summary>Waits until a form of type T is open and shown, and returns it.</summary>
+        public T Wait<T>(double seconds = 20) where T : Form
+        {
+            T f = null;
+            WaitFor(() => (f = Ui(() => Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible))) != null, seconds);
+            return f;
+        }
+
+        public bool IsOpen<T>() where T : Form
+        {
+            return Ui(() => Application.OpenForms.OfType<T>().Any(x => x.Visible));
+        }
+
+        /// <summary>Presses OK of the open FormMsg as soon as it is enabled; returns the message text.</summary>
+        public string Acknowledge<T>(double seconds = 20) where T : Form
+        {
+            T f = Wait<T>(seconds);
+            string text = Ui(() => string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text)));
+            Button ok = (Button)Field(f, "buttonOK");
+            WaitFor(() => Ui(() => ok.Enabled), seconds);
+            Ui(() => ok.PerformClick());
+            WaitFor(() => !Ui(() => f.Visible), seconds);
+            return text;
+        }
+
+        /// <summary>Presses and releases a control of a form (a soft key or a keypad key).</summary>
+        public void Press(Form f, string control, int x = 5, int y = 5)
+        {
+            Control c = (Control)Field(f, control);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            Ui(() => Raise(c, "OnMouseDown", e));
+            Post(() => Raise(c, "OnMouseUp", e));
+            Thread.Sleep(100);
+        }
+
+        static void Raise(Control c, string method, MouseEventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+        }
+
+        public static object Field(object o, string name)
+        {
+            Type t = o.GetType();
+            while (t != null)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                if (fi != null) return fi.GetValue(o);
+                t = t.BaseType;
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        /// <summary>The value the detector stand-in holds for a command.</summary>
+        public double DeviceValue(int cmd, int index = 0)
+        {
+            lock (Device) { return Device.Model.Table.Get(cmd).GetNumber(index); }
+        }
+
+        public void Dispose()
+        {
+            stop = true;
+            try { Ui(() => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close(); }); } catch { }
+            try { socat.Kill(); } catch { }
+        }
+    }
+
+    [CollectionDefinition("rig")]
+    public class RigCollection : ICollectionFixture<Rig> { }
+}
