@@ -34,11 +34,19 @@ if [ "$XVFB" = 1 ]; then
     command -v xvfb-run >/dev/null || { echo "start.sh: xvfb-run is missing (apt-get install xvfb xauth)" >&2; exit 1; }
 fi
 
-# build outputs stay in the git-ignored bin/ folders
+# build outputs stay in the git-ignored bin/ folders, or under $ARTIFACTS if it is set;
+# $RUN_DIR replaces the run folder run/
+BUILD_ARGS=()
 APP_OUT="$ROOT/src/bin/Debug/net48"
 STANDIN_OUT="$ROOT/stubs/DeviceStandIn/bin/Debug/net48"
 PRELOAD="$ROOT/stubs/ptyioctl/bin/libptyioctl.so"
-RUN="$ROOT/run"
+if [ -n "${ARTIFACTS:-}" ]; then
+    BUILD_ARGS=(--artifacts-path "$ARTIFACTS")
+    APP_OUT="$ARTIFACTS/bin/LDS3000RC/debug"
+    STANDIN_OUT="$ARTIFACTS/bin/DeviceStandIn/debug"
+    PRELOAD="$ARTIFACTS/libptyioctl.so"
+fi
+RUN="${RUN_DIR:-$ROOT/run}"
 
 # ---- build if needed (an output older than any of its sources is rebuilt) ----
 newer_than() {  # newer_than <file> <dir>... : true if some source in dirs is newer than file
@@ -49,11 +57,11 @@ newer_than() {  # newer_than <file> <dir>... : true if some source in dirs is ne
 
 if [ "$REBUILD" = 1 ] || newer_than "$APP_OUT/LDS3000RC.exe" src stubs/CoreDLL.cs stubs/CoreDLL.Audio.cs stubs/SMD.cs; then
     echo "start.sh: building the program"
-    dotnet build src/LDS3000RC.csproj -c Debug -nologo -v q
+    dotnet build src/LDS3000RC.csproj -c Debug -nologo -v q ${BUILD_ARGS[@]+"${BUILD_ARGS[@]}"}
 fi
 if [ "$REBUILD" = 1 ] || newer_than "$STANDIN_OUT/DeviceStandIn.exe" stubs/DeviceStandIn src; then
     echo "start.sh: building the detector stand-in"
-    dotnet build stubs/DeviceStandIn/DeviceStandIn.csproj -c Debug -nologo -v q
+    dotnet build stubs/DeviceStandIn/DeviceStandIn.csproj -c Debug -nologo -v q ${BUILD_ARGS[@]+"${BUILD_ARGS[@]}"}
 fi
 if [ "$REBUILD" = 1 ] || newer_than "$PRELOAD" stubs/ptyioctl; then
     echo "start.sh: building the preload library"
