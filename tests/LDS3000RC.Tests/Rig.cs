@@ -23,6 +23,8 @@ namespace LDS3000RC.Tests
         readonly Thread ui;
         readonly FileStream line;
         volatile bool stop;
+        /// <summary>When set, every reply of the stand-in passes through it on its way to the program.</summary>
+        public volatile Func<byte[], byte[]> Tamper;
 
         public Rig()
         {
@@ -66,6 +68,8 @@ namespace LDS3000RC.Tests
                 if (n <= 0) { Thread.Sleep(5); continue; }
                 byte[] reply;
                 lock (Device) { reply = Device.Feed(buf, n); }
+                Func<byte[], byte[]> tamper = Tamper;
+                if (tamper != null && reply.Length > 0) reply = tamper(reply);
                 if (reply.Length > 0) { line.Write(reply, 0, reply.Length); line.Flush(); }
             }
         }
