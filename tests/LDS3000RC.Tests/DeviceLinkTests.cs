@@ -66,5 +66,29 @@ namespace LDS3000RC.Tests
             SetLeakrate(1e-9);
             Rig.WaitFor(() => Param.LeakrateMBARLS.Val[0] < 2e-9, 20);
         }
+        /// <summary>
+        /// A changed switch-on counter means the device was restarted: the program initialises
+        /// again, walking every stage in order (info, limits, defaults, values, its own info)
+        /// up to READY, and writes its own version to the device on the way.
+        /// </summary>
+        [Fact]
+        public void ARestartedDeviceIsInitialisedStageByStage()
+        {
+            lock (rig.Device) { rig.Device.Model.Set(314, 0, 0, 0); rig.Device.Model.Set(157, 43); }
+            var seen = new System.Collections.Generic.List<FormMain.InitialisationStates>();
+            Rig.WaitFor(() =>
+            {
+                FormMain.InitialisationStates s = FormMain.InitialisationState;
+                if (seen.Count == 0 ? s != FormMain.InitialisationStates.READY : seen[seen.Count - 1] != s) seen.Add(s);
+                return seen.Count > 1 && s == FormMain.InitialisationStates.READY;
+            }, 120);
+            for (int i = 1; i < seen.Count; i++) Assert.True(seen[i] > seen[i - 1], string.Join(",", seen));
+            Assert.Contains(FormMain.InitialisationStates.WAITING_FOR_INFO, seen);
+            Assert.Contains(FormMain.InitialisationStates.WAITING_FOR_VALUES, seen);
+            Assert.Contains(FormMain.InitialisationStates.WRITE_INFO, seen);
+            Rig.WaitFor(() => FormMain.LDState == FormMain.LDStates.MEASURE, 20);
+            Assert.Equal(Program.myVersion.Major, (int)rig.DeviceValue(314, 0));
+            Assert.Equal(Program.myVersion.Minor, (int)rig.DeviceValue(314, 1));
+        }
     }
 }
