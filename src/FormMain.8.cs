@@ -421,13 +421,13 @@ namespace LDS3000RC
                             {
                                 AudioFrequenzBufferPointer = 0;
                             }
-                            AudioFrequenzBuffer[AudioFrequenzBufferPointer] = AudioAlarm.calc_audio_freq((AudioAlarm.AudioAlarmStates)Settings.AudioMode, Param.LeakrateMBARLS.Val[0], TriggerLevelMBARLS, (float)Math.Pow(10, GraphUpperLimitExp - GetDecadeCnt()));
+                            AudioFrequenzBuffer[AudioFrequenzBufferPointer] = AudioAlarm.calc_audio_freq((AudioAlarm.AudioAlarmStates)Settings.AudioMode, Param.LeakrateMBARLS.Val[0], TriggerLevelMBARLS, CalculateUnit.Leakrate((float)Math.Pow(10, GraphUpperLimitExp - GetDecadeCnt()), CalculateUnit.GetLeakUnit(Param.IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC), CalculateUnit.LeakUnits.MBAR_L_S));
                             freqAdequate = AudioFrequenzBuffer[0] + AudioFrequenzBuffer[1] + AudioFrequenzBuffer[2] + AudioFrequenzBuffer[3] + AudioFrequenzBuffer[4] + AudioFrequenzBuffer[5] + AudioFrequenzBuffer[6] + AudioFrequenzBuffer[7];
                             freqAdequate = freqAdequate / 8;
                         }
                         else
                         {
-                            freqAdequate = AudioAlarm.calc_audio_freq((AudioAlarm.AudioAlarmStates)Settings.AudioMode, Param.LeakrateMBARLS.Val[0], TriggerLevelMBARLS, (float)Math.Pow(10, GraphUpperLimitExp - GetDecadeCnt()));
+                            freqAdequate = AudioAlarm.calc_audio_freq((AudioAlarm.AudioAlarmStates)Settings.AudioMode, Param.LeakrateMBARLS.Val[0], TriggerLevelMBARLS, CalculateUnit.Leakrate((float)Math.Pow(10, GraphUpperLimitExp - GetDecadeCnt()), CalculateUnit.GetLeakUnit(Param.IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC), CalculateUnit.LeakUnits.MBAR_L_S));
                         }
 
                         volAdequate = AudioAlarm.Volume_Act;

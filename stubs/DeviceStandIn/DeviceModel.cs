@@ -36,7 +36,8 @@ namespace DeviceStandIn
         public string ErrorText = "", WarningText = "";
         public Dictionary<int, string> ErrorTexts = new Dictionary<int, string>();
         public bool ValueChanged;
-        public string PopupText = "";
+        public string PopupText = "";         // text of the pop-up message (575)
+        public bool PopupPending;              // a pop-up waits (574); PopupMessageClear (576) clears it
 
         // calibration (StateCalibration 260: 1..6 internal, 11,13..16 external)
         public int CalStep;
@@ -98,6 +99,7 @@ namespace DeviceStandIn
             Set(519, 1, 1, 1); Set(520, 1, 1, 1); Set(521, 1, 1, 1);
             Set(522, 1, 1, 1); Set(523, 1, 1, 1);
             Set(420, 5);                  // SpeakerVolume
+            Set(493, 2);                  // StatusIZERO30: idle
             Set(436, 1.0);                // EmissionSetCurrent
             Set(165, 35.0); Set(166, 38.0); Set(200, 24.1); Set(218, 5.0);
             Set(1760, 0);                 // AccumulationStatus: no licence key
@@ -242,7 +244,12 @@ namespace DeviceStandIn
                 case 297: e.SetNumber(0, WarningNo != 0 ? 1 : 0); break;
                 case 274: e.SetNumber(0, 0); break;
                 case 277: e.SetNumber(0, 0); break;
-                case 574: e.SetNumber(0, PopupText.Length > 0 ? 1 : 0); break;
+                case 574: e.SetNumber(0, PopupPending ? 1 : 0); break;
+                case 399:   // DisplayLimitActSelUnit: LeakrateLimitsVAC in the vacuum display unit (396)
+                    int unit = (int)GetNum(396, 0);
+                    double uf = unit >= 0 && unit < VacUnitFactor.Length ? VacUnitFactor[unit] : 1.0;
+                    e.SetNumber(0, GetNum(226, 0) * uf); e.SetNumber(1, GetNum(226, 1) * uf);
+                    break;
                 case 1565: e.SetNumber(0, ValueChanged ? 1 : 0); break;
                 case 450:
                     DateTime d = DateTime.Now.AddSeconds(clockOffset);
@@ -258,6 +265,9 @@ namespace DeviceStandIn
                     break;
             }
         }
+
+        // 1 mbar·l/s in the leak-rate unit codes 0..8 (mbar·l/s, Pa·m³/s, atm·cc/s, Torr·l/s, ppm, g/a, oz/yr, sccm, sft³/yr; the sniffer-only units are not used in vacuum)
+        static readonly double[] VacUnitFactor = { 1.0, 0.1, 0.986923, 0.750062, 1.0, 1.0, 1.0, 59.2154, 1099.9 };
 
         // ---------------- writes ----------------
         /// <summary>
@@ -323,7 +333,7 @@ namespace DeviceStandIn
                 case 1565:
                     if (GetNum(1565, 0) == 0) ValueChanged = false;
                     break;
-                case 576: PopupText = ""; break;
+                case 576: PopupPending = false; break;
                 case 1161:
                     Say("ParameterReset: initial values");
                     SetInitialValues();
