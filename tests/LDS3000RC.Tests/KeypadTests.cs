@@ -1,0 +1,449 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using Menu = LDS3000RC.FormMenu.FormStatiMenu;
+using Level = LDS3000RC.FormMain.UserLevel;
+using TL = LDS3000RC.FormTrigLev.FormTrigLevSettings;
+
+namespace LDS3000RC.Tests
+{
+    /// <summary>
+    /// The keypad dialog FormTrigLev: each kind of entry (number, PIN, date/time, text), the jobs
+    /// that use it from the menu and the rules they rest on.
+    /// </summary>
+    [Collection("rig")]
+    public class KeypadTests
+    {
+        readonly Rig rig;
+        public KeypadTests(Rig rig) { this.rig = rig; }
+
+        // ---- helpers ----
+
+        /// <summary>Opens the menu at page, as the main screen's menu key does, and returns it.</summary>
+        FormMenu OpenMenu(Menu page)
+        {
+            rig.Post(() => { FormMenu m = new FormMenu(rig.Main, page, Menu.Close); m.ShowDialog(); m.Dispose(); });
+            return rig.Wait<FormMenu>();
+        }
+
+        void CloseMenu(FormMenu m)
+        {
+            rig.Ui(() => m.Close());
+            Rig.WaitFor(() => !rig.IsOpen<FormMenu>(), 10);
+        }
+
+        /// <summary>Presses the menu button in slot; waits for the keypad if one opens.</summary>
+        void PressSlot(FormMenu m, int slot)
+        {
+            Control c = ((PictureBox[])Rig.Field(m, "buttonMenu"))[slot];
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+            rig.Ui(() => Raise(c, "OnMouseDown", e));
+            rig.Post(() => Raise(c, "OnMouseUp", e));
+            Thread.Sleep(200);
+        }
+
+        static void Raise(Control c, string method, MouseEventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+        }
+
+        /// <summary>The keypad opened last, once the value it waits for has arrived.</summary>
+        FormTrigLev Keypad()
+        {
+            FormTrigLev f = rig.Wait<FormTrigLev>();
+            System.Windows.Forms.Timer t = (System.Windows.Forms.Timer)Rig.Field(f, "timerUpdate");
+            Rig.WaitFor(() => !rig.Ui(() => t.Enabled), 10);
+            return f;
+        }
+
+        FormTrigLev Open(TL setting)
+        {
+            rig.Post(() => { FormTrigLev f = new FormTrigLev(rig.Main, setting); f.ShowDialog(); f.Dispose(); });
+            return rig.Wait<FormTrigLev>();
+        }
+
+        /// <summary>Presses keypad keys: digits, 'L'/'R' cursor, 'X' cancel, 'K' OK.</summary>
+        void Keys(FormTrigLev f, string keys)
+        {
+            foreach (char k in keys)
+            {
+                string name = k == 'L' ? "pictureBoxCursorLeft" : k == 'R' ? "pictureBoxCursorRight"
+                    : k == 'X' ? "pictureBoxMiddle" : k == 'K' ? "pictureBoxRight" : "pictureBox" + k;
+                rig.Press(f, name);
+            }
+        }
+
+        string Entered(FormTrigLev f)
+        {
+            return rig.Ui(() => new string((char[])Rig.Field(f, "EnteredString")));
+        }
+
+        int CursorPos(FormTrigLev f) { return rig.Ui(() => (int)Rig.Field(f, "CursorPos")); }
+
+        void WaitClosed(Form f) { Rig.WaitFor(() => !rig.Ui(() => f.Visible), 10); }
+
+        /// <summary>Logs in through the PIN prompt of FormMenu.Login with pin typed on the keypad.</summary>
+        bool Login(Level level, string pin)
+        {
+            bool? ok = null;
+            rig.Post(() => ok = FormMenu.Login(rig.Main, level));
+            Keys(rig.Wait<FormTrigLev>(), pin + "K");
+            Rig.WaitFor(() => ok.HasValue || rig.IsOpen<FormMsg>(), 10);
+            if (!ok.HasValue)
+                rig.Acknowledge<FormMsg>();
+            Rig.WaitFor(() => ok.HasValue, 10);
+            return ok.Value;
+        }
+
+        // ---- entry kinds and jobs ----
+
+        /// <summary>
+        /// S2 and the number entry: Settings → Trigger → Trigger 1 shows the device's value as
+        /// mantissa and exponent; digits fill the mantissa, a digit on the sign toggles it, the
+        /// cursor key skips it, and OK writes the value to the device (CMD0385).
+        /// </summary>
+        [Fact]
+        public void TriggerLevelEnteredFromTheMenuReachesTheDevice()
+        {
+            double old = rig.DeviceValue(385, 0);
+            FormMenu m = OpenMenu(Menu.Trigger);
+            PressSlot(m, 4);
+            FormTrigLev f = Keypad();
+            Assert.Matches(@"^\d\d\d[+-]\d\d", Entered(f));
+
+            Keys(f, "250");
+            Assert.Equal(3, CursorPos(f));
+            char sign = Entered(f)[3];
+            Keys(f, "1");
+            Assert.NotEqual(sign, Entered(f)[3]);
+            Assert.Equal(3, CursorPos(f));
+            if (Entered(f)[3] == '+') Keys(f, "1");
+            Keys(f, "R07");
+            Assert.Equal("250-07", Entered(f).Substring(0, 6));
+            Assert.Equal("2", rig.Ui(() => ((Label)Rig.Field(f, "labelVorkomma")).Text));
+            Keys(f, "K");
+            WaitClosed(f);
+            Rig.WaitFor(() => Math.Abs(rig.DeviceValue(385, 0) - 2.5e-7) < 1e-12, 10);
+
+            Param.TriggerMBARLS.WriteSingleArrayValue((float)old, 0);
+            FormMain.WriteCommand2Queue(Param.TriggerMBARLS.CmdNo);
+            Rig.WaitFor(() => Math.Abs(rig.DeviceValue(385, 0) - old) < old * 1e-3, 10);
+            CloseMenu(m);
+        }
+
+        /// <summary>
+        /// A value beyond the limits is refused: the message names the limits, the dialog stays
+        /// open and nothing reaches the device.
+        /// </summary>
+        [Fact]
+        public void OutOfRangeValueIsRefusedWithItsLimits()
+        {
+            double old = rig.DeviceValue(385, 1);
+            FormTrigLev f = Open(TL.Trigger2);
+            f = Keypad();
+            Keys(f, "999");
+            if (Entered(f)[3] == '-') Keys(f, "1");
+            Keys(f, "R99");
+            Assert.Equal("999+99", Entered(f).Substring(0, 6));
+            Keys(f, "K");
+            string text = rig.Acknowledge<FormMsg>();
+            Assert.Contains("Min", text);
+            Assert.Contains("Max", text);
+            Assert.True(rig.Ui(() => f.Visible));
+            Keys(f, "X");
+            WaitClosed(f);
+            Assert.Equal(old, rig.DeviceValue(385, 1));
+        }
+
+        /// <summary>
+        /// S6: a date and a time entered from Settings → Date/Time set the clock (the CoreDLL
+        /// stand-in records SetLocalTime) and are written to the device (CMD0450).
+        /// </summary>
+        [Fact]
+        public void DateAndTimeEnteredSetTheClockAndTheDevice()
+        {
+            FormMenu m = OpenMenu(Menu.DateTime);
+            PressSlot(m, 5);
+            FormTrigLev f = Keypad();
+            Assert.Matches(@"^\d{6}", Entered(f));
+            Keys(f, "240627");
+            Assert.Equal("240627", Entered(f).Substring(0, 6));
+            Keys(f, "K");
+            WaitClosed(f);
+            Rig.WaitFor(() => CoreDLL.LastLocalTime.HasValue && CoreDLL.LastLocalTime.Value.Year == 2027
+                && CoreDLL.LastLocalTime.Value.Month == 6 && CoreDLL.LastLocalTime.Value.Day == 24, 10);
+            Rig.WaitFor(() => rig.DeviceValue(450, 0) == 27 && rig.DeviceValue(450, 1) == 6 && rig.DeviceValue(450, 2) == 24, 10);
+
+            PressSlot(m, 1);
+            f = Keypad();
+            Keys(f, "0930K");
+            WaitClosed(f);
+            Rig.WaitFor(() => CoreDLL.LastLocalTime.Value.Hour == 9 && CoreDLL.LastLocalTime.Value.Minute == 30, 10);
+            Rig.WaitFor(() => rig.DeviceValue(450, 3) == 9 && rig.DeviceValue(450, 4) == 30, 10);
+            CloseMenu(m);
+
+            DateTime now = DateTime.Now;
+            CoreDLL.SYSTEMTIME t = new CoreDLL.SYSTEMTIME { Year = (short)now.Year, Month = (short)now.Month, Day = (short)now.Day,
+                Hour = (short)now.Hour, Minute = (short)now.Minute, Second = (short)now.Second };
+            rig.Ui(() => Subroutines.SetRTCforCUandMB(ref t));
+        }
+
+        /// <summary>
+        /// Text entry: repeated presses of one key cycle through its characters in place; another
+        /// key, or the key resting NEXT_CHAR_TIME ticks, takes the character and moves on.
+        /// </summary>
+        [Fact]
+        public void TextEntryCyclesThroughTheCharactersOfAKey()
+        {
+            string old = FormScale.EquivalenceGasTmp.EquivalenceGasName;
+            FormScale.EquivalenceGasTmp.EquivalenceGasName = "";
+            try
+            {
+                FormTrigLev f = Open(TL.EquivalenceGasName);
+                Keys(f, "222");
+                Assert.Equal('B', Entered(f)[0]);
+                Assert.Equal(0, CursorPos(f));
+                Keys(f, "33");
+                Assert.Equal("BD", Entered(f).Substring(0, 2));
+                Assert.Equal(1, CursorPos(f));
+                Rig.WaitFor(() => CursorPos(f) == 2, 5);
+                Keys(f, "3");
+                Assert.Equal("BD3", Entered(f).Substring(0, 3));
+                Keys(f, "K");
+                WaitClosed(f);
+                Assert.Equal("BD3", FormScale.EquivalenceGasTmp.EquivalenceGasName);
+            }
+            finally
+            {
+                FormScale.EquivalenceGasTmp.EquivalenceGasName = old;
+            }
+        }
+
+        /// <summary>
+        /// S12: the 12-digit AQ licence key from Setup → Accessories goes to the device
+        /// (CMD1755), which refuses every key: the status CMD1760 stays 0.
+        /// </summary>
+        [Fact]
+        public void LicenceKeyGoesToTheDeviceWhichRefusesIt()
+        {
+            StringWriter log = new StringWriter();
+            lock (rig.Device) { rig.Device.Model.Log = log; }
+            try
+            {
+                FormMenu m = OpenMenu(Menu.Accessory);
+                PressSlot(m, 6);
+                FormTrigLev f = Keypad();
+                Assert.Equal("------------", Entered(f));
+                Keys(f, "123456789012K");
+                WaitClosed(f);
+                Assert.Equal("123456789012", Param.AccumulationPIN.ValSet);
+                Rig.WaitFor(() => { lock (rig.Device) { return log.ToString().Contains("licence key refused"); } }, 10);
+                Assert.Equal(0, rig.DeviceValue(1760));
+                Assert.Equal(0, Param.AccumulationStatus.Val[0]);
+                CloseMenu(m);
+            }
+            finally
+            {
+                lock (rig.Device) { rig.Device.Model.Log = TextWriter.Null; }
+            }
+        }
+
+        /// <summary>
+        /// S16 and the PIN entry: PIN assign stores a new PIN in Settings; log-out drops to the
+        /// level left open; a wrong PIN is refused and counted; the right one raises the level.
+        /// </summary>
+        [Fact]
+        public void PinAssignLogoutWrongAndRightPin()
+        {
+            Assert.Equal(Level.LEVEL3_INTEGRATOR, FormMain.ActiveUserLevel);
+            FormMenu m = OpenMenu(Menu.PINassignUser3);
+            PressSlot(m, 1);
+            FormTrigLev f = Keypad();
+            Keys(f, "1234K");
+            WaitClosed(f);
+            CloseMenu(m);
+            try
+            {
+                Assert.Equal("1234", Settings.UserLevel3);
+
+                m = OpenMenu(Menu.Access);
+                PressSlot(m, 7);
+                Assert.Equal(Level.LEVEL2_SUPERVISOR, FormMain.ActiveUserLevel);
+
+                PressSlot(m, 1);
+                f = Keypad();
+                Assert.Equal("____", Entered(f).Substring(0, 4));
+                Keys(f, "99");
+                Assert.Equal("*", rig.Ui(() => ((Label)Rig.Field(f, "labelVorkomma")).Text));
+                Keys(f, "99K");
+                Assert.Contains("Attempts left: 2", rig.Acknowledge<FormMsg>());
+                WaitClosed(f);
+                Assert.Equal(1, FormMain.PINWrongCnt);
+                Assert.Equal(Level.LEVEL2_SUPERVISOR, FormMain.ActiveUserLevel);
+
+                PressSlot(m, 1);
+                f = Keypad();
+                Keys(f, "1234K");
+                WaitClosed(f);
+                Assert.Equal(Level.LEVEL3_INTEGRATOR, FormMain.ActiveUserLevel);
+                Assert.Equal(0, FormMain.PINWrongCnt);
+                Assert.Equal(Menu.UserLevel3, rig.Ui(() => (Menu)Rig.Field(m, "ActualMenu")));
+                CloseMenu(m);
+            }
+            finally
+            {
+                Settings.UserLevel3 = "0000";
+                Settings.WriteSettingsToXml();
+                FormMenu.EndUserAccess();
+            }
+        }
+
+        /// <summary>
+        /// The PIN block: after PINWrongMax wrong PINs the prompt is refused for PINBlockedTime
+        /// seconds (FormMain counts PINBlockedCnt down each second); once it has run out, PINs
+        /// are taken again.
+        /// </summary>
+        [Fact]
+        public void PinIsBlockedAfterTheWrongTriesUntilTheTimeRunsOut()
+        {
+            Settings.UserLevel3 = "1234";
+            FormMain.ActiveUserLevel = Level.LEVEL2_SUPERVISOR;
+            try
+            {
+                for (int i = 1; i < FormMain.PINWrongMax; i++)
+                    Assert.False(Login(Level.LEVEL3_INTEGRATOR, "9999"));
+                rig.Post(() => FormMenu.Login(rig.Main, Level.LEVEL3_INTEGRATOR));
+                FormTrigLev f = rig.Wait<FormTrigLev>();
+                Keys(f, "9999K");
+                Assert.Contains("Attempts left: 0", rig.Acknowledge<FormMsg>());
+                Assert.Contains("blocked", rig.Acknowledge<FormMsg>());
+                Assert.InRange(FormMain.PINBlockedCnt, FormMain.PINBlockedTime - 5, FormMain.PINBlockedTime);
+
+                // While blocked the prompt does not open, not even for the right PIN.
+                rig.Post(() => FormMenu.Login(rig.Main, Level.LEVEL3_INTEGRATOR));
+                Assert.Contains("blocked", rig.Acknowledge<FormMsg>());
+                Assert.False(rig.IsOpen<FormTrigLev>());
+
+                FormMain.PINBlockedCnt = 1;
+                Rig.WaitFor(() => FormMain.PINBlockedCnt == 0, 5);
+                Assert.True(Login(Level.LEVEL3_INTEGRATOR, "1234"));
+                Assert.Equal(Level.LEVEL3_INTEGRATOR, FormMain.ActiveUserLevel);
+            }
+            finally
+            {
+                FormMain.PINBlockedCnt = 0;
+                FormMain.PINWrongCnt = 0;
+                Settings.UserLevel3 = "0000";
+                FormMenu.EndUserAccess();
+            }
+        }
+
+        /// <summary>
+        /// V1: Access → Service asks for the service PIN with the English prompt and grants the
+        /// service level.
+        /// </summary>
+        [Fact]
+        public void ServiceLoginAsksInEnglishAndGrantsTheServiceLevel()
+        {
+            FormMenu m = OpenMenu(Menu.Access);
+            PressSlot(m, 4);
+            FormTrigLev f = Keypad();
+            Assert.Equal("Enter service PIN", rig.Ui(() => ((Label)Rig.Field(f, "labelCaption")).Text));
+            Keys(f, "4711K");
+            WaitClosed(f);
+            try
+            {
+                Assert.Equal(Level.LEVEL4_SERVICE, FormMain.ActiveUserLevel);
+                Assert.Equal(Menu.Service, rig.Ui(() => (Menu)Rig.Field(m, "ActualMenu")));
+            }
+            finally
+            {
+                CloseMenu(m);
+                FormMenu.EndUserAccess();
+            }
+        }
+
+        /// <summary>
+        /// V4: an MSB serial number not yet given is entered as 7 digits and written as
+        /// "9000"+digits (CMD0407); once it is given the keypad is locked (ChangeSerialNoAllowed
+        /// is never granted), and the stand-in's LD serial number is locked from the start.
+        /// </summary>
+        [Fact]
+        public void SerialNumberIsWrittenOnceAsNineThousandAndSevenDigits()
+        {
+            Assert.True(Login(Level.LEVEL4_SERVICE, "4711"));
+            FormMenu m = OpenMenu(Menu.ServiceSerialNo);
+            try
+            {
+                Assert.False(Program.ChangeSerialNoAllowed);
+                PressSlot(m, 2);
+                FormTrigLev f = Keypad();
+                Assert.True(rig.Ui(() => ((Control)Rig.Field(f, "pictureBoxRight")).Enabled));
+                Keys(f, "1234567K");
+                Assert.Contains("Serial no. send.", rig.Acknowledge<FormMsg>());
+                WaitClosed(f);
+                Rig.WaitFor(() => { lock (rig.Device) { return rig.Device.Model.Table.Get(407).Text.Trim() == "90001234567"; } }, 10);
+
+                foreach (int slot in new[] { 2, 3 })
+                {
+                    PressSlot(m, slot);
+                    f = Keypad();
+                    Assert.False(rig.Ui(() => ((Control)Rig.Field(f, "pictureBox1")).Enabled));
+                    Assert.False(rig.Ui(() => ((Control)Rig.Field(f, "pictureBoxRight")).Enabled));
+                    Keys(f, "X");
+                    WaitClosed(f);
+                }
+            }
+            finally
+            {
+                lock (rig.Device) { rig.Device.Model.Table.Get(407).SetText("MSB-000001"); }
+                CloseMenu(m);
+                FormMenu.EndUserAccess();
+            }
+        }
+
+        // ---- rules ----
+
+        /// <summary>
+        /// FloatToEnteredString writes a value in the layout of the entry type and
+        /// EnteredStringToFloat reads back the same value; a position without a digit reads NaN,
+        /// which the OK handler refuses.
+        /// </summary>
+        [Theory]
+        [InlineData("FloatE10", 2.5e-7, "250-07")]
+        [InlineData("FloatE10", 1.23e12, "123+12")]
+        [InlineData("FloatE10", 0.0, "000+00")]
+        [InlineData("Float4_1", 12.5, "00125")]
+        [InlineData("Float1_3", 1.234, "1234")]
+        [InlineData("Integer3", 42.0, "042")]
+        public void EnteredStringAndFloatAgree(string type, double value, string layout)
+        {
+            Type t = typeof(FormTrigLev).GetNestedType("FormTrigLevType", BindingFlags.NonPublic);
+            BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic;
+            rig.Ui(() =>
+            {
+                FormTrigLev f = new FormTrigLev(rig.Main, TL.Pin);
+                try
+                {
+                    typeof(FormTrigLev).GetMethod("InitFormType", any).Invoke(f, new object[] { Enum.Parse(t, type) });
+                    typeof(FormTrigLev).GetMethod("FloatToEnteredString", any).Invoke(f, new object[] { (float)value });
+                    char[] s = (char[])Rig.Field(f, "EnteredString");
+                    Assert.Equal(layout, new string(s, 0, layout.Length));
+                    float back = (float)typeof(FormTrigLev).GetMethod("EnteredStringToFloat", any).Invoke(f, null);
+                    Assert.InRange(back, value - 1e-6 * Math.Max(1.0, value), value + 1e-6 * Math.Max(1.0, value));
+                    s[1] = '-';
+                    Assert.True(float.IsNaN((float)typeof(FormTrigLev).GetMethod("EnteredStringToFloat", any).Invoke(f, null)));
+                }
+                finally
+                {
+                    f.Dispose();
+                    FormMain.FormCounter--;
+                }
+            });
+        }
+    }
+}
