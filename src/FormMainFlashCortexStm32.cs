@@ -333,6 +333,8 @@ namespace LDS3000RC
                     serialPortWire.Open();
 
                     StartNewCommunicationInitialisation();
+                    // The reply timeout switched off at the start ends a request left pending then.
+                    timerRxWire.Enabled = true;
                 }
             }
 

@@ -403,8 +403,8 @@ namespace LDS3000RC
 
             string verdict;
             if (!versionValid) verdict = "";
-            else if (compare > 0) verdict = StringRes.Get("MSG_UpgradeVersion");
-            else if (compare < 0) verdict = StringRes.Get("MSG_DowngradeVersion");
+            else if (compare > 0) verdict = StringRes.Get("MSG_UpgradeVersion") + " " + fileVersion;
+            else if (compare < 0) verdict = StringRes.Get("MSG_DowngradeVersion") + " " + fileVersion;
             else verdict = StringRes.Get("MSG_SameVersion");
 
             labelInfo.Text = StringRes.Get("VersionInfoFromFile") + "\n" +

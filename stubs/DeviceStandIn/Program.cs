@@ -74,6 +74,8 @@ namespace DeviceStandIn
             return Serve(engine, port);
         }
 
+        static FileStream com1Hold;
+
         /// <summary>The stand-in without a serial line: table, model, bootloader and engine.</summary>
         public static ProtocolEngine Create(ParamTable table, string dir, double runup, double leakrate, bool verbose)
         {
@@ -86,6 +88,10 @@ namespace DeviceStandIn
             boot.ImagePath = Path.Combine(dir, "flash-MSB.bin");
             ProtocolEngine engine = new ProtocolEngine(table, model, boot);
             engine.Verbose = verbose;
+            // The handset closes and reopens COM1 around a flash run; a second hold on that end
+            // keeps the pty pair up meanwhile, as a real serial line stays.
+            string com1 = Path.Combine(dir, "COM1");
+            if (File.Exists(com1)) com1Hold = new FileStream(com1, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             return engine;
         }
 

@@ -85,6 +85,8 @@ namespace DeviceStandIn
 
             for (int i = 0; i < count; i++)
             {
+                // the MS board's bootloader is reached by the handset's ESC sequence of 7F bytes between frames (FlashSendESC)
+                if (!InBootloader && rx.Count == 0 && data[i] == Bootloader.SYNC) EnterBootloader("ESC sequence 7F");
                 if (InBootloader)
                 {
                     // a plain request frame before the bootloader is synced: the handset gave up flashing

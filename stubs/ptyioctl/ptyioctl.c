@@ -5,6 +5,10 @@
  * throws (PROTOCOL.md §6). Preloaded with LD_PRELOAD, this wraps ioctl: where the real call fails
  * with ENOTTY, TIOCMGET/TIOCMSET/TIOCMBIS/TIOCMBIC succeed (TIOCMGET gives 0). Every other call
  * is passed through unchanged.
+ * A pty keeps no parity flag either (the kernel clears PARENB/PARODD) and glibc's tcsetattr then
+ * fails with EINVAL, so Mono's Open fails for 8E1 (the bootloader link, FlashCortex): where that
+ * happens the settings are applied without parity, and the parity asked for is kept per fd and
+ * given back by tcgetattr.
  *
  * Build: gcc -shared -fPIC -o libptyioctl.so ptyioctl.c -ldl
  */
@@ -13,6 +17,7 @@
 #include <errno.h>
 #include <stdarg.h>
 #include <sys/ioctl.h>
+#include <termios.h>
 
 typedef int (*ioctl_fn)(int, unsigned long, ...);
 
@@ -47,5 +52,38 @@ int ioctl(int fd, unsigned long request, ...)
             return 0;
         }
     }
+    return rc;
+}
+
+static tcflag_t parity[1024];
+
+int tcsetattr(int fd, int act, const struct termios *t)
+{
+    static int (*real_tcsetattr)(int, int, const struct termios *);
+    struct termios c;
+    int rc;
+    if (!real_tcsetattr)
+        real_tcsetattr = (int (*)(int, int, const struct termios *))dlsym(RTLD_NEXT, "tcsetattr");
+    rc = real_tcsetattr(fd, act, t);
+    if (t && fd >= 0 && fd < 1024)
+        parity[fd] = t->c_cflag & (PARENB | PARODD);
+    if (rc == -1 && errno == EINVAL && t && (t->c_cflag & PARENB))
+    {
+        c = *t;
+        c.c_cflag &= ~(PARENB | PARODD);
+        rc = real_tcsetattr(fd, act, &c);
+    }
+    return rc;
+}
+
+int tcgetattr(int fd, struct termios *t)
+{
+    static int (*real_tcgetattr)(int, struct termios *);
+    int rc;
+    if (!real_tcgetattr)
+        real_tcgetattr = (int (*)(int, struct termios *))dlsym(RTLD_NEXT, "tcgetattr");
+    rc = real_tcgetattr(fd, t);
+    if (rc == 0 && fd >= 0 && fd < 1024)
+        t->c_cflag |= parity[fd];
     return rc;
 }

@@ -45,7 +45,12 @@ namespace LDS3000RC.Tests
 
             // Mono opens the port name "COM1" relative to the working folder.
             Environment.CurrentDirectory = RunDir;
-            ui = new Thread(() => typeof(LDS3000RC.Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
+            ui = new Thread(() =>
+            {
+                // An exception in a handler is written to the test output; the program goes on.
+                Application.ThreadException += (s, e) => Console.Error.WriteLine("UI thread: " + e.Exception);
+                typeof(LDS3000RC.Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
