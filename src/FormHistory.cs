@@ -279,8 +279,6 @@ namespace LDS3000RC
             // the window, not kept as the window's content.
             UpdateValues();
             this.ResumeLayout();
-            // This disposes the shared caption brush taken from Program.
-            brush_00.Dispose();
         }
 
         void FormHistory_MouseDown(object sender, MouseEventArgs e)
@@ -579,10 +577,11 @@ namespace LDS3000RC
         {
             pictureBoxMiddle.Tag = false;
             pictureBoxMiddle.Image = Program.MeasButtonMiddle;
-            // The timer is stopped and the offscreen bitmap released before closing so later ticks
-            // or paints do not draw into a disposed image.
+            // The timer is stopped and the offscreen bitmap released before closing; null makes
+            // UpdateValues skip the paints that still come while the apply question is shown.
             timerUpdateInfo.Enabled = false;
             offScreenBmp.Dispose();
+            offScreenBmp = null;
             DialogResult dr = DialogResult.Cancel;
             if (FormVersion == FormHistoryPages.ParameterAccess)
             {   // Write back list to xml file only on 

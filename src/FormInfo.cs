@@ -1049,10 +1049,6 @@ namespace LDS3000RC
                     #endregion Pages PTransmitter
             }
             ResumeLayout();
-
-            // Disposes the brush taken from Program.SB_Caption. This releases the shared program
-            // brush, not a copy.
-            b.Dispose();
         }
 
         private void FormInfo_KeyPress(object sender, KeyPressEventArgs e)

@@ -149,12 +149,9 @@ namespace LDS3000RC
                     }
                     break;
                 case (int)ParaListEntry.PAR_TLexternSNIFF:
-                    // This sniffer head uses TLexternVAC_UserLevel rather than a SNIF level,
-                    // unlike TLEXTERN_SNIF_RIGHT_IND below; keep that in mind when changing either
-                    // level.
                     if ((TLexternSNIFnoMass.bConsistent == true) && !IsSlimFast)
                     {
-                        ret = Settings.TLexternVAC_UserLevel;
+                        ret = Settings.TLexternSNIF_UserLevel;
                     }
                     else
                     {
@@ -617,7 +614,7 @@ namespace LDS3000RC
                         }
                         else
                         {
-                            ret = Settings.EquivalenceGasIndex_UserLevel;
+                            ret = Settings.EquivalenceGas_UserLevel;
                         }
                     }
                     else

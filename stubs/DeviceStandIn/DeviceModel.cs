@@ -94,6 +94,7 @@ namespace DeviceStandIn
             Set(392, 5e-6, 5e-6, 5e-6);   // TLexternSNIF
             Set(394, 2e-8);               // TLintern
             Set(416, 100, 100, 100);      // GasPercentage
+            Set(1763, 1000);              // ChamberVolume, cm³
             Set(469, 1, 1, 1);
             Set(470, 4, 3, 2);
             Set(519, 1, 1, 1); Set(520, 1, 1, 1); Set(521, 1, 1, 1);

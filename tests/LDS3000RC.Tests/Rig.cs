@@ -98,10 +98,11 @@ namespace LDS3000RC.Tests
         public void Post(Action a) { Main.BeginInvoke(a); }
 
         /// <summary>Waits until a form of type T is open and shown, and returns it.</summary>
-        public T Wait<T>(double seconds = 20) where T : Form
+        public T Wait<T>(double seconds = 20, Form except = null) where T : Form
         {
             T f = null;
-            WaitFor(() => (f = Ui(() => Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible))) != null, seconds);
+            WaitFor(() => (f = Ui(() => Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && x != except))) != null, seconds);
+            Thread.Sleep(400);      // a form shows before its opening code has run to the end
             return f;
         }
 
