@@ -1483,6 +1483,7 @@ namespace LDS3000RC
 
         void FormHistory_Closed(object sender, EventArgs e)
         {
+            timerUpdateInfo.Enabled = false;
             // The counter is not lowered below zero when Closed runs without a matching increment.
             if (FormMain.FormCounter > 0)
             {

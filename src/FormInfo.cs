@@ -295,6 +295,7 @@ namespace LDS3000RC
 
         private void FormInfo_Closed(object sender, System.EventArgs e)
         {
+            timerUpdateInfo.Enabled = false;
             // The guard keeps the shared counter from going negative if Closed is raised more
             // often than the constructor ran.
             if (FormMain.FormCounter > 0)

@@ -161,6 +161,7 @@ namespace LDS3000RC
       
         private void FormWait_Closed(object sender, EventArgs e)
         {
+            timerWait.Enabled = false;
             if (FormMain.FormCounter > 0)
                 FormMain.FormCounter--;
         }

@@ -38,8 +38,7 @@ namespace LDS3000RC.Tests
             WaitFor(() => File.Exists(Path.Combine(RunDir, "COM1")) && File.Exists(Path.Combine(RunDir, "device-tty")), 10);
 
             Device = DeviceStandIn.Program.Create(ParamTable.FromProgram(), RunDir, 2, 1e-9, false);
-            Device.Log = TextWriter.Null;
-            Device.Model.Log = TextWriter.Null;
+            Device.Log = Device.Model.Log = TextWriter.Synchronized(new StreamWriter(Path.Combine(RunDir, "device.log")) { AutoFlush = true });
             line = new FileStream(Path.Combine(RunDir, "device-tty"), FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             new Thread(Serve) { IsBackground = true }.Start();
 
@@ -72,7 +71,8 @@ namespace LDS3000RC.Tests
                 catch (IOException) { Thread.Sleep(20); continue; }
                 if (n <= 0) { Thread.Sleep(5); continue; }
                 byte[] reply;
-                lock (Device) { reply = Device.Feed(buf, n); }
+                try { lock (Device) { reply = Device.Feed(buf, n); } }
+                catch (Exception e) { Device.Log.WriteLine("device stand-in: " + e); continue; }
                 Func<byte[], byte[]> tamper = Tamper;
                 if (tamper != null && reply.Length > 0) reply = tamper(reply);
                 if (reply.Length > 0) { line.Write(reply, 0, reply.Length); line.Flush(); }
