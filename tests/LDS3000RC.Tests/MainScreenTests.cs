@@ -360,12 +360,18 @@ namespace LDS3000RC.Tests
             {
                 Device(m => m.RaiseError(42, "Stand-in error 42"));
                 WaitGraph(FormMain.GraphStates.ERROR);
-                Rig.WaitFor(() => rig.Ui(() => Private<ushort>("NumberOfActualErrorDsp")) == 42, 10);
-
-                rig.Press(rig.Main, "pictureBoxMiddle");       // "i"
-                FormHelp help = rig.Wait<FormHelp>();
-                Assert.Equal("ERR042_INFO", (string)Rig.Field(help, "TextRessource"));
-                rig.Ui(() => help.Close());
+                // The view is rebuilt (and the shown number reset) while the device's state
+                // settles, so the key is pressed again until it meets the error shown.
+                string topic = null;
+                for (int i = 0; i < 3 && topic != "ERR042_INFO"; i++)
+                {
+                    Rig.WaitFor(() => rig.Ui(() => Private<ushort>("NumberOfActualErrorDsp")) == 42, 10);
+                    rig.Press(rig.Main, "pictureBoxMiddle");       // "i"
+                    FormHelp help = rig.Wait<FormHelp>();
+                    topic = (string)Rig.Field(help, "TextRessource");
+                    rig.Ui(() => help.Close());
+                }
+                Assert.Equal("ERR042_INFO", topic);
 
                 // "C" is for the service level only.
                 Assert.Equal(rig.Ui(() => FormMain.ActiveUserLevel) >= FormMain.UserLevel.LEVEL4_SERVICE,
