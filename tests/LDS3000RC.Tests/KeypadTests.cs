@@ -406,6 +406,37 @@ namespace LDS3000RC.Tests
             }
         }
 
+        /// <summary>
+        /// V5 and V7: after the service login, Service → Reset → History and Service settings →
+        /// AQ mode ID ask first, then write to the device: the error-history reset (CMD1161) and
+        /// the processor ID (CMD1756).
+        /// </summary>
+        [Theory]
+        [InlineData(Menu.ServiceReset, 1, 1161, (int)Param.ParameterResetValues.ERROR_HISTORY)]
+        [InlineData(Menu.ServiceSettings, 3, 1756, (int)Param.ProcessorIdValues.SLXL)]
+        public void ServicePageAsksThenWritesToTheDevice(Menu page, int slot, int cmd, int expected)
+        {
+            Assert.True(Login(Level.LEVEL4_SERVICE, "4711"));
+            FormMenu m = OpenMenu(page);
+            try
+            {
+                lock (rig.Device) { rig.Device.Model.Table.Get(cmd).SetNumber(0, 99); }
+                PressSlot(m, slot);
+                FormScale s = rig.Wait<FormScale>();
+                rig.Press(s, "buttonSub1Right");
+                rig.Acknowledge<FormMsg>();                             // the question
+                Rig.WaitFor(() => rig.DeviceValue(cmd) == expected, 10);
+                rig.Acknowledge<FormMsg>();                             // done
+                rig.Press(s, "pictureBoxMiddle");
+                WaitClosed(s);
+            }
+            finally
+            {
+                CloseMenu(m);
+                FormMenu.EndUserAccess();
+            }
+        }
+
         // ---- rules ----
 
         /// <summary>
