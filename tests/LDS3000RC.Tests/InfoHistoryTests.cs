@@ -138,7 +138,7 @@ namespace LDS3000RC.Tests
                 Closes(h);
 
                 h = OpenHistory(m, 2);
-                Rig.WaitFor(() => (Param.CalHistory.CalText[Param.LastEntryCalHistory.Val[0]] ?? "").Contains("5.00E-08"), 10);
+                Rig.WaitFor(() => Param.CalHistory.CalText.Any(t => (t ?? "").Contains("5.00E-08")), 10);   // the stand-in's first record; a calibration may have added newer ones
                 Closes(h);
                 h = OpenHistory(m, 3);
                 Rig.WaitFor(() => Param.ParamTMPHistory.GetErrorText(Param.TMPErrorHistory.TMPText[0]).Contains("61"), 10);
