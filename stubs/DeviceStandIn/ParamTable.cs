@@ -128,7 +128,8 @@ namespace DeviceStandIn
                 ParamEntry old;
                 if (table.Entries.TryGetValue(e.CmdNo, out old))
                 {
-                    bool takeNew = (e.Count > old.Count) || (e.Count == old.Count && e.IsFloat && !old.IsFloat);
+                    // The stand-in is not an Arnova, whose anode voltages are floats: on equal counts the integer wins.
+                    bool takeNew = (e.Count > old.Count) || (e.Count == old.Count && !e.IsFloat && old.IsFloat);
                     table.Notes.Add("command " + e.CmdNo + " shared by " + old.FieldName + " and " + e.FieldName + ": answering as " + (takeNew ? e.FieldName : old.FieldName));
                     if (!takeNew) continue;
                 }

@@ -15,17 +15,7 @@ namespace LDS3000RC.Tests
         readonly Rig rig;
         public InfoHistoryTests(Rig rig) { this.rig = rig; }
 
-        /// <summary>A failed test leaves no dialog open: the newest is closed first.</summary>
-        public void Dispose()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Form f = rig.Ui(() => Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && !(x is FormMain)));
-                if (f == null) break;
-                rig.Ui(() => f.Close());
-                Thread.Sleep(200);
-            }
-        }
+        public void Dispose() { rig.CloseDialogs(); }
 
         #region helpers
         /// <summary>Presses OK (the right key) of a dialog and waits until it has closed.</summary>
@@ -35,50 +25,16 @@ namespace LDS3000RC.Tests
             Rig.WaitFor(() => rig.Ui(() => !f.Visible), 10);
         }
 
-        /// <summary>Opens the menu at page, as the menu key does, and returns it.</summary>
-        FormMenu OpenMenu(FormMenu.FormStatiMenu page)
-        {
-            rig.Post(() => new FormMenu(rig.Main, page, FormMenu.FormStatiMenu.Close).ShowDialog());
-            return rig.Wait<FormMenu>();
-        }
-
-        /// <summary>Presses and releases button slot of the menu page shown.</summary>
-        void Slot(FormMenu m, int slot)
-        {
-            PictureBox p = ((PictureBox[])Rig.Field(m, "buttonMenu"))[slot];
-            Touch(p, 5, 5);
-        }
-
-        /// <summary>Touches a control (a form's own area or a button) at x, y.</summary>
-        void Touch(Control c, int x, int y)
-        {
-            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
-            rig.Ui(() => Raise(c, "OnMouseDown", e));
-            rig.Post(() => Raise(c, "OnMouseUp", e));
-            Thread.Sleep(150);
-        }
-
-        static void Raise(Control c, string method, MouseEventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
-        }
-
         void Closes(Form f, string key = "pictureBoxMiddle")
         {
             rig.Press(f, key);
             Rig.WaitFor(() => !rig.Ui(() => f.Visible), 10);
         }
 
-        void CloseMenu(FormMenu m)
-        {
-            rig.Ui(() => m.Close());
-            Rig.WaitFor(() => !rig.IsOpen<FormMenu>(), 10);
-        }
-
         /// <summary>A history or list page opened from a menu slot; waits for its sorting message to go.</summary>
         FormHistory OpenHistory(FormMenu m, int slot)
         {
-            Slot(m, slot);
+            rig.PressSlot(m, slot);
             FormHistory h = rig.Wait<FormHistory>();
             Rig.WaitFor(() => !rig.IsOpen<FormMsg>(), 10);
             return h;
@@ -90,7 +46,7 @@ namespace LDS3000RC.Tests
             int pos = Array.IndexOf((int[])Rig.Field(h, "SortedIndexList"), entry, 0, (int)Rig.Field(h, "ParameterCount"));
             Assert.True(pos >= 0);
             for (int i = 0; i < pos / 6; i++) rig.Press(h, "pictureBoxRight");
-            Touch(h, 100, 28 + 37 * (pos % 6) + 10);
+            rig.Touch(h, 100, 28 + 37 * (pos % 6) + 10);
         }
         #endregion
 
@@ -98,8 +54,8 @@ namespace LDS3000RC.Tests
         public void InfoPagesPageThroughAndReadTheirValuesFromTheDevice()
         {
             double dip = rig.DeviceValue(321);
-            FormMenu m = OpenMenu(FormMenu.FormStatiMenu.Info);
-            Slot(m, 6);                                             // MS module
+            FormMenu m = rig.OpenMenu(FormMenu.FormStatiMenu.Info);
+            rig.PressSlot(m, 6);                                    // MS module
             FormInfo f = rig.Wait<FormInfo>();
             Assert.True((int)Rig.Field(f, "InfoPageMaxIndex") >= 2);
             rig.Press(f, "pictureBoxRight");
@@ -113,11 +69,11 @@ namespace LDS3000RC.Tests
             Closes(f);
             lock (rig.Device) { rig.Device.Model.Table.Get(321).SetNumber(0, dip); }
 
-            Slot(m, 5);                                             // RC page: no device values, gas-library version
+            rig.PressSlot(m, 5);                                    // RC page: no device values, gas-library version
             f = rig.Wait<FormInfo>();
             Assert.Equal(FormInfo.FormInfoPages.InfoRC, (FormInfo.FormInfoPages)Rig.Field(f, "FormVersion"));
             Closes(f);
-            CloseMenu(m);
+            rig.CloseMenu(m);
         }
 
         [Fact]
@@ -130,7 +86,7 @@ namespace LDS3000RC.Tests
             }
             try
             {
-                FormMenu m = OpenMenu(FormMenu.FormStatiMenu.History);
+                FormMenu m = rig.OpenMenu(FormMenu.FormStatiMenu.History);
                 FormHistory h = OpenHistory(m, 1);
                 Rig.WaitFor(() => Param.ParamErrHistory.GetErrWrnNumber(Param.ErrorHistory.ErrText[Param.LastEntryErrorHistory.Val[0]]).Contains("042"), 10);
                 rig.Press(h, "pictureBoxRight");
@@ -149,7 +105,7 @@ namespace LDS3000RC.Tests
                 h = OpenHistory(m, 5);
                 Rig.WaitFor(() => (int)Rig.Field(h, "HistoryPageMax") == 1, 10);   // no warning: one page, "no entry"
                 Closes(h);
-                CloseMenu(m);
+                rig.CloseMenu(m);
             }
             finally
             {
@@ -160,7 +116,7 @@ namespace LDS3000RC.Tests
         [Fact]
         public void HelpShowsTheTextPagesOfItsKey()
         {
-            FormMenu m = OpenMenu(FormMenu.FormStatiMenu.Parameter);
+            FormMenu m = rig.OpenMenu(FormMenu.FormStatiMenu.Parameter);
             FormHistory h = OpenHistory(m, 5);                     // parameter list; "?" on its first page
             rig.Press(h, "pictureBoxLeft");
             FormHelp help = rig.Wait<FormHelp>();
@@ -168,7 +124,7 @@ namespace LDS3000RC.Tests
             Assert.StartsWith(StringRes.Get("HELP_PARA_LIST_01").Substring(0, 14), text);
             Closes(help);
             Closes(h);
-            CloseMenu(m);
+            rig.CloseMenu(m);
         }
 
         [Fact]
@@ -176,7 +132,7 @@ namespace LDS3000RC.Tests
         {
             FormMain.UserLevel own = FormMain.ActiveUserLevel;
             Assert.True(own >= FormMain.UserLevel.LEVEL1_OPERATOR);
-            FormMenu m = OpenMenu(FormMenu.FormStatiMenu.Parameter);
+            FormMenu m = rig.OpenMenu(FormMenu.FormStatiMenu.Parameter);
             FormHistory h = OpenHistory(m, 6);
             int[] sorted = (int[])Rig.Field(h, "SortedIndexList");
             FormMain.UserLevel[] levels = (FormMain.UserLevel[])Rig.Field(h, "TempParamAccessList");
@@ -186,7 +142,7 @@ namespace LDS3000RC.Tests
             FormMain.UserLevel before = Param.GetParaAccess(entry, Param.AccessLevelForView.NO_VIEW);
             for (int i = 0; i <= (int)own + 1; i++)
             {
-                Touch(h, 100, 28 + 37 * row + 10);
+                rig.Touch(h, 100, 28 + 37 * row + 10);
                 Assert.True(levels[row] <= own);
             }
             FormMain.UserLevel chosen = levels[row];
@@ -196,7 +152,7 @@ namespace LDS3000RC.Tests
             if (levels[locked] > own)
             {
                 FormMain.UserLevel l = levels[locked];
-                Touch(h, 100, 28 + 37 * locked + 10);
+                rig.Touch(h, 100, 28 + 37 * locked + 10);
                 Assert.Equal(l, levels[locked]);
             }
             rig.Press(h, "pictureBoxMiddle");
@@ -211,7 +167,7 @@ namespace LDS3000RC.Tests
             finally
             {
                 rig.Ui(() => { Param.SetParaAccess(entry, before); Settings.WriteSettingsToXml(); });
-                CloseMenu(m);
+                rig.CloseMenu(m);
             }
         }
 
@@ -248,7 +204,7 @@ namespace LDS3000RC.Tests
         [Fact]
         public void ParameterListTapOpensTheEntrysPage()
         {
-            FormMenu m = OpenMenu(FormMenu.FormStatiMenu.Main);
+            FormMenu m = rig.OpenMenu(FormMenu.FormStatiMenu.Main);
             FormHistory h = OpenHistory(m, 6);
             Assert.Equal(FormHistory.FormHistoryPages.ParameterList, (FormHistory.FormHistoryPages)Rig.Field(h, "FormVersion"));
             TapEntry(h, (int)Param.ParaListEntry.PAR_Trigger1);
@@ -257,7 +213,7 @@ namespace LDS3000RC.Tests
             Closes(t);
             Rig.WaitFor(() => !rig.IsOpen<FormMsg>(), 10);
             Closes(h);
-            CloseMenu(m);
+            rig.CloseMenu(m);
         }
 
         [Fact]
@@ -267,8 +223,8 @@ namespace LDS3000RC.Tests
             rig.Ui(() => Settings.ResetSettingsAccessToDefault());
             def = Settings.TriggerMBARLS_UserLevel;
             rig.Ui(() => Settings.TriggerMBARLS_UserLevel = def == FormMain.UserLevel.LEVEL0_VIEWER ? FormMain.UserLevel.LEVEL2_SUPERVISOR : FormMain.UserLevel.LEVEL0_VIEWER);
-            FormMenu m = OpenMenu(FormMenu.FormStatiMenu.Parameter);
-            Slot(m, 7);
+            FormMenu m = rig.OpenMenu(FormMenu.FormStatiMenu.Parameter);
+            rig.PressSlot(m, 7);
             FormScale s = rig.Wait<FormScale>();
             rig.Press(s, "buttonSub3Right");
             rig.Acknowledge<FormMsg>();                              // confirm
@@ -282,20 +238,20 @@ namespace LDS3000RC.Tests
             Thread.Sleep(300);
             while (rig.IsOpen<FormMsg>()) rig.Acknowledge<FormMsg>();
             Closes(s);
-            CloseMenu(m);
+            rig.CloseMenu(m);
         }
 
         [Fact]
         public void GasLibraryPickFillsTheEquivalenceGasSlot()
         {
             Assert.True(GasLibrary.GasList.Count > 1);
-            FormMenu m = OpenMenu(FormMenu.FormStatiMenu.EquivalenceLR);
-            Slot(m, 7);
+            FormMenu m = rig.OpenMenu(FormMenu.FormStatiMenu.EquivalenceLR);
+            rig.PressSlot(m, 7);
             FormScale s = rig.Wait<FormScale>();
             rig.Press(s, "pictureBoxRight");                         // edit: the gas library
             FormHistory h = rig.Wait<FormHistory>();
             Assert.Equal(FormHistory.FormHistoryPages.GasLibrary, (FormHistory.FormHistoryPages)Rig.Field(h, "FormVersion"));
-            Touch(h, 100, 28 + 10);                                  // the first gas
+            rig.Touch(h, 100, 28 + 10);                              // the first gas
             Confirm(rig.Wait<FormTrigLev>());                        // its pressure
             Confirm(rig.Wait<FormScale>(except: s));                 // measuring gas mass
             Confirm(rig.Wait<FormTrigLev>());                        // percentage
@@ -305,7 +261,7 @@ namespace LDS3000RC.Tests
             UserEquivalenceGasInfo g = Settings.EquivalenceGasList[slot];
             Assert.Equal(GasLibrary.GasList[0].GasName, g.EquivalenceGasName);
             Closes(s);
-            CloseMenu(m);
+            rig.CloseMenu(m);
         }
 
         /// <summary>Factor = (pE² - 1) / (pM² - 1) / viscosity; pressures of 1 or less and a viscosity of 0 or less are not taken.</summary>
@@ -330,15 +286,15 @@ namespace LDS3000RC.Tests
         {
             Assert.True(FormMain.ActiveUserLevel >= FormMain.UserLevel.LEVEL2_SUPERVISOR);
             Favorite.FavoriteFunction f1 = Favorite.Fav1Function;
-            FormMenu m = OpenMenu(FormMenu.FormStatiMenu.Settings);
-            Slot(m, 3);
+            FormMenu m = rig.OpenMenu(FormMenu.FormStatiMenu.Settings);
+            rig.PressSlot(m, 3);
             FormFavoriten f = rig.Wait<FormFavoriten>();
             rig.Press(f, "buttonSub1Right");
             rig.Press(f, "pictureBoxRight");
             Rig.WaitFor(() => !rig.IsOpen<FormFavoriten>(), 10);
             Assert.NotEqual(f1, Favorite.Fav1Function);
             rig.Ui(() => Favorite.ChangeFavorites(f1, Favorite.Fav2Function, Favorite.Fav3Function, true, Favorite.FavoriteModes.USER));
-            CloseMenu(m);
+            rig.CloseMenu(m);
         }
     }
 }

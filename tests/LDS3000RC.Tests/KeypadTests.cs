@@ -16,40 +16,13 @@ namespace LDS3000RC.Tests
     /// that use it from the menu and the rules they rest on.
     /// </summary>
     [Collection("rig")]
-    public class KeypadTests
+    public class KeypadTests : IDisposable
     {
         readonly Rig rig;
         public KeypadTests(Rig rig) { this.rig = rig; }
+        public void Dispose() { rig.CloseDialogs(); }
 
         // ---- helpers ----
-
-        /// <summary>Opens the menu at page, as the main screen's menu key does, and returns it.</summary>
-        FormMenu OpenMenu(Menu page)
-        {
-            rig.Post(() => { FormMenu m = new FormMenu(rig.Main, page, Menu.Close); m.ShowDialog(); m.Dispose(); });
-            return rig.Wait<FormMenu>();
-        }
-
-        void CloseMenu(FormMenu m)
-        {
-            rig.Ui(() => m.Close());
-            Rig.WaitFor(() => !rig.IsOpen<FormMenu>(), 10);
-        }
-
-        /// <summary>Presses the menu button in slot; waits for the keypad if one opens.</summary>
-        void PressSlot(FormMenu m, int slot)
-        {
-            Control c = ((PictureBox[])Rig.Field(m, "buttonMenu"))[slot];
-            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
-            rig.Ui(() => Raise(c, "OnMouseDown", e));
-            rig.Post(() => Raise(c, "OnMouseUp", e));
-            Thread.Sleep(200);
-        }
-
-        static void Raise(Control c, string method, MouseEventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
-        }
 
         /// <summary>The keypad opened last, once the value it waits for has arrived.</summary>
         FormTrigLev Keypad()
@@ -110,8 +83,8 @@ namespace LDS3000RC.Tests
         public void TriggerLevelEnteredFromTheMenuReachesTheDevice()
         {
             double old = rig.DeviceValue(385, 0);
-            FormMenu m = OpenMenu(Menu.Trigger);
-            PressSlot(m, 4);
+            FormMenu m = rig.OpenMenu(Menu.Trigger);
+            rig.PressSlot(m, 4);
             FormTrigLev f = Keypad();
             Assert.Matches(@"^\d\d\d[+-]\d\d", Entered(f));
 
@@ -132,7 +105,7 @@ namespace LDS3000RC.Tests
             Param.TriggerMBARLS.WriteSingleArrayValue((float)old, 0);
             FormMain.WriteCommand2Queue(Param.TriggerMBARLS.CmdNo);
             Rig.WaitFor(() => Math.Abs(rig.DeviceValue(385, 0) - old) < old * 1e-3, 10);
-            CloseMenu(m);
+            rig.CloseMenu(m);
         }
 
         /// <summary>
@@ -166,8 +139,8 @@ namespace LDS3000RC.Tests
         [Fact]
         public void DateAndTimeEnteredSetTheClockAndTheDevice()
         {
-            FormMenu m = OpenMenu(Menu.DateTime);
-            PressSlot(m, 5);
+            FormMenu m = rig.OpenMenu(Menu.DateTime);
+            rig.PressSlot(m, 5);
             FormTrigLev f = Keypad();
             Assert.Matches(@"^\d{6}", Entered(f));
             Keys(f, "240627");
@@ -178,13 +151,13 @@ namespace LDS3000RC.Tests
                 && CoreDLL.LastLocalTime.Value.Month == 6 && CoreDLL.LastLocalTime.Value.Day == 24, 10);
             Rig.WaitFor(() => rig.DeviceValue(450, 0) == 27 && rig.DeviceValue(450, 1) == 6 && rig.DeviceValue(450, 2) == 24, 10);
 
-            PressSlot(m, 1);
+            rig.PressSlot(m, 1);
             f = Keypad();
             Keys(f, "0930K");
             WaitClosed(f);
             Rig.WaitFor(() => CoreDLL.LastLocalTime.Value.Hour == 9 && CoreDLL.LastLocalTime.Value.Minute == 30, 10);
             Rig.WaitFor(() => rig.DeviceValue(450, 3) == 9 && rig.DeviceValue(450, 4) == 30, 10);
-            CloseMenu(m);
+            rig.CloseMenu(m);
 
             DateTime now = DateTime.Now;
             CoreDLL.SYSTEMTIME t = new CoreDLL.SYSTEMTIME { Year = (short)now.Year, Month = (short)now.Month, Day = (short)now.Day,
@@ -231,11 +204,12 @@ namespace LDS3000RC.Tests
         public void LicenceKeyGoesToTheDeviceWhichRefusesIt()
         {
             StringWriter log = new StringWriter();
-            lock (rig.Device) { rig.Device.Model.Log = log; }
+            TextWriter before;
+            lock (rig.Device) { before = rig.Device.Model.Log; rig.Device.Model.Log = log; }
             try
             {
-                FormMenu m = OpenMenu(Menu.Accessory);
-                PressSlot(m, 6);
+                FormMenu m = rig.OpenMenu(Menu.Accessory);
+                rig.PressSlot(m, 6);
                 FormTrigLev f = Keypad();
                 Assert.Equal("------------", Entered(f));
                 Keys(f, "123456789012K");
@@ -244,11 +218,11 @@ namespace LDS3000RC.Tests
                 Rig.WaitFor(() => { lock (rig.Device) { return log.ToString().Contains("licence key refused"); } }, 10);
                 Assert.Equal(0, rig.DeviceValue(1760));
                 Assert.Equal(0, Param.AccumulationStatus.Val[0]);
-                CloseMenu(m);
+                rig.CloseMenu(m);
             }
             finally
             {
-                lock (rig.Device) { rig.Device.Model.Log = TextWriter.Null; }
+                lock (rig.Device) { rig.Device.Model.Log = before; }
             }
         }
 
@@ -260,21 +234,21 @@ namespace LDS3000RC.Tests
         public void PinAssignLogoutWrongAndRightPin()
         {
             Assert.Equal(Level.LEVEL3_INTEGRATOR, FormMain.ActiveUserLevel);
-            FormMenu m = OpenMenu(Menu.PINassignUser3);
-            PressSlot(m, 1);
+            FormMenu m = rig.OpenMenu(Menu.PINassignUser3);
+            rig.PressSlot(m, 1);
             FormTrigLev f = Keypad();
             Keys(f, "1234K");
             WaitClosed(f);
-            CloseMenu(m);
+            rig.CloseMenu(m);
             try
             {
                 Assert.Equal("1234", Settings.UserLevel3);
 
-                m = OpenMenu(Menu.Access);
-                PressSlot(m, 7);
+                m = rig.OpenMenu(Menu.Access);
+                rig.PressSlot(m, 7);
                 Assert.Equal(Level.LEVEL2_SUPERVISOR, FormMain.ActiveUserLevel);
 
-                PressSlot(m, 1);
+                rig.PressSlot(m, 1);
                 f = Keypad();
                 Assert.Equal("____", Entered(f).Substring(0, 4));
                 Keys(f, "99");
@@ -285,14 +259,14 @@ namespace LDS3000RC.Tests
                 Assert.Equal(1, FormMain.PINWrongCnt);
                 Assert.Equal(Level.LEVEL2_SUPERVISOR, FormMain.ActiveUserLevel);
 
-                PressSlot(m, 1);
+                rig.PressSlot(m, 1);
                 f = Keypad();
                 Keys(f, "1234K");
                 WaitClosed(f);
                 Assert.Equal(Level.LEVEL3_INTEGRATOR, FormMain.ActiveUserLevel);
                 Assert.Equal(0, FormMain.PINWrongCnt);
                 Assert.Equal(Menu.UserLevel3, rig.Ui(() => (Menu)Rig.Field(m, "ActualMenu")));
-                CloseMenu(m);
+                rig.CloseMenu(m);
             }
             finally
             {
@@ -349,8 +323,8 @@ namespace LDS3000RC.Tests
         [Fact]
         public void ServiceLoginAsksInEnglishAndGrantsTheServiceLevel()
         {
-            FormMenu m = OpenMenu(Menu.Access);
-            PressSlot(m, 4);
+            FormMenu m = rig.OpenMenu(Menu.Access);
+            rig.PressSlot(m, 4);
             FormTrigLev f = Keypad();
             Assert.Equal("Enter service PIN", rig.Ui(() => ((Label)Rig.Field(f, "labelCaption")).Text));
             Keys(f, "4711K");
@@ -362,7 +336,7 @@ namespace LDS3000RC.Tests
             }
             finally
             {
-                CloseMenu(m);
+                rig.CloseMenu(m);
                 FormMenu.EndUserAccess();
             }
         }
@@ -376,11 +350,11 @@ namespace LDS3000RC.Tests
         public void SerialNumberIsWrittenOnceAsNineThousandAndSevenDigits()
         {
             Assert.True(Login(Level.LEVEL4_SERVICE, "4711"));
-            FormMenu m = OpenMenu(Menu.ServiceSerialNo);
+            FormMenu m = rig.OpenMenu(Menu.ServiceSerialNo);
             try
             {
                 Assert.False(Program.ChangeSerialNoAllowed);
-                PressSlot(m, 2);
+                rig.PressSlot(m, 2);
                 FormTrigLev f = Keypad();
                 Assert.True(rig.Ui(() => ((Control)Rig.Field(f, "pictureBoxRight")).Enabled));
                 Keys(f, "1234567K");
@@ -390,7 +364,7 @@ namespace LDS3000RC.Tests
 
                 foreach (int slot in new[] { 2, 3 })
                 {
-                    PressSlot(m, slot);
+                    rig.PressSlot(m, slot);
                     f = Keypad();
                     Assert.False(rig.Ui(() => ((Control)Rig.Field(f, "pictureBox1")).Enabled));
                     Assert.False(rig.Ui(() => ((Control)Rig.Field(f, "pictureBoxRight")).Enabled));
@@ -401,7 +375,7 @@ namespace LDS3000RC.Tests
             finally
             {
                 lock (rig.Device) { rig.Device.Model.Table.Get(407).SetText("MSB-000001"); }
-                CloseMenu(m);
+                rig.CloseMenu(m);
                 FormMenu.EndUserAccess();
             }
         }
@@ -417,11 +391,11 @@ namespace LDS3000RC.Tests
         public void ServicePageAsksThenWritesToTheDevice(Menu page, int slot, int cmd, int expected)
         {
             Assert.True(Login(Level.LEVEL4_SERVICE, "4711"));
-            FormMenu m = OpenMenu(page);
+            FormMenu m = rig.OpenMenu(page);
             try
             {
                 lock (rig.Device) { rig.Device.Model.Table.Get(cmd).SetNumber(0, 99); }
-                PressSlot(m, slot);
+                rig.PressSlot(m, slot);
                 FormScale s = rig.Wait<FormScale>();
                 rig.Press(s, "buttonSub1Right");
                 rig.Acknowledge<FormMsg>();                             // the question
@@ -432,8 +406,86 @@ namespace LDS3000RC.Tests
             }
             finally
             {
-                CloseMenu(m);
+                rig.CloseMenu(m);
                 FormMenu.EndUserAccess();
+            }
+        }
+
+        /// <summary>
+        /// V6: after the service login, Service functions → Mass tune shows the anode voltage of
+        /// the device's mass; the arrow steps it on the device at once, and cancel writes back the
+        /// voltage read on opening.
+        /// </summary>
+        [Fact]
+        public void MassTuneStepsTheAnodeVoltageLiveAndCancelRestoresIt()
+        {
+            Assert.True(Login(Level.LEVEL4_SERVICE, "4711"));
+            FormMenu m = rig.OpenMenu(Menu.ServiceFunctions);
+            try
+            {
+                int cmd = 431 + (int)rig.DeviceValue(506);              // CMD0433-0435 for masses 2-4
+                double old = rig.DeviceValue(cmd);
+                rig.PressSlot(m, 1);
+                FormScale s = rig.Wait<FormScale>();
+                Control up = (Control)Rig.Field(s, "buttonSub2Right");
+                Rig.WaitFor(() => rig.Ui(() => up.Enabled && ((Label)Rig.Field(s, "labelSubValue2")).Text == old.ToString("000") + "V"), 10);
+                rig.Press(s, "buttonSub2Right");
+                Rig.WaitFor(() => rig.DeviceValue(cmd) > old, 10);      // 1 V a press, 10 V a repeat if held
+                rig.Press(s, "pictureBoxMiddle");
+                WaitClosed(s);
+                Rig.WaitFor(() => rig.DeviceValue(cmd) == old, 10);
+            }
+            finally
+            {
+                rig.CloseMenu(m);
+                FormMenu.EndUserAccess();
+            }
+        }
+
+        /// <summary>
+        /// S15: Functions → Assistant asks in turn for the chamber volume, the trigger, the mass and
+        /// the gas percentage, recommends 100 · 5e-7 (helium) / gas% · volume / trigger · 1000 s,
+        /// and the key beside it takes the recommendation, which OK writes to the device (CMD1765).
+        /// </summary>
+        [Fact]
+        public void AssistantRecommendsAMeasurementTimeThatOkWrites()
+        {
+            double trigger = rig.DeviceValue(385, 0);
+            Assert.Equal(4, rig.DeviceValue(506));
+            FormMenu m = rig.OpenMenu(Menu.Functions);
+            try
+            {
+                rig.PressSlot(m, 5);
+                FormTrigLev f = Keypad();                               // chamber volume
+                Keys(f, "K");
+                WaitClosed(f);
+                f = Keypad();                                           // trigger
+                Keys(f, "100");
+                if (Entered(f)[3] == '+') Keys(f, "1");
+                Keys(f, "R03K");
+                WaitClosed(f);
+                FormScale mass = rig.Wait<FormScale>();
+                Rig.WaitFor(() => rig.Ui(() => ((Control)Rig.Field(mass, "pictureBoxRight")).Enabled), 10);
+                rig.Press(mass, "pictureBoxRight");
+                WaitClosed(mass);
+                f = Keypad();                                           // gas percentage
+                Keys(f, "K");
+                WaitClosed(f);
+
+                FormScale s = rig.Wait<FormScale>();
+                int expected = (int)Math.Round(100 * 5e-7 / rig.DeviceValue(416, 1) * rig.DeviceValue(1763) / 1e-3 * 1000);
+                Assert.Equal(expected + "s", rig.Ui(() => ((Label)Rig.Field(s, "labelSubValue2")).Text));
+                rig.Press(s, "buttonSub2Right");
+                rig.Press(s, "pictureBoxRight");
+                WaitClosed(s);
+                Rig.WaitFor(() => rig.DeviceValue(1765) == expected, 10);
+            }
+            finally
+            {
+                rig.CloseMenu(m);
+                Param.TriggerMBARLS.WriteSingleArrayValue((float)trigger, 0);
+                FormMain.WriteCommand2Queue(Param.TriggerMBARLS.CmdNo);
+                Rig.WaitFor(() => Math.Abs(rig.DeviceValue(385, 0) - trigger) < trigger * 1e-3, 10);
             }
         }
 

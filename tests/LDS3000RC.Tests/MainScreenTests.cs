@@ -37,11 +37,6 @@ namespace LDS3000RC.Tests
             return (T)Rig.Field(rig.Main, name);
         }
 
-        void Raise(Control c, string method, MouseEventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
-        }
-
         void CheckSetUserLevel()
         {
             typeof(FormMain).GetMethod("CheckSetUserLevel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rig.Main, null);
@@ -73,9 +68,9 @@ namespace LDS3000RC.Tests
         {
             Control c = Private<Control>(control);
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
-            rig.Ui(() => Raise(c, "OnMouseDown", e));
+            rig.Ui(() => Rig.Raise(c, "OnMouseDown", e));
             Thread.Sleep(ms);
-            rig.Post(() => Raise(c, "OnMouseUp", e));
+            rig.Post(() => Rig.Raise(c, "OnMouseUp", e));
             Thread.Sleep(100);
         }
 
@@ -197,8 +192,8 @@ namespace LDS3000RC.Tests
                 WaitGraph(FormMain.GraphStates.Q_T_GRAPH);
                 Func<int, int, int, int, int> swipe = (x0, y0, x1, y1) => rig.Ui(() =>
                 {
-                    Raise(rig.Main, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x0, y0, 0));
-                    Raise(rig.Main, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+                    Rig.Raise(rig.Main, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x0, y0, 0));
+                    Rig.Raise(rig.Main, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
                     return FormMain.GraphUpperLimitExp;
                 });
                 // II (upper right) -> III (lower left) moves the top decade down, III -> II back up
@@ -519,8 +514,8 @@ namespace LDS3000RC.Tests
                     FormMain.GraphState = FormMain.GraphStates.INITIALISATION;
                     MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
                     Control key = Private<Control>("pictureBoxRight");
-                    Raise(key, "OnMouseDown", e);
-                    Raise(key, "OnMouseUp", e);
+                    Rig.Raise(key, "OnMouseDown", e);
+                    Rig.Raise(key, "OnMouseUp", e);
                 });
                 Assert.Equal("en", Settings.Language);
             }

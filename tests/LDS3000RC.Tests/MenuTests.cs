@@ -67,6 +67,11 @@ namespace LDS3000RC.Tests
             MethodInfo execute = typeof(FormMenu).GetMethod("ExecuteButton", Any);
             MethodInfo show = typeof(FormMenu).GetMethod("ShowMenu", Any);
             List<string> failed = new List<string>();
+            // Each page is cancelled as soon as it shows. Mass tune, cancelled before its values have
+            // arrived, writes back the 0 it holds for mass and anode voltages: the device's values
+            // are put back after the walk for the tests that follow.
+            Dictionary<int, byte[]> kept;
+            lock (rig.Device) { kept = rig.Device.Model.Table.Entries.Values.Where(e => e.Value != null).ToDictionary(e => e.CmdNo, e => (byte[])e.Value.Clone()); }
             FormMenu m = OpenMenu();
             for (int page = 0; page < FormMenu.MENU_COUNT; page++)
             {
@@ -115,6 +120,7 @@ namespace LDS3000RC.Tests
                 }
             }
             rig.Ui(() => m.Close());
+            lock (rig.Device) { foreach (KeyValuePair<int, byte[]> k in kept) rig.Device.Model.Table.Entries[k.Key].Value = k.Value; }
             Assert.True(failed.Count == 0, string.Join("\n", failed));
         }
 

@@ -126,16 +126,41 @@ namespace LDS3000RC.Tests
         /// <summary>Presses and releases a control of a form (a soft key or a keypad key).</summary>
         public void Press(Form f, string control, int x = 5, int y = 5)
         {
-            Control c = (Control)Field(f, control);
+            Touch((Control)Field(f, control), x, y);
+        }
+
+        /// <summary>Touches a control (a form's own area or a button) at x, y: pressed, then released.</summary>
+        public void Touch(Control c, int x = 5, int y = 5)
+        {
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
             Ui(() => Raise(c, "OnMouseDown", e));
             Post(() => Raise(c, "OnMouseUp", e));
-            Thread.Sleep(100);
+            Thread.Sleep(150);
         }
 
-        static void Raise(Control c, string method, MouseEventArgs e)
+        /// <summary>Raises a protected event method of a control, such as OnMouseDown or OnKeyUp.</summary>
+        public static void Raise(Control c, string method, EventArgs e)
         {
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+        }
+
+        /// <summary>Opens the menu at page, as the main screen's menu key does, and returns it.</summary>
+        public FormMenu OpenMenu(FormMenu.FormStatiMenu page)
+        {
+            Post(() => { FormMenu m = new FormMenu(Main, page, FormMenu.FormStatiMenu.Close); m.ShowDialog(); m.Dispose(); });
+            return Wait<FormMenu>();
+        }
+
+        public void CloseMenu(FormMenu m)
+        {
+            Ui(() => m.Close());
+            WaitFor(() => !IsOpen<FormMenu>(), 10);
+        }
+
+        /// <summary>Presses the button in slot of the menu page shown.</summary>
+        public void PressSlot(FormMenu m, int slot)
+        {
+            Touch(((PictureBox[])Field(m, "buttonMenu"))[slot]);
         }
 
         public static object Field(object o, string name)
@@ -148,6 +173,18 @@ namespace LDS3000RC.Tests
                 t = t.BaseType;
             }
             throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        /// <summary>A failed test leaves no dialog open: the newest is closed first.</summary>
+        public void CloseDialogs()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Form f = Ui(() => Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && !(x is FormMain)));
+                if (f == null) break;
+                Ui(() => f.Close());
+                Thread.Sleep(200);
+            }
         }
 
         /// <summary>The value the detector stand-in holds for a command.</summary>

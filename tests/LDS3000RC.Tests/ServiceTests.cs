@@ -15,11 +15,6 @@ namespace LDS3000RC.Tests
         readonly Rig rig;
         public ServiceTests(Rig rig) { this.rig = rig; }
 
-        static void Raise(Control c, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
-        }
-
         static string Step(FormTest f) { return Rig.Field(f, "FormTestStep").ToString(); }
 
         /// <summary>
@@ -33,16 +28,16 @@ namespace LDS3000RC.Tests
             rig.Post(() => { FormTest t = new FormTest(rig.Main); t.ShowDialog(); t.Dispose(); });
             FormTest f = rig.Wait<FormTest>();
             MouseEventArgs tap = new MouseEventArgs(MouseButtons.Left, 1, 120, 160, 0);
-            for (int i = 0; i < 7; i++) rig.Ui(() => Raise(f, "OnMouseUp", tap));
+            for (int i = 0; i < 7; i++) rig.Ui(() => Rig.Raise(f, "OnMouseUp", tap));
             Assert.Equal("KEY_TEST", rig.Ui(() => Step(f)));
-            rig.Ui(() => Raise(f, "OnMouseUp", tap));
+            rig.Ui(() => Rig.Raise(f, "OnMouseUp", tap));
             Assert.Equal("KEY_TEST", rig.Ui(() => Step(f)));
-            rig.Ui(() => Raise(f, "OnKeyUp", new KeyEventArgs(Keys.D1)));
+            rig.Ui(() => Rig.Raise(f, "OnKeyUp", new KeyEventArgs(Keys.D1)));
             Assert.Equal("AUDIOTEST_PWM", rig.Ui(() => Step(f)));
             Assert.True(Program.TestFunctionActive);
-            rig.Ui(() => Raise(f, "OnMouseUp", tap));
+            rig.Ui(() => Rig.Raise(f, "OnMouseUp", tap));
             Assert.Equal("AUDIOTEST_WAVE", rig.Ui(() => Step(f)));
-            rig.Post(() => Raise(f, "OnKeyUp", new KeyEventArgs(Keys.A)));
+            rig.Post(() => Rig.Raise(f, "OnKeyUp", new KeyEventArgs(Keys.A)));
             Assert.Contains("Test aborted!", rig.Acknowledge<FormMsg>());
             Rig.WaitFor(() => !rig.IsOpen<FormTest>(), 10);
             Assert.False(Program.TestFunctionActive);
