@@ -55,12 +55,10 @@ newer_than() {  # newer_than <file> <dir>... : true if some source in dirs is ne
     [ -n "$(find "$@" \( -name '*.cs' -o -name '*.csproj' -o -name '*.resx' -o -name '*.png' -o -name '*.wav' -o -name '*.c' \) -newer "$out" -not -path '*/obj/*' -not -path '*/bin/*' -print -quit 2>/dev/null)" ]
 }
 
-if [ "$REBUILD" = 1 ] || newer_than "$APP_OUT/LDS3000RC.exe" src stubs/CoreDLL.cs stubs/CoreDLL.Audio.cs stubs/SMD.cs; then
-    echo "start.sh: building the program"
-    dotnet build src/LDS3000RC.csproj -c Debug -nologo -v q ${BUILD_ARGS[@]+"${BUILD_ARGS[@]}"}
-fi
-if [ "$REBUILD" = 1 ] || newer_than "$STANDIN_OUT/DeviceStandIn.exe" stubs/DeviceStandIn src; then
-    echo "start.sh: building the detector stand-in"
+# the stand-in project references src, so its build builds the program too
+if [ "$REBUILD" = 1 ] || newer_than "$APP_OUT/LDS3000RC.exe" src stubs/*.cs \
+        || newer_than "$STANDIN_OUT/DeviceStandIn.exe" src stubs/*.cs stubs/DeviceStandIn; then
+    echo "start.sh: building the program and the detector stand-in"
     dotnet build stubs/DeviceStandIn/DeviceStandIn.csproj -c Debug -nologo -v q ${BUILD_ARGS[@]+"${BUILD_ARGS[@]}"}
 fi
 if [ "$REBUILD" = 1 ] || newer_than "$PRELOAD" stubs/ptyioctl; then
@@ -96,7 +94,6 @@ for _ in $(seq 50); do
     sleep 0.1
 done
 [ -e "$RUN/COM1" ] || { echo "start.sh: socat did not make the serial pair (see run/socat.log)" >&2; exit 1; }
-stty -F "$RUN/device-tty" raw -echo 115200 2>/dev/null || true
 
 # ---- the detector stand-in on the other end ----
 mono "$STANDIN_OUT/DeviceStandIn.exe" "$RUN/device-tty" --dir "$RUN" ${STANDIN_ARGS[@]+"${STANDIN_ARGS[@]}"} >"$RUN/device.log" 2>&1 &

@@ -18,13 +18,13 @@ namespace LDS3000RC
         public enum AudioAlarmStates
         {
             /// <summary>No leak-rate tone.</summary>
-            AUDIO_TYP_NO_FUNCTION = 0,
+            AUDIO_TYP_NO_FUNCTION = (int)Param.AudioAlarmTypeValues.AUDIO_TYP_NO_FUNCTION,
             /// <summary>Fixed alarm tone while the leak rate is at or above the trigger.</summary>
-            AUDIO_TYP_TRIGGER = 1,
+            AUDIO_TYP_TRIGGER = (int)Param.AudioAlarmTypeValues.AUDIO_TYP_TRIGGER,
             /// <summary>Tone only at or above the trigger, pitch proportional to the leak rate.</summary>
-            AUDIO_TYP_SETPOINT = 2,
+            AUDIO_TYP_SETPOINT = (int)Param.AudioAlarmTypeValues.AUDIO_TYP_SETPOINT,
             /// <summary>Pitch follows the leak rate from one decade below to one decade above the trigger.</summary>
-            AUDIO_TYP_PINPOINT = 3,
+            AUDIO_TYP_PINPOINT = (int)Param.AudioAlarmTypeValues.AUDIO_TYP_PINPOINT,
             /// <summary>Pitch follows the leak rate over the decades of the graph, from its lower edge.</summary>
             AUDIO_TYP_LEAKRATE_PROP = 4,
         }
@@ -212,25 +212,19 @@ namespace LDS3000RC
             {
                 return wave;
             }
-            Assembly asm = Assembly.GetExecutingAssembly();
-            string wanted = "LDS3000RC.Sounds." + fileName;
-            foreach (string resourceName in asm.GetManifestResourceNames())
+            using (Stream s = Assembly.GetExecutingAssembly().GetManifestResourceStream("LDS3000RC.Sounds." + fileName))
             {
-                if (string.Equals(resourceName, wanted, StringComparison.OrdinalIgnoreCase))
+                if (s == null)
                 {
-                    using (Stream s = asm.GetManifestResourceStream(resourceName))
-                    using (MemoryStream ms = new MemoryStream())
-                    {
-                        s.CopyTo(ms);
-                        wave = ms.ToArray();
-                    }
-                    break;
+                    return null;
+                }
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    s.CopyTo(ms);
+                    wave = ms.ToArray();
                 }
             }
-            if (wave != null)
-            {
-                waveCache[fileName] = wave;
-            }
+            waveCache[fileName] = wave;
             return wave;
         }
     }

@@ -16,15 +16,15 @@ namespace LDS3000RC
         /// </summary>
         public enum LeakUnits
         {
-            MBAR_L_S = 0,
-            PA_M3_S = 1,
-            ATM_CC_S = 2,
-            TORR_L_S = 3,
-            PPM = 4,
-            G_A = 5,
-            OZ_YR = 6,
-            SCCM = 7,
-            SFT3_YR = 8,
+            MBAR_L_S = (int)Param.LeakUnitValues.MBAR_L_S,
+            PA_M3_S = (int)Param.LeakUnitValues.PA_M3_S,
+            ATM_CC_S = (int)Param.LeakUnitValues.ATM_CC_S,
+            TORR_L_S = (int)Param.LeakUnitValues.TORR_L_S,
+            PPM = (int)Param.LeakUnitValues.PPM,
+            G_A = (int)Param.LeakUnitValues.G_A,
+            OZ_YR = (int)Param.LeakUnitValues.OZ_YR,
+            SCCM = (int)Param.LeakUnitValues.SCCM,
+            SFT3_YR = (int)Param.LeakUnitValues.SFT3_YR,
         }
 
         /// <summary>

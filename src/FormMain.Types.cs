@@ -258,8 +258,7 @@ namespace LDS3000RC
         }
 
         /// <summary>
-        /// Receiver states. Only IDLE is ever assigned; ReceiveCheck tests STOP, so both are one
-        /// value.
+        /// Receiver states. ReceiveCheck tests STOP for idle, so STOP and IDLE are one value.
         /// </summary>
         public enum RxStates
         {

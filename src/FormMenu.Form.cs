@@ -14,9 +14,9 @@ namespace LDS3000RC
     public partial class FormMenu : Form
     {
         /// <summary>
-        /// Number of pages in the menu table; equals FormStatiMenu.FormStatiMenuMax.
+        /// Number of pages in the menu table.
         /// </summary>
-        public const int MENU_COUNT = 66;
+        public const int MENU_COUNT = (int)FormStatiMenu.FormStatiMenuMax;
 
         /// <summary>
         /// Buttons per page. Slots 0..3 form the left column, slots 4..7 the right column, so
@@ -271,7 +271,10 @@ namespace LDS3000RC
 
         private void FormMenu_Closed(object sender, System.EventArgs e)
         {
-            FormMain.FormCounter--;
+            if (FormMain.FormCounter > 0)
+            {
+                FormMain.FormCounter--;
+            }
         }
         #endregion
 
@@ -340,17 +343,19 @@ namespace LDS3000RC
 
         /// <summary>
         /// Shows a dialog modally, disposes it and redraws the page, since the dialog may have
-        /// changed what the Show predicates test (mode, favourites, device type).
+        /// changed what the Show predicates test (mode, favourites, device type). Returns the
+        /// dialog's result.
         /// </summary>
-        private void ShowModal(Form dlg)
+        private DialogResult ShowModal(Form dlg)
         {
-            if (dlg == null) return;
-            dlg.ShowDialog();
+            if (dlg == null) return DialogResult.None;
+            DialogResult r = dlg.ShowDialog();
             dlg.Dispose();
             if (!this.IsDisposed)
             {
                 ShowMenu(ActualMenu);
             }
+            return r;
         }
 
         /// <summary>
@@ -516,17 +521,10 @@ namespace LDS3000RC
 
         private void RunUpdate(FormUpdate.UpdateTargets target)
         {
-            FormUpdate fu = new FormUpdate(frmMain, target);
-            DialogResult r = fu.ShowDialog();
-            fu.Dispose();
             // After a flash run the detector is initialised again: back to the main screen.
-            if (r == DialogResult.OK)
+            if (ShowModal(new FormUpdate(frmMain, target)) == DialogResult.OK)
             {
                 this.Close();
-            }
-            else if (!this.IsDisposed)
-            {
-                ShowMenu(ActualMenu);
             }
         }
         #endregion

@@ -21,77 +21,20 @@ namespace LDS3000RC
             // while the modal help is open.
             MausDown[SenderNumber] = false;
             pictureBoxLeft.Refresh();
-            FormHelp formHelp;
-            switch (FormVersion)
+            // Settings without a help text open no help (GetHelpKey).
+            string helpKey = GetHelpKey();
+            if (helpKey == null)
             {
-                case FormTrigLevSettings.Trigger1:
-                case FormTrigLevSettings.Trigger2:
-                case FormTrigLevSettings.Trigger3:
-                case FormTrigLevSettings.Trigger4:
-                    formHelp = new FormHelp(MainForm, "HELP_TRIGGER");
-                    // ShowDialog blocks until the help closes; Dispose follows because a form
-                    // shown modally is not disposed on close.
-                    formHelp.ShowDialog();
-                    formHelp.Dispose();
-                    break;
-                case FormTrigLevSettings.Pin:
-                    // PIN help appears only for the integrator level and carries
-                    // RandomAccessNumberDisplay; at other levels releasing the key shows nothing.
-                    if (FormMain.UserLevelRequest == FormMain.UserLevel.LEVEL3_INTEGRATOR)
-                    {
-                        formHelp = new FormHelp(MainForm, "HELP_PIN_INTEGRATOR", RandomAccessNumberDisplay);
-                        formHelp.ShowDialog();
-                        formHelp.Dispose();
-                    }
-                    break;
-                case FormTrigLevSettings.Date:
-                    formHelp = new FormHelp(MainForm, "HELP_DATE");
-                    formHelp.ShowDialog();
-                    formHelp.Dispose();
-                    break;
-                case FormTrigLevSettings.Time:
-                    formHelp = new FormHelp(MainForm, "HELP_TIME");
-                    formHelp.ShowDialog();
-                    formHelp.Dispose();
-                    break;
-                case FormTrigLevSettings.FilterSettings:
-                    formHelp = new FormHelp(MainForm, "HELP_FILTER_SETTINGS");
-                    formHelp.ShowDialog();
-                    formHelp.Dispose();
-                    break;
-                case FormTrigLevSettings.BusAddress:
-                    formHelp = new FormHelp(MainForm, "HELP_BUS_ADDRESS");
-                    formHelp.ShowDialog();
-                    formHelp.Dispose();
-                    break;
-                // Both sniffer kinds share one text: the minimum-pressure limit goes with the
-                // blocked-sniffer help, the maximum with the broken-sniffer help.
-                case FormTrigLevSettings.MinPressureSnif:
-                case FormTrigLevSettings.MinPressureXLSnif:
-                    formHelp = new FormHelp(MainForm, "HELP_SNIFFER_BLOCKED");
-                    formHelp.ShowDialog();
-                    formHelp.Dispose();
-                    break;
-                case FormTrigLevSettings.MaxPressureSnif:
-                case FormTrigLevSettings.MaxPressureXLSnif:
-                    formHelp = new FormHelp(MainForm, "HELP_SNIFFER_BROKEN");
-                    formHelp.ShowDialog();
-                    formHelp.Dispose();
-                    break;
-                case FormTrigLevSettings.SetPinAccu:
-                    formHelp = new FormHelp(MainForm, "HELP_LICENSE_KEY");
-                    formHelp.ShowDialog();
-                    formHelp.Dispose();
-                    break;
-                case FormTrigLevSettings.GasPercentage_M2:
-                case FormTrigLevSettings.GasPercentage_M3:
-                case FormTrigLevSettings.GasPercentage_M4:
-                    formHelp = new FormHelp(MainForm, "HELP_GAS_PERCENTAGE");
-                    formHelp.ShowDialog();
-                    formHelp.Dispose();
-                    // Settings not listed here open no help.
-                    break;
+                return;
             }
+            // The PIN help carries RandomAccessNumberDisplay.
+            FormHelp formHelp = (FormVersion == FormTrigLevSettings.Pin)
+                ? new FormHelp(MainForm, helpKey, RandomAccessNumberDisplay)
+                : new FormHelp(MainForm, helpKey);
+            // ShowDialog blocks until the help closes; Dispose follows because a form
+            // shown modally is not disposed on close.
+            formHelp.ShowDialog();
+            formHelp.Dispose();
         }
     }
 }

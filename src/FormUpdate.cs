@@ -51,7 +51,8 @@ namespace LDS3000RC
         private static string RCUpdateFile = "";
         private static Version RCUpdateVersion = null;
         private static string GasLibUpdateFile = "";
-        private static string GasLibUpdateVersion = "";
+        private static int GasLibUpdateMajor = 0;
+        private static int GasLibUpdateMinor = 0;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label labelCaption;
@@ -74,7 +75,7 @@ namespace LDS3000RC
         public static void CheckForUpdateFiles()
         {
             ResetAvailableUpdates();
-            if (!Directory.Exists("\\Hard Disk"))
+            if (!Directory.Exists(USBPath))
             {
                 return;
             }
@@ -104,17 +105,23 @@ namespace LDS3000RC
             {
             }
 
-            // Gas library: root <GasLibrary Version="M.m">
+            // Gas library: root <GasLibrary Version="M.m">; version 0.0 counts as none, as for the
+            // installed library (GasLibrary.GetGasLibraryVersion)
             try
             {
                 string file = USBPath + Program.GasLibraryName;
                 if (File.Exists(file))
                 {
-                    string version = ReadGasLibraryVersion(file);
-                    if (version != null)
+                    int major, minor;
+                    using (StreamReader sr = new StreamReader(file))
+                    {
+                        GasLibrary.ReadVersion(XmlReader.Create(sr), out major, out minor);
+                    }
+                    if (major != 0 || minor != 0)
                     {
                         GasLibUpdateFile = file;
-                        GasLibUpdateVersion = version;
+                        GasLibUpdateMajor = major;
+                        GasLibUpdateMinor = minor;
                     }
                 }
             }
@@ -131,58 +138,12 @@ namespace LDS3000RC
             RCUpdateFile = "";
             RCUpdateVersion = null;
             GasLibUpdateFile = "";
-            GasLibUpdateVersion = "";
+            GasLibUpdateMajor = 0;
+            GasLibUpdateMinor = 0;
             if (UpdateState != UpdateStates.UPDATE_RUNNING)
             {
                 UpdateState = UpdateStates.IDLE;
             }
-        }
-
-        public static bool IsUpdateAvailable(UpdateTargets target)
-        {
-            switch (target)
-            {
-                case UpdateTargets.RC: return RCUpdateFile != "";
-                case UpdateTargets.MSB: return FormMain.IsUpdateAvailable(FormMain.Device.MSB);
-                case UpdateTargets.IO: return FormMain.IsUpdateAvailable(FormMain.Device.IO1000);
-                case UpdateTargets.GasLibrary: return GasLibUpdateFile != "";
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// Version attribute of the root element, shown as M.mm; null if the file is no gas
-        /// library.
-        /// </summary>
-        private static string ReadGasLibraryVersion(string file)
-        {
-            XmlTextReader reader = null;
-            try
-            {
-                reader = new XmlTextReader(file);
-                reader.WhitespaceHandling = WhitespaceHandling.None;
-                while (reader.Read())
-                {
-                    if (reader.NodeType == XmlNodeType.Element)
-                    {
-                        if (reader.Name != "GasLibrary") return null;
-                        string v = reader.GetAttribute("Version");
-                        if (v == null) return null;
-                        string[] parts = v.Split('.');
-                        int major = int.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture);
-                        int minor = parts.Length > 1 ? int.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture) : 0;
-                        return string.Format("{0}.{1:00}", major, minor);
-                    }
-                }
-            }
-            catch
-            {
-            }
-            finally
-            {
-                if (reader != null) reader.Close();
-            }
-            return null;
         }
         #endregion
 
@@ -329,7 +290,7 @@ namespace LDS3000RC
         /// </summary>
         private void CheckFiles()
         {
-            if (!Directory.Exists("\\Hard Disk"))
+            if (!Directory.Exists(USBPath))
             {
                 UpdateState = UpdateStates.NO_UPDATE_FILE;
                 labelInfo.Text = StringRes.Get("MSG_Stick_not_connected");
@@ -360,11 +321,12 @@ namespace LDS3000RC
                     if (GasLibUpdateFile != "")
                     {
                         file = GasLibUpdateFile;
-                        fileVersion = GasLibUpdateVersion;
+                        fileVersion = string.Format("{0}.{1:00}", GasLibUpdateMajor, GasLibUpdateMinor);
                         installedVersion = GasLibrary.GetGasLibraryVersion();
-                        compare = string.CompareOrdinal(fileVersion, installedVersion);
-                        if (compare != 0) compare = compare > 0 ? 1 : -1;
-                        versionValid = installedVersion.IndexOf('?') < 0;
+                        compare = (GasLibUpdateMajor != GasLibrary.GasLibraryVersionMajor)
+                            ? GasLibUpdateMajor.CompareTo(GasLibrary.GasLibraryVersionMajor)
+                            : GasLibUpdateMinor.CompareTo(GasLibrary.GasLibraryVersionMinor);
+                        versionValid = GasLibrary.GasLibraryVersionMajor != 0 || GasLibrary.GasLibraryVersionMinor != 0;
                     }
                     break;
 
@@ -447,7 +409,7 @@ namespace LDS3000RC
             {
                 return;
             }
-            if (!FormMain.IsUpdateAvailable(dev) || !FormMain.LoadBinFile(dev) || !FormMain.CopyFileToFlash(dev))
+            if (!FormMain.LoadBinFile(dev) || !FormMain.CopyFileToFlash(dev))
             {
                 UpdateState = UpdateStates.FILE_CHECK_FAIL;
                 FormMsg.ShowBox(StringRes.Get("Error"), StringRes.Get("MSG_FlashUpdateFAIL"), false);
@@ -464,7 +426,6 @@ namespace LDS3000RC
             UpdateState = UpdateStates.UPDATE_RUNNING;
             bUpdateStarted = true;
             frmMain.FlashCortex(true, cfg);
-            timerUpdate.Enabled = true;
         }
 
         /// <summary>
@@ -629,7 +590,10 @@ namespace LDS3000RC
         private void FormUpdate_Closed(object sender, System.EventArgs e)
         {
             timerUpdate.Enabled = false;
-            FormMain.FormCounter--;
+            if (FormMain.FormCounter > 0)
+            {
+                FormMain.FormCounter--;
+            }
         }
         #endregion
     }

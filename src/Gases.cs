@@ -124,27 +124,11 @@ namespace LDS3000RC
                     settings.ConformanceLevel = ConformanceLevel.Document;
                     XmlReader reader = XmlReader.Create(sr, settings);
 
-                    reader.MoveToContent();
-                    if (reader.NodeType == XmlNodeType.Element && reader.Name == "GasLibrary" && reader.HasAttributes)
-                    {
-                        string Version = reader.GetAttribute("Version");
-                        if (!String.IsNullOrEmpty(Version))
-                        {
-                            Int32 VersionMajor = 0;
-                            Int32 VersionMinor = 0;
-                            string[] V = Version.Split('.');
-                            // "2.7" gives major 2 and minor 7, which GetGasLibraryVersion shows as
-                            // "2.07". A version with no dot leaves both at zero. A part that is
-                            // not a number throws and falls into the catch.
-                            if (V.Length >= 2)
-                            {
-                                VersionMajor = Convert.ToInt32(V[0]);
-                                VersionMinor = Convert.ToInt32(V[1]);
-                            }
-                            _GasLibraryVersionMajor = VersionMajor;
-                            _GasLibraryVersionMinor = VersionMinor;
-                        }
-                    }
+                    Int32 VersionMajor;
+                    Int32 VersionMinor;
+                    ReadVersion(reader, out VersionMajor, out VersionMinor);
+                    _GasLibraryVersionMajor = VersionMajor;
+                    _GasLibraryVersionMinor = VersionMinor;
 
                     // These values are not reset between GasInfo elements, so a gas that lacks one
                     // of the child elements keeps the value from the gas read before it.
@@ -220,6 +204,33 @@ namespace LDS3000RC
                 {
                     if (sr != null)
                         sr.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Version attribute of the root element GasLibrary (also read by FormUpdate from a library
+        /// on the stick); 0.0 when there is none. The reader is left on the root element.
+        /// </summary>
+        public static void ReadVersion(XmlReader reader, out Int32 VersionMajor, out Int32 VersionMinor)
+        {
+            VersionMajor = 0;
+            VersionMinor = 0;
+            reader.MoveToContent();
+            if (reader.NodeType == XmlNodeType.Element && reader.Name == "GasLibrary" && reader.HasAttributes)
+            {
+                string Version = reader.GetAttribute("Version");
+                if (!String.IsNullOrEmpty(Version))
+                {
+                    string[] V = Version.Split('.');
+                    // "2.7" gives major 2 and minor 7, which GetGasLibraryVersion shows as
+                    // "2.07". A version with no dot leaves both at zero. A part that is
+                    // not a number throws and falls into the caller's catch.
+                    if (V.Length >= 2)
+                    {
+                        VersionMajor = Convert.ToInt32(V[0]);
+                        VersionMinor = Convert.ToInt32(V[1]);
+                    }
                 }
             }
         }

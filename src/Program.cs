@@ -498,19 +498,7 @@ namespace LDS3000RC
         [STAThread]
         static void Main()
         {
-            BootTimestamp = DateTime.Now.Ticks;
-            ApplicationPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-
-            // The language fonts follow the stored language from the start.
-            ChangeFonts();
-
-            // FormMain_Load calls InitHWHandles again (no second open) and FormMain_Closing
-            // closes the handles.
-            InitHWHandles();
-
             Application.Run(new FormMain());
-
-            CloseHWHandles();
         }
 
         public static string GetMyVersion()
@@ -525,8 +513,7 @@ namespace LDS3000RC
         {
             try
             {
-                if (RecordStream != null)
-                    CloseRecordFileQuiet();
+                CloseRecordFileQuiet();
                 CloseHWHandles();
 
                 string exe = Assembly.GetExecutingAssembly().Location;
@@ -809,8 +796,7 @@ namespace LDS3000RC
         /// </summary>
         public static void CreateNewRecordFile()
         {
-            if (RecordStream != null)
-                CloseRecordFileQuiet();
+            CloseRecordFileQuiet();
 
             string folder = Settings.MemoryLocationUSB ? USBStickPath : ApplicationPath;
             RecordFolder = folder;

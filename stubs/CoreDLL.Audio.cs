@@ -1,6 +1,6 @@
 // Stand-in for the handset's PWM tone generator, audio amplifier and wave output (coredll
-// PlaySound / waveOutSetVolume on the device). Nothing is played: each call records what the
-// program asked for in the public static fields below, so a test can read them.
+// PlaySound / waveOutSetVolume on the device). Nothing is played: the tone the program asked
+// for is recorded in the public static fields below, so a test can read it.
 using System;
 
 namespace LDS3000RC
@@ -13,21 +13,6 @@ namespace LDS3000RC
         public static int PwmVolume;
         /// <summary>Whether the PWM tone is sounding.</summary>
         public static bool PwmOn;
-        /// <summary>Number of times the tone generator was programmed.</summary>
-        public static int PwmSetupCount;
-
-        /// <summary>Whether the amplifier is switched on.</summary>
-        public static bool AmplifierOn;
-
-        /// <summary>Wave output volume as waveOutSetVolume takes it: left in the low word, right in the high word.</summary>
-        public static uint WaveVolume;
-
-        /// <summary>Name, data and flags of the last wave the program asked to play.</summary>
-        public static string LastWaveName;
-        public static byte[] LastWaveData;
-        public static SoundFlags LastWaveFlags;
-        /// <summary>Number of waves started.</summary>
-        public static int WavePlayCount;
 
         private static DateTime waveEnd = DateTime.MinValue;
 
@@ -42,7 +27,6 @@ namespace LDS3000RC
             PwmFrequency = frequency;
             PwmVolume = volume;
             PwmOn = true;
-            PwmSetupCount++;
         }
 
         public static void PwmToneStop()
@@ -54,12 +38,10 @@ namespace LDS3000RC
 
         public static void SwitchAmplifier(bool on)
         {
-            AmplifierOn = on;
         }
 
         public static void SetWaveVolume(uint volume)
         {
-            WaveVolume = volume;
         }
 
         /// <summary>
@@ -72,10 +54,6 @@ namespace LDS3000RC
             {
                 return false;
             }
-            LastWaveName = name;
-            LastWaveData = wave;
-            LastWaveFlags = flags;
-            WavePlayCount++;
             waveEnd = DateTime.Now + WaveDuration(wave);
             return true;
         }

@@ -14,7 +14,7 @@ namespace LDS3000RC
         /// <summary>
         /// Code returned by Check_Security_and_Init and WriteSerialNr: no chip answered.
         /// </summary>
-        public const int SMD_ERR_NO_DEVICE = 1;
+        private const int SMD_ERR_NO_DEVICE = 1;
 
         /// <summary>
         /// Serial number of the control unit as stored in the chip, in ASCII (bytes 4 to 10 are

@@ -21,7 +21,6 @@ namespace DeviceStandIn
         public TextWriter Log = Console.Out;
         public bool Synced;
         public bool Finished;                 // GO done
-        public int PagesWritten;
         public int BlocksWritten;
 
         enum Phase { Cmd, CmdCheck, ReadAddr, ReadCount, GoAddr, WriteAddr, WriteCount, WriteData, EraseCount, EraseGlobal, ErasePages }
@@ -165,7 +164,7 @@ namespace DeviceStandIn
                         Array.Copy(d, 0, Flash, (int)(addr - FlashBase), writeCount);
                         BlocksWritten++;
                         int page = (int)((addr - FlashBase) / PageSize);
-                        if (touchedPages.Add(page)) PagesWritten++;
+                        touchedPages.Add(page);
                         // save when a page is complete
                         if (((addr - FlashBase + (uint)writeCount) % PageSize) == 0) Save();
                         o.Add(ACK);

@@ -386,22 +386,22 @@ namespace DeviceStandIn
         // ---------------- errors and warnings ----------------
         public void RaiseError(int no, string text)
         {
-            ErrorNo = no;
-            ErrorText = string.IsNullOrEmpty(text) ? "Stand-in error " + no : text;
-            ErrorTexts[no] = ErrorText;
-            AddErrHistory("ERR", no);
-            Say("error " + no + " raised: " + ErrorText);
-            WriteStateFile();
+            Raise("ERR", "error", no, text, ref ErrorNo, ref ErrorText);
         }
 
         public void RaiseWarning(int no, string text)
         {
-            WarningNo = no;
-            WarningText = string.IsNullOrEmpty(text) ? "Stand-in warning " + no : text;
-            ErrorTexts[no] = WarningText;
-            AddErrHistory("WRN", no);
-            Say("warning " + no + " raised: " + WarningText);
-            WriteStateFile();
+            Raise("WRN", "warning", no, text, ref WarningNo, ref WarningText);
+        }
+
+        /// <summary>Sets number and text (default "Stand-in error/warning no"), enters it in the error history, reports it.</summary>
+        void Raise(string type, string kind, int no, string text, ref int number, ref string shownText)
+        {
+            number = no;
+            shownText = string.IsNullOrEmpty(text) ? "Stand-in " + kind + " " + no : text;
+            ErrorTexts[no] = shownText;
+            AddErrHistory(type, no);
+            Say(kind + " " + no + " raised: " + shownText);      // Say writes the state file
         }
 
         /// <summary>ErrText (294) data: "ERR"/"WRN", 3 digits, a blank, the text (PROTOCOL.md §3.2).</summary>

@@ -149,28 +149,28 @@ namespace DeviceStandIn
             e.TypeCode = (byte)((int)p.DataType & 0xFF);
             e.Kind = ParamKind.Numeric;
 
-            // class -> type code (PROTOCOL.md §3.1): the low byte of Param.DataTypes
-            if (p is Param.ParamUInt8) { Numeric(e, 0x04, 1, false, false); }
-            else if (p is Param.ParamSInt8) { Numeric(e, 0x01, 1, false, true); }
-            else if (p is Param.ParamUInt16) { Numeric(e, 0x05, 2, false, false); }
-            else if (p is Param.ParamSInt16) { Numeric(e, 0x02, 2, false, true); }
-            else if (p is Param.ParamUInt32) { Numeric(e, 0x06, 4, false, false); }
-            else if (p is Param.ParamSInt32) { Numeric(e, 0x03, 4, false, true); }
-            else if (p is Param.ParamFloat) { Numeric(e, 0x12, 4, true, true); }
-            else if (p is Param.ParamGroupMeasureUInt8) { Numeric(e, 0x04, 1, false, false); e.Kind = ParamKind.GroupMeasure; }
+            // class -> kind and element size; the type code (PROTOCOL.md §3.1) is the low byte of Param.DataTypes
+            if (p is Param.ParamUInt8) { Numeric(e, 1, false, false); }
+            else if (p is Param.ParamSInt8) { Numeric(e, 1, false, true); }
+            else if (p is Param.ParamUInt16) { Numeric(e, 2, false, false); }
+            else if (p is Param.ParamSInt16) { Numeric(e, 2, false, true); }
+            else if (p is Param.ParamUInt32) { Numeric(e, 4, false, false); }
+            else if (p is Param.ParamSInt32) { Numeric(e, 4, false, true); }
+            else if (p is Param.ParamFloat) { Numeric(e, 4, true, true); }
+            else if (p is Param.ParamGroupMeasureUInt8) { Numeric(e, 1, false, false); e.Kind = ParamKind.GroupMeasure; }
             else if (p is Param.ParamChar)
             {
-                e.Kind = ParamKind.Char; e.TypeCode = 0x07;
+                e.Kind = ParamKind.Char;
                 e.Count = (byte)Math.Min((int)p.ElementCnt, CharCount);
                 e.ElemSize = 1;
             }
-            else if (p is Param.ParamErrText) { e.Kind = ParamKind.ErrText; e.TypeCode = 0x07; }
-            else if (p is Param.ParamErrHistory) { e.Kind = ParamKind.ErrHistory; e.TypeCode = 0x07; }
-            else if (p is Param.ParamCALHistory) { e.Kind = ParamKind.CalHistory; e.TypeCode = 0x07; }
-            else if (p is Param.ParamTMPHistory) { e.Kind = ParamKind.TmpHistory; e.TypeCode = 0x07; }
-            else if (p is Param.ParamMaintenanceHistory) { e.Kind = ParamKind.MaintenanceHistory; e.TypeCode = 0x07; }
-            else if (p is Param.ParamText) { e.Kind = ParamKind.Text; e.TypeCode = 0x07; }
-            else if (p.GetType() == typeof(Param.Parameter)) { e.Kind = ParamKind.NoData; e.TypeCode = 0x14; e.Count = p.ElementCnt; }
+            else if (p is Param.ParamErrText) { e.Kind = ParamKind.ErrText; }
+            else if (p is Param.ParamErrHistory) { e.Kind = ParamKind.ErrHistory; }
+            else if (p is Param.ParamCALHistory) { e.Kind = ParamKind.CalHistory; }
+            else if (p is Param.ParamTMPHistory) { e.Kind = ParamKind.TmpHistory; }
+            else if (p is Param.ParamMaintenanceHistory) { e.Kind = ParamKind.MaintenanceHistory; }
+            else if (p is Param.ParamText) { e.Kind = ParamKind.Text; }
+            else if (p.GetType() == typeof(Param.Parameter)) { e.Kind = ParamKind.NoData; }
 
             if (e.Kind == ParamKind.Numeric || e.Kind == ParamKind.GroupMeasure)
             {
@@ -199,9 +199,8 @@ namespace DeviceStandIn
             return e;
         }
 
-        static void Numeric(ParamEntry e, byte code, int size, bool isFloat, bool signed)
+        static void Numeric(ParamEntry e, int size, bool isFloat, bool signed)
         {
-            e.TypeCode = code;
             e.ElemSize = size;
             e.IsFloat = isFloat;
             e.IsSigned = signed;

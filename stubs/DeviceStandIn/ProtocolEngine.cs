@@ -45,33 +45,6 @@ namespace DeviceStandIn
             return m;
         }
 
-        /// <summary>CRC-8/MAXIM: reflected poly 0x8C, init 0, no xorout.</summary>
-        public static byte Crc8(byte[] buf, int offset, int count)
-        {
-            byte c = 0;
-            for (int i = offset; i < offset + count; i++)
-            {
-                c ^= buf[i];
-                for (int k = 0; k < 8; k++)
-                    c = (byte)(((c & 1) != 0) ? ((c >> 1) ^ 0x8C) : (c >> 1));
-            }
-            return c;
-        }
-
-        /// <summary>Builds a request frame (for tests and tools).</summary>
-        public static byte[] BuildRequest(int cmdNo, int code, params byte[] payload)
-        {
-            byte[] f = new byte[6 + payload.Length];
-            f[0] = ENQ;
-            f[1] = (byte)(4 + payload.Length);
-            f[2] = 0x01;
-            f[3] = (byte)(((cmdNo >> 8) & 0x1F) | (code << 5));
-            f[4] = (byte)(cmdNo & 0xFF);
-            Array.Copy(payload, 0, f, 5, payload.Length);
-            f[f.Length - 1] = Crc8(f, 0, f.Length - 1);
-            return f;
-        }
-
         // ---------------- byte stream ----------------
         /// <summary>
         /// Takes bytes from the serial line, returns the bytes to send back (possibly none).
@@ -115,7 +88,7 @@ namespace DeviceStandIn
             if (len < 4 || start + len + 1 >= count) return false;
             byte[] f = new byte[len + 2];
             Array.Copy(data, start, f, 0, len + 2);
-            if (Crc8(f, 0, len + 1) != f[len + 1]) return false;
+            if (LDS3000RC.Program.CalculateCRC(f, 0, (ushort)(len + 1)) != f[len + 1]) return false;
             InBootloader = false;
             Say("plain request in bootloader mode: back to the normal protocol");
             byte[] reply = HandleFrame(f);
@@ -160,7 +133,7 @@ namespace DeviceStandIn
             if (req == null || req.Length < 6 || req[0] != ENQ) return null;
             int len = req[1];
             if (len < 4 || req.Length < len + 2) return null;
-            if (Crc8(req, 0, len + 1) != req[len + 1]) { Say("CRC error in request " + Hex(req, len + 2)); return null; }
+            if (LDS3000RC.Program.CalculateCRC(req, 0, (ushort)(len + 1)) != req[len + 1]) { Say("CRC error in request " + Hex(req, len + 2)); return null; }
 
             byte[] f = new byte[len + 2];
             Array.Copy(req, f, len + 2);
@@ -204,7 +177,7 @@ namespace DeviceStandIn
             r[4] = cmdHi;        // the command word is echoed with its code bits
             r[5] = cmdLo;
             Array.Copy(data, 0, r, 6, data.Length);
-            r[len + 1] = Crc8(r, 0, len + 1);      // CRC over the clear bytes
+            r[len + 1] = LDS3000RC.Program.CalculateCRC(r, 0, (ushort)(len + 1));      // CRC over the clear bytes
             if (obfuscated)
                 for (int i = 2; i <= len; i++) r[i] ^= Mask[i % 20];
             return r;

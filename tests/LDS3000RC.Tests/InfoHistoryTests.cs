@@ -22,13 +22,13 @@ namespace LDS3000RC.Tests
         void Confirm(Form f)
         {
             rig.Press(f, "pictureBoxRight");
-            Rig.WaitFor(() => rig.Ui(() => !f.Visible), 10);
+            rig.WaitClosed(f);
         }
 
         void Closes(Form f, string key = "pictureBoxMiddle")
         {
             rig.Press(f, key);
-            Rig.WaitFor(() => !rig.Ui(() => f.Visible), 10);
+            rig.WaitClosed(f);
         }
 
         /// <summary>A history or list page opened from a menu slot; waits for its sorting message to go.</summary>
@@ -161,7 +161,7 @@ namespace LDS3000RC.Tests
             try
             {
                 Assert.Equal(chosen, Param.GetParaAccess(entry, Param.AccessLevelForView.NO_VIEW));
-                string xml = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "Settings.xml"));
+                string xml = File.ReadAllText(Path.Combine(Rig.AppDir, "Settings.xml"));
                 Assert.Contains("_UserLevel\" value=\"" + (byte)chosen + "\"", xml);
             }
             finally
@@ -219,9 +219,8 @@ namespace LDS3000RC.Tests
         [Fact]
         public void ResetOfAccessLevelsRestoresTheDefaults()
         {
-            FormMain.UserLevel def = Settings.TriggerMBARLS_UserLevel;
             rig.Ui(() => Settings.ResetSettingsAccessToDefault());
-            def = Settings.TriggerMBARLS_UserLevel;
+            FormMain.UserLevel def = Settings.TriggerMBARLS_UserLevel;
             rig.Ui(() => Settings.TriggerMBARLS_UserLevel = def == FormMain.UserLevel.LEVEL0_VIEWER ? FormMain.UserLevel.LEVEL2_SUPERVISOR : FormMain.UserLevel.LEVEL0_VIEWER);
             FormMenu m = rig.OpenMenu(FormMenu.FormStatiMenu.Parameter);
             rig.PressSlot(m, 7);

@@ -23,10 +23,10 @@ namespace LDS3000RC.Tests
 
         // ---- helpers ----
 
-        /// <summary>The keypad opened last, once the value it waits for has arrived.</summary>
-        FormTrigLev Keypad()
+        /// <summary>The keypad opened last (or f, if given), once the value it waits for has arrived.</summary>
+        FormTrigLev Keypad(FormTrigLev f = null)
         {
-            FormTrigLev f = rig.Wait<FormTrigLev>();
+            if (f == null) f = rig.Wait<FormTrigLev>();
             System.Windows.Forms.Timer t = (System.Windows.Forms.Timer)Rig.Field(f, "timerUpdate");
             Rig.WaitFor(() => !rig.Ui(() => t.Enabled), 10);
             return f;
@@ -56,7 +56,13 @@ namespace LDS3000RC.Tests
 
         int CursorPos(FormTrigLev f) { return rig.Ui(() => (int)Rig.Field(f, "CursorPos")); }
 
-        void WaitClosed(Form f) { Rig.WaitFor(() => !rig.Ui(() => f.Visible), 10); }
+        /// <summary>Writes trigger 1 back to the device and waits until the device holds it.</summary>
+        void RestoreTrigger(double old)
+        {
+            Param.TriggerMBARLS.WriteSingleArrayValue((float)old, 0);
+            FormMain.WriteCommand2Queue(Param.TriggerMBARLS.CmdNo);
+            Rig.WaitFor(() => Math.Abs(rig.DeviceValue(385, 0) - old) < old * 1e-3, 10);
+        }
 
         /// <summary>Logs in through the PIN prompt of FormMenu.Login with pin typed on the keypad.</summary>
         bool Login(Level level, string pin)
@@ -98,12 +104,10 @@ namespace LDS3000RC.Tests
             Assert.Equal("250-07", Entered(f).Substring(0, 6));
             Assert.Equal("2", rig.Ui(() => ((Label)Rig.Field(f, "labelVorkomma")).Text));
             Keys(f, "K");
-            WaitClosed(f);
+            rig.WaitClosed(f);
             Rig.WaitFor(() => Math.Abs(rig.DeviceValue(385, 0) - 2.5e-7) < 1e-12, 10);
 
-            Param.TriggerMBARLS.WriteSingleArrayValue((float)old, 0);
-            FormMain.WriteCommand2Queue(Param.TriggerMBARLS.CmdNo);
-            Rig.WaitFor(() => Math.Abs(rig.DeviceValue(385, 0) - old) < old * 1e-3, 10);
+            RestoreTrigger(old);
             rig.CloseMenu(m);
         }
 
@@ -115,8 +119,7 @@ namespace LDS3000RC.Tests
         public void OutOfRangeValueIsRefusedWithItsLimits()
         {
             double old = rig.DeviceValue(385, 1);
-            FormTrigLev f = Open(TL.Trigger2);
-            f = Keypad();
+            FormTrigLev f = Keypad(Open(TL.Trigger2));
             Keys(f, "999");
             if (Entered(f)[3] == '-') Keys(f, "1");
             Keys(f, "R99");
@@ -127,7 +130,7 @@ namespace LDS3000RC.Tests
             Assert.Contains("Max", text);
             Assert.True(rig.Ui(() => f.Visible));
             Keys(f, "X");
-            WaitClosed(f);
+            rig.WaitClosed(f);
             Assert.Equal(old, rig.DeviceValue(385, 1));
         }
 
@@ -145,7 +148,7 @@ namespace LDS3000RC.Tests
             Keys(f, "240627");
             Assert.Equal("240627", Entered(f).Substring(0, 6));
             Keys(f, "K");
-            WaitClosed(f);
+            rig.WaitClosed(f);
             Rig.WaitFor(() => CoreDLL.LastLocalTime.HasValue && CoreDLL.LastLocalTime.Value.Year == 2027
                 && CoreDLL.LastLocalTime.Value.Month == 6 && CoreDLL.LastLocalTime.Value.Day == 24, 10);
             Rig.WaitFor(() => rig.DeviceValue(450, 0) == 27 && rig.DeviceValue(450, 1) == 6 && rig.DeviceValue(450, 2) == 24, 10);
@@ -153,7 +156,7 @@ namespace LDS3000RC.Tests
             rig.PressSlot(m, 1);
             f = Keypad();
             Keys(f, "0930K");
-            WaitClosed(f);
+            rig.WaitClosed(f);
             Rig.WaitFor(() => CoreDLL.LastLocalTime.Value.Hour == 9 && CoreDLL.LastLocalTime.Value.Minute == 30, 10);
             Rig.WaitFor(() => rig.DeviceValue(450, 3) == 9 && rig.DeviceValue(450, 4) == 30, 10);
             rig.CloseMenu(m);
@@ -186,7 +189,7 @@ namespace LDS3000RC.Tests
                 Keys(f, "3");
                 Assert.Equal("BD3", Entered(f).Substring(0, 3));
                 Keys(f, "K");
-                WaitClosed(f);
+                rig.WaitClosed(f);
                 Assert.Equal("BD3", FormScale.EquivalenceGasTmp.EquivalenceGasName);
             }
             finally
@@ -212,7 +215,7 @@ namespace LDS3000RC.Tests
                 FormTrigLev f = Keypad();
                 Assert.Equal("------------", Entered(f));
                 Keys(f, "123456789012K");
-                WaitClosed(f);
+                rig.WaitClosed(f);
                 Assert.Equal("123456789012", Param.AccumulationPIN.ValSet);
                 Rig.WaitFor(() => { lock (rig.Device) { return log.ToString().Contains("licence key refused"); } }, 10);
                 Assert.Equal(0, rig.DeviceValue(1760));
@@ -237,7 +240,7 @@ namespace LDS3000RC.Tests
             rig.PressSlot(m, 1);
             FormTrigLev f = Keypad();
             Keys(f, "1234K");
-            WaitClosed(f);
+            rig.WaitClosed(f);
             rig.CloseMenu(m);
             try
             {
@@ -254,14 +257,14 @@ namespace LDS3000RC.Tests
                 Assert.Equal("*", rig.Ui(() => ((Label)Rig.Field(f, "labelVorkomma")).Text));
                 Keys(f, "99K");
                 Assert.Contains("Attempts left: 2", rig.Acknowledge<FormMsg>());
-                WaitClosed(f);
+                rig.WaitClosed(f);
                 Assert.Equal(1, FormMain.PINWrongCnt);
                 Assert.Equal(Level.LEVEL2_SUPERVISOR, FormMain.ActiveUserLevel);
 
                 rig.PressSlot(m, 1);
                 f = Keypad();
                 Keys(f, "1234K");
-                WaitClosed(f);
+                rig.WaitClosed(f);
                 Assert.Equal(Level.LEVEL3_INTEGRATOR, FormMain.ActiveUserLevel);
                 Assert.Equal(0, FormMain.PINWrongCnt);
                 Assert.Equal(Menu.UserLevel3, rig.Ui(() => (Menu)Rig.Field(m, "ActualMenu")));
@@ -327,7 +330,7 @@ namespace LDS3000RC.Tests
             FormTrigLev f = Keypad();
             Assert.Equal("Enter service PIN", rig.Ui(() => ((Label)Rig.Field(f, "labelCaption")).Text));
             Keys(f, "4711K");
-            WaitClosed(f);
+            rig.WaitClosed(f);
             try
             {
                 Assert.Equal(Level.LEVEL4_SERVICE, FormMain.ActiveUserLevel);
@@ -358,7 +361,7 @@ namespace LDS3000RC.Tests
                 Assert.True(rig.Ui(() => ((Control)Rig.Field(f, "pictureBoxRight")).Enabled));
                 Keys(f, "1234567K");
                 Assert.Contains("Serial no. send.", rig.Acknowledge<FormMsg>());
-                WaitClosed(f);
+                rig.WaitClosed(f);
                 Rig.WaitFor(() => { lock (rig.Device) { return rig.Device.Model.Table.Get(407).Text.Trim() == "90001234567"; } }, 10);
 
                 foreach (int slot in new[] { 2, 3 })
@@ -368,7 +371,7 @@ namespace LDS3000RC.Tests
                     Assert.False(rig.Ui(() => ((Control)Rig.Field(f, "pictureBox1")).Enabled));
                     Assert.False(rig.Ui(() => ((Control)Rig.Field(f, "pictureBoxRight")).Enabled));
                     Keys(f, "X");
-                    WaitClosed(f);
+                    rig.WaitClosed(f);
                 }
             }
             finally
@@ -401,7 +404,7 @@ namespace LDS3000RC.Tests
                 Rig.WaitFor(() => rig.DeviceValue(cmd) == expected, 10);
                 rig.Acknowledge<FormMsg>();                             // done
                 rig.Press(s, "pictureBoxMiddle");
-                WaitClosed(s);
+                rig.WaitClosed(s);
             }
             finally
             {
@@ -431,7 +434,7 @@ namespace LDS3000RC.Tests
                 rig.Press(s, "buttonSub2Right");
                 Rig.WaitFor(() => rig.DeviceValue(cmd) > old, 10);      // 1 V a press, 10 V a repeat if held
                 rig.Press(s, "pictureBoxMiddle");
-                WaitClosed(s);
+                rig.WaitClosed(s);
                 Rig.WaitFor(() => rig.DeviceValue(cmd) == old, 10);
             }
             finally
@@ -457,34 +460,32 @@ namespace LDS3000RC.Tests
                 rig.PressSlot(m, 5);
                 FormTrigLev f = Keypad();                               // chamber volume
                 Keys(f, "K");
-                WaitClosed(f);
+                rig.WaitClosed(f);
                 f = Keypad();                                           // trigger
                 Keys(f, "100");
                 if (Entered(f)[3] == '+') Keys(f, "1");
                 Keys(f, "R03K");
-                WaitClosed(f);
+                rig.WaitClosed(f);
                 FormScale mass = rig.Wait<FormScale>();
                 Rig.WaitFor(() => rig.Ui(() => ((Control)Rig.Field(mass, "pictureBoxRight")).Enabled), 10);
                 rig.Press(mass, "pictureBoxRight");
-                WaitClosed(mass);
+                rig.WaitClosed(mass);
                 f = Keypad();                                           // gas percentage
                 Keys(f, "K");
-                WaitClosed(f);
+                rig.WaitClosed(f);
 
                 FormScale s = rig.Wait<FormScale>();
                 int expected = (int)Math.Round(100 * 5e-7 / rig.DeviceValue(416, 1) * rig.DeviceValue(1763) / 1e-3 * 1000);
                 Assert.Equal(expected + "s", rig.Ui(() => ((Label)Rig.Field(s, "labelSubValue2")).Text));
                 rig.Press(s, "buttonSub2Right");
                 rig.Press(s, "pictureBoxRight");
-                WaitClosed(s);
+                rig.WaitClosed(s);
                 Rig.WaitFor(() => rig.DeviceValue(1765) == expected, 10);
             }
             finally
             {
                 rig.CloseMenu(m);
-                Param.TriggerMBARLS.WriteSingleArrayValue((float)trigger, 0);
-                FormMain.WriteCommand2Queue(Param.TriggerMBARLS.CmdNo);
-                Rig.WaitFor(() => Math.Abs(rig.DeviceValue(385, 0) - trigger) < trigger * 1e-3, 10);
+                RestoreTrigger(trigger);
             }
         }
 

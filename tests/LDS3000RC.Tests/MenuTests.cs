@@ -41,19 +41,13 @@ namespace LDS3000RC.Tests
 
         static Menu Page(FormMenu m) { return (Menu)Rig.Field(m, "ActualMenu"); }
 
-        /// <summary>The visible form on top (the last opened), or null if only the main screen is left.</summary>
-        Form Top()
-        {
-            return rig.Ui(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !(f is FormMain)));
-        }
-
         /// <summary>Closes the dialog on top as its user would: OK of a message, cancel of a setting page.</summary>
         void CloseTop(Form f)
         {
             if (f is FormMsg) rig.Acknowledge<FormMsg>();
             else if (f is FormScale) rig.Press(f, "pictureBoxMiddle");
             else rig.Ui(() => { f.DialogResult = DialogResult.Cancel; });
-            Rig.WaitFor(() => !rig.Ui(() => f.Visible), 10);
+            rig.WaitClosed(f);
         }
 
         /// <summary>
@@ -90,7 +84,7 @@ namespace LDS3000RC.Tests
                     {
                         rig.Post(() => execute.Invoke(m, new object[] { s }));
                         Form top = null;
-                        Rig.WaitFor(() => (top = Top()) != m || Page(m) != p, 20);
+                        Rig.WaitFor(() => (top = rig.Top()) != m || Page(m) != p, 20);
                         string got = top == m ? Page(m).ToString() : top == null ? "closed" : top.GetType().Name;
                         string want = type == Program.FormTypes.Menu ? Expected((Menu)par) : Forms[type].Name;
                         // A dialog that shows a message while it loads (sorting the list) or opens a chain
@@ -106,15 +100,14 @@ namespace LDS3000RC.Tests
                         if (want != "*" && got != want)
                             failed.Add(p + "/" + text + ": " + got + " instead of " + want);
                         // Back to the page under test
-                        while ((top = Top()) != null && top != m) CloseTop(top);
+                        while ((top = rig.Top()) != null && top != m) CloseTop(top);
                         if (top == null) m = OpenMenu();
                         if (Page(m) != p) rig.Ui(() => show.Invoke(m, new object[] { p }));
                     }
                     catch (Exception e)
                     {
                         failed.Add(p + "/" + text + ": " + e.GetType().Name + " " + e.Message);
-                        foreach (Form f in rig.Ui(() => Application.OpenForms.Cast<Form>().Where(x => !(x is FormMain)).ToArray()))
-                            rig.Ui(() => f.Close());
+                        rig.CloseDialogs();
                         m = OpenMenu();
                     }
                 }

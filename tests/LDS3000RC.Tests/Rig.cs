@@ -16,6 +16,8 @@ namespace LDS3000RC.Tests
     /// </summary>
     public sealed class Rig : IDisposable
     {
+        /// <summary>The program's folder: Settings.xml, log files, firmware images.</summary>
+        public static readonly string AppDir = Path.GetDirectoryName(typeof(FormMain).Assembly.Location);
         public readonly string RunDir;
         public ProtocolEngine Device;
         public FormMain Main;
@@ -30,8 +32,7 @@ namespace LDS3000RC.Tests
         {
             RunDir = Path.Combine(Path.GetTempPath(), "lds3000rc-rig-" + Process.GetCurrentProcess().Id);
             Directory.CreateDirectory(RunDir);
-            string appDir = Path.GetDirectoryName(typeof(FormMain).Assembly.Location);
-            File.Delete(Path.Combine(appDir, "Settings.xml"));
+            File.Delete(Path.Combine(AppDir, "Settings.xml"));
 
             socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=COM1 pty,raw,echo=0,link=device-tty")
             { WorkingDirectory = RunDir, UseShellExecute = false });
@@ -57,8 +58,7 @@ namespace LDS3000RC.Tests
             WaitFor(() => (Main = Application.OpenForms.OfType<FormMain>().FirstOrDefault()) != null && Main.IsHandleCreated, 60);
             // The security check fails (there is no chip): its message is acknowledged once its OK key is released.
             Acknowledge<FormMsg>(30);
-            WaitFor(() => FormMain.InitialisationState == FormMain.InitialisationStates.READY
-                          && FormMain.LDState == FormMain.LDStates.MEASURE, 180);
+            WaitReady(180);
         }
 
         void Serve()
@@ -90,6 +90,13 @@ namespace LDS3000RC.Tests
             }
         }
 
+        /// <summary>Waits until the program is READY and the device measures.</summary>
+        public static void WaitReady(double seconds)
+        {
+            WaitFor(() => FormMain.InitialisationState == FormMain.InitialisationStates.READY
+                          && FormMain.LDState == FormMain.LDStates.MEASURE, seconds);
+        }
+
         /// <summary>Runs f on the UI thread and returns its result.</summary>
         public T Ui<T>(Func<T> f) { return (T)Main.Invoke(f); }
         public void Ui(Action a) { Main.Invoke(a); }
@@ -104,6 +111,12 @@ namespace LDS3000RC.Tests
             WaitFor(() => (f = Ui(() => Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && x != except))) != null, seconds);
             Thread.Sleep(400);      // a form shows before its opening code has run to the end
             return f;
+        }
+
+        /// <summary>Waits until the form has closed (is no longer shown).</summary>
+        public void WaitClosed(Form f)
+        {
+            WaitFor(() => !Ui(() => f.Visible), 10);
         }
 
         public bool IsOpen<T>() where T : Form
@@ -175,12 +188,18 @@ namespace LDS3000RC.Tests
             throw new MissingFieldException(o.GetType().Name, name);
         }
 
+        /// <summary>The visible form on top (the last opened), or null if only the main screen is left.</summary>
+        public Form Top()
+        {
+            return Ui(() => Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && !(x is FormMain)));
+        }
+
         /// <summary>A failed test leaves no dialog open: the newest is closed first.</summary>
         public void CloseDialogs()
         {
             for (int i = 0; i < 10; i++)
             {
-                Form f = Ui(() => Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && !(x is FormMain)));
+                Form f = Top();
                 if (f == null) break;
                 Ui(() => f.Close());
                 Thread.Sleep(200);

@@ -61,7 +61,7 @@ namespace LDS3000RC.Tests
         [InlineData("", 8)]
         public void SettingsFileKeepsAChangedSettingAndRepairsAMalformedOne(string stored, int read)
         {
-            string file = Path.Combine(Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "Settings.xml");
+            string file = Path.Combine(Rig.AppDir, "Settings.xml");
             Assert.True(File.Exists(file));
             int before = Settings.VolumeRC;
             try

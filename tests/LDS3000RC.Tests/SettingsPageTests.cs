@@ -48,12 +48,7 @@ namespace LDS3000RC.Tests
             rig.Press(f, "pictureBoxRight");
             Rig.WaitFor(() => !rig.Ui(() => f.Visible) || rig.IsOpen<FormMsg>(), 10);
             if (rig.IsOpen<FormMsg>()) rig.Acknowledge<FormMsg>();
-            Rig.WaitFor(() => !rig.Ui(() => f.Visible), 10);
-        }
-
-        void Ready()
-        {
-            Rig.WaitFor(() => FormMain.InitialisationState == FormMain.InitialisationStates.READY && FormMain.LDState == FormMain.LDStates.MEASURE, 120);
+            rig.WaitClosed(f);
         }
 
         /// <summary>"S:key" a value of Settings, "D:cmd[:index]" the value the detector stand-in holds.</summary>
@@ -98,15 +93,15 @@ namespace LDS3000RC.Tests
         [InlineData(Menu.Functions, 6, "buttonSub1Right", "D:12")]                   // S15 valves
         public void ArrowAndOkHandTheValueOn(Menu page, int slot, string arrow, string probe)
         {
-            Ready();
+            Rig.WaitReady(120);
             sbyte equiGas = Settings.EquivalenceGasIndex;   // the mass page drops the equivalence gas
             string before = Probe(probe);
             ChangeWith(page, slot, arrow);
             Rig.WaitFor(() => Probe(probe) != before, 10);
-            Ready();
+            Rig.WaitReady(120);
             ChangeWith(page, slot, arrow.Replace("Right", "X").Replace("Left", "Right").Replace("X", "Left"));
             Rig.WaitFor(() => Probe(probe) == before, 10);
-            Ready();
+            Rig.WaitReady(120);
             rig.Ui(() => Settings.EquivalenceGasIndex = equiGas);
         }
 
@@ -122,7 +117,7 @@ namespace LDS3000RC.Tests
         [InlineData(Menu.ZeroFilter, 2, FormMain.UserLevel.LEVEL3_INTEGRATOR, true, true)]
         public void OkAndArrowsOnlyForTheLevelAndAWritableParameter(Menu page, int slot, FormMain.UserLevel level, bool writable, bool enabled)
         {
-            Ready();
+            Rig.WaitReady(120);
             FormMain.UserLevel was = FormMain.ActiveUserLevel;
             bool wasWritable = Param.LeakrateFilter.bWritable;
             rig.Ui(() => { FormMain.ActiveUserLevel = level; Param.LeakrateFilter.bWritable = writable; });
@@ -134,7 +129,7 @@ namespace LDS3000RC.Tests
                 Assert.Equal(enabled, rig.Ui(() => ((Control)Rig.Field(f, "pictureBoxRight")).Enabled));
                 Assert.Equal(enabled, rig.Ui(() => ((Control)Rig.Field(f, "buttonSub1Left")).Enabled || ((Control)Rig.Field(f, "buttonSub1Right")).Enabled));
                 rig.Press(f, "pictureBoxMiddle");
-                Rig.WaitFor(() => !rig.Ui(() => f.Visible), 10);
+                rig.WaitClosed(f);
                 rig.Ui(() => m.Close());
             }
             finally

@@ -17,7 +17,6 @@ namespace LDS3000RC.Tests
     {
         const string Stick = "/Hard Disk";
         readonly Rig rig;
-        readonly string appDir = Path.GetDirectoryName(typeof(FormMain).Assembly.Location);
 
         public UsbTests(Rig rig) { this.rig = rig; }
 
@@ -31,7 +30,7 @@ namespace LDS3000RC.Tests
         {
             if (Directory.Exists(Stick)) Directory.Delete(Stick, true);
             Rig.WaitFor(() => !FormMain.bUSBPlugged, 10);
-            foreach (string f in Directory.GetFiles(appDir, "Flash_*.bin")) File.Delete(f);
+            foreach (string f in Directory.GetFiles(Rig.AppDir, "Flash_*.bin")) File.Delete(f);
         }
 
         /// <summary>
@@ -89,8 +88,7 @@ namespace LDS3000RC.Tests
             }
             rig.Press(f, "pictureBoxMiddle");
             Rig.WaitFor(() => !rig.IsOpen<FormUpdate>(), 10);
-            Rig.WaitFor(() => FormMain.InitialisationState == FormMain.InitialisationStates.READY
-                              && FormMain.LDState == FormMain.LDStates.MEASURE, 120);
+            Rig.WaitReady(120);
         }
 
         /// <summary>
@@ -172,14 +170,14 @@ namespace LDS3000RC.Tests
         public void ExportLogCopiesLogAndSettingsFilesToTheStick()
         {
             Plug();
-            string log = Path.Combine(appDir, "logtest.txt");
+            string log = Path.Combine(Rig.AppDir, "logtest.txt");
             File.WriteAllText(log, "log line");
             rig.Ui(() => Settings.WriteSettingsToXml());
             try
             {
                 OpenFileManager(FormFileManager.FormFileManagerSettings.ExportLog);
                 FormFileManager fm = rig.Wait<FormFileManager>();
-                int files = Directory.GetFiles(appDir, "log*.txt").Length + Directory.GetFiles(appDir, "Settings*.xml").Length;
+                int files = Directory.GetFiles(Rig.AppDir, "log*.txt").Length + Directory.GetFiles(Rig.AppDir, "Settings*.xml").Length;
                 ListView lv = (ListView)Rig.Field(fm, "listView1");
                 Rig.WaitFor(() => rig.Ui(() => lv.Items.Count) == files, 10);   // the list is filled in Load
                 rig.Ui(() => { foreach (ListViewItem i in lv.Items) i.Checked = true; });
@@ -203,7 +201,7 @@ namespace LDS3000RC.Tests
         public void RecorderFilesAreCopiedToTheStickAndDeleted()
         {
             Plug();
-            string rec = Path.Combine(appDir, "L9999990.txt");
+            string rec = Path.Combine(Rig.AppDir, "L9999990.txt");
             File.WriteAllText(rec, "recorded");
             try
             {
