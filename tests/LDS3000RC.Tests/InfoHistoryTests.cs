@@ -100,7 +100,7 @@ namespace LDS3000RC.Tests
                 Rig.WaitFor(() => Param.ParamTMPHistory.GetErrorText(Param.TMPErrorHistory.TMPText[0]).Contains("61"), 10);
                 Closes(h);
                 h = OpenHistory(m, 6);
-                Rig.WaitFor(() => (Param.MaintenanceHistory.MaintenanceText[0] ?? "").Contains("Filter changed"), 10);
+                Rig.WaitFor(() => Param.MaintenanceHistory.MaintenanceText.Any(t => (t ?? "").Contains("Filter changed")), 10);   // the maintenance test may have added a newer one
                 Closes(h);
                 h = OpenHistory(m, 5);
                 Rig.WaitFor(() => (int)Rig.Field(h, "HistoryPageMax") == 1, 10);   // no warning: one page, "no entry"
