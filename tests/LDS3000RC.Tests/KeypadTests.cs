@@ -77,6 +77,22 @@ namespace LDS3000RC.Tests
             return ok.Value;
         }
 
+        /// <summary>Runs job on page, opened after the service login; closes the page and ends the access afterwards.</summary>
+        void AsService(Menu page, Action<FormMenu> job)
+        {
+            Assert.True(Login(Level.LEVEL4_SERVICE, "4711"));
+            FormMenu m = rig.OpenMenu(page);
+            try
+            {
+                job(m);
+            }
+            finally
+            {
+                rig.CloseMenu(m);
+                FormMenu.EndUserAccess();
+            }
+        }
+
         // ---- entry kinds and jobs ----
 
         /// <summary>
@@ -351,35 +367,34 @@ namespace LDS3000RC.Tests
         [Fact]
         public void SerialNumberIsWrittenOnceAsNineThousandAndSevenDigits()
         {
-            Assert.True(Login(Level.LEVEL4_SERVICE, "4711"));
-            FormMenu m = rig.OpenMenu(Menu.ServiceSerialNo);
-            try
+            AsService(Menu.ServiceSerialNo, m =>
             {
-                Assert.False(Program.ChangeSerialNoAllowed);
-                rig.PressSlot(m, 2);
-                FormTrigLev f = Keypad();
-                Assert.True(rig.Ui(() => ((Control)Rig.Field(f, "pictureBoxRight")).Enabled));
-                Keys(f, "1234567K");
-                Assert.Contains("Serial no. send.", rig.Acknowledge<FormMsg>());
-                rig.WaitClosed(f);
-                Rig.WaitFor(() => { lock (rig.Device) { return rig.Device.Model.Table.Get(407).Text.Trim() == "90001234567"; } }, 10);
-
-                foreach (int slot in new[] { 2, 3 })
+                try
                 {
-                    rig.PressSlot(m, slot);
-                    f = Keypad();
-                    Assert.False(rig.Ui(() => ((Control)Rig.Field(f, "pictureBox1")).Enabled));
-                    Assert.False(rig.Ui(() => ((Control)Rig.Field(f, "pictureBoxRight")).Enabled));
-                    Keys(f, "X");
+                    Assert.False(Program.ChangeSerialNoAllowed);
+                    rig.PressSlot(m, 2);
+                    FormTrigLev f = Keypad();
+                    Assert.True(rig.Ui(() => ((Control)Rig.Field(f, "pictureBoxRight")).Enabled));
+                    Keys(f, "1234567K");
+                    Assert.Contains("Serial no. send.", rig.Acknowledge<FormMsg>());
                     rig.WaitClosed(f);
+                    Rig.WaitFor(() => { lock (rig.Device) { return rig.Device.Model.Table.Get(407).Text.Trim() == "90001234567"; } }, 10);
+
+                    foreach (int slot in new[] { 2, 3 })
+                    {
+                        rig.PressSlot(m, slot);
+                        f = Keypad();
+                        Assert.False(rig.Ui(() => ((Control)Rig.Field(f, "pictureBox1")).Enabled));
+                        Assert.False(rig.Ui(() => ((Control)Rig.Field(f, "pictureBoxRight")).Enabled));
+                        Keys(f, "X");
+                        rig.WaitClosed(f);
+                    }
                 }
-            }
-            finally
-            {
-                lock (rig.Device) { rig.Device.Model.Table.Get(407).SetText("MSB-000001"); }
-                rig.CloseMenu(m);
-                FormMenu.EndUserAccess();
-            }
+                finally
+                {
+                    lock (rig.Device) { rig.Device.Model.Table.Get(407).SetText("MSB-000001"); }
+                }
+            });
         }
 
         /// <summary>
@@ -392,9 +407,7 @@ namespace LDS3000RC.Tests
         [InlineData(Menu.ServiceSettings, 3, 1756, (int)Param.ProcessorIdValues.SLXL)]
         public void ServicePageAsksThenWritesToTheDevice(Menu page, int slot, int cmd, int expected)
         {
-            Assert.True(Login(Level.LEVEL4_SERVICE, "4711"));
-            FormMenu m = rig.OpenMenu(page);
-            try
+            AsService(page, m =>
             {
                 lock (rig.Device) { rig.Device.Model.Table.Get(cmd).SetNumber(0, 99); }
                 rig.PressSlot(m, slot);
@@ -405,12 +418,7 @@ namespace LDS3000RC.Tests
                 rig.Acknowledge<FormMsg>();                             // done
                 rig.Press(s, "pictureBoxMiddle");
                 rig.WaitClosed(s);
-            }
-            finally
-            {
-                rig.CloseMenu(m);
-                FormMenu.EndUserAccess();
-            }
+            });
         }
 
         /// <summary>
@@ -421,9 +429,7 @@ namespace LDS3000RC.Tests
         [Fact]
         public void MassTuneStepsTheAnodeVoltageLiveAndCancelRestoresIt()
         {
-            Assert.True(Login(Level.LEVEL4_SERVICE, "4711"));
-            FormMenu m = rig.OpenMenu(Menu.ServiceFunctions);
-            try
+            AsService(Menu.ServiceFunctions, m =>
             {
                 int cmd = 431 + (int)rig.DeviceValue(506);              // CMD0433-0435 for masses 2-4
                 double old = rig.DeviceValue(cmd);
@@ -436,12 +442,7 @@ namespace LDS3000RC.Tests
                 rig.Press(s, "pictureBoxMiddle");
                 rig.WaitClosed(s);
                 Rig.WaitFor(() => rig.DeviceValue(cmd) == old, 10);
-            }
-            finally
-            {
-                rig.CloseMenu(m);
-                FormMenu.EndUserAccess();
-            }
+            });
         }
 
         /// <summary>
