@@ -387,6 +387,7 @@ namespace LDS3000RC
                 case TestSteps.END_OF_TEST:
                 default:
                     {
+                        this.Paint -= new System.Windows.Forms.PaintEventHandler(this.FormTest_Paint);
                         FormMsg.ShowBox("Message", "Test completed!", false);
                         this.Close();
                         break;

@@ -81,7 +81,7 @@ namespace LDS3000RC
                 case FormTrigLevSettings.CalFactorVAC_M3:
                 case FormTrigLevSettings.CalFactorVAC_M4:
                     f1 = EnteredStringToFloat();
-                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.CalFactorVAC_M2 + 2);
+                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.CalFactorVAC_M2);
 
                     Charheader = StringRes.Get(Param.CalibrationFactorVAC.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)mode);
                     if (float.IsNaN(f1) || (f1 > Param.CalibrationFactorVAC.Max) || (f1 < Param.CalibrationFactorVAC.Min))
@@ -102,7 +102,7 @@ namespace LDS3000RC
                 case FormTrigLevSettings.MachineFactor_M3:
                 case FormTrigLevSettings.MachineFactor_M4:
                     f1 = EnteredStringToFloat();
-                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.MachineFactor_M2 + 2);
+                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.MachineFactor_M2);
 
                     Charheader = StringRes.Get(Param.MachineFactorVAC.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)mode);
                     if (float.IsNaN(f1) || (f1 > Param.MachineFactorVAC.Max) || (f1 < Param.MachineFactorVAC.Min))
@@ -123,7 +123,7 @@ namespace LDS3000RC
                 case FormTrigLevSettings.CalFactorSNIF_M3:
                 case FormTrigLevSettings.CalFactorSNIF_M4:
                     f1 = EnteredStringToFloat();
-                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.CalFactorSNIF_M2 + 2);
+                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.CalFactorSNIF_M2);
 
                     Charheader = StringRes.Get(Param.CalibrationFactorSNIF.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)mode);
                     if (float.IsNaN(f1) || (f1 > Param.CalibrationFactorSNIF.Max) || (f1 < Param.CalibrationFactorSNIF.Min))
@@ -144,7 +144,7 @@ namespace LDS3000RC
                 case FormTrigLevSettings.CalFactorXL_M3:
                 case FormTrigLevSettings.CalFactorXL_M4:
                     f1 = EnteredStringToFloat();
-                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.CalFactorXL_M2 + 2);
+                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.CalFactorXL_M2);
 
                     Charheader = StringRes.Get(Param.CalibrationFactorXL.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)mode);
                     if (float.IsNaN(f1) || (f1 > Param.CalibrationFactorXL.Max) || (f1 < Param.CalibrationFactorXL.Min))
@@ -165,7 +165,7 @@ namespace LDS3000RC
                 case FormTrigLevSettings.SNIF_Factor_M3:
                 case FormTrigLevSettings.SNIF_Factor_M4:
                     f1 = EnteredStringToFloat();
-                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.SNIF_Factor_M2 + 2);
+                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.SNIF_Factor_M2);
 
                     Charheader = StringRes.Get(Param.MachineFactorSNIF.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)mode);
                     if (float.IsNaN(f1) || (f1 > Param.MachineFactorSNIF.Max) || (f1 < Param.MachineFactorSNIF.Min))
@@ -244,7 +244,7 @@ namespace LDS3000RC
                 case FormTrigLevSettings.TLexternVAC_M3:
                 case FormTrigLevSettings.TLexternVAC_M4:
                     f1 = EnteredStringToFloat();
-                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.TLexternVAC_M2 + 2);                                                            // mode = 2/3/4 //
+                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.TLexternVAC_M2);
 
                     Charheader = StringRes.Get(Param.TLexternVAC.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)mode);
                     max = CalculateUnit.Leakrate(Param.TLexternVAC.Max, CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispVAC));
@@ -302,7 +302,7 @@ namespace LDS3000RC
                 case FormTrigLevSettings.TLexternSNIF_M3:
                 case FormTrigLevSettings.TLexternSNIF_M4:
                     f1 = EnteredStringToFloat();
-                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.TLexternSNIF_M2 + 2);
+                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.TLexternSNIF_M2);
 
                     Charheader = StringRes.Get(Param.TLexternSNIF.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)mode);
                     max = Param.TLexternSNIF.Max;
@@ -863,7 +863,7 @@ namespace LDS3000RC
 
                 #region Busadresse einstellen FVF8
                 case FormTrigLevSettings.BusAddress:
-                    f1 = (byte)((EnteredString[0] - '0') * 100 + (EnteredString[1] - '0') * 10 + (EnteredString[2] - '0'));
+                    f1 = (EnteredString[0] - '0') * 100 + (EnteredString[1] - '0') * 10 + (EnteredString[2] - '0');
                     Charheader = Param.BusModulAddress.Name;
                     if ((f1 > (Param.BusModulAddress.Max)) || (f1 < (Param.BusModulAddress.Min)))
                         ShowMessageBox(StringRes.Get(Charheader), "", Param.BusModulAddress.Min, Param.BusModulAddress.Def, Param.BusModulAddress.Max,
@@ -1043,7 +1043,7 @@ namespace LDS3000RC
                 case FormTrigLevSettings.EquivalenceGasFactorSNIF_M3:
                 case FormTrigLevSettings.EquivalenceGasFactorSNIF_M4:
                     f1 = EnteredStringToFloat();
-                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.EquivalenceGasFactorSNIF_M2 + 2);
+                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.EquivalenceGasFactorSNIF_M2);
 
                     Charheader = StringRes.Get(Param.EquivalenceGasFactorSNIF.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)mode);
                     if (float.IsNaN(f1) || (f1 > Param.EquivalenceGasFactorSNIF.Max) || (f1 < Param.EquivalenceGasFactorSNIF.Min))
@@ -1063,7 +1063,7 @@ namespace LDS3000RC
                 case FormTrigLevSettings.MolarMassEquivalenceGas_M4:
 
                     f1 = EnteredStringToFloat();
-                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.MolarMassEquivalenceGas_M2 + 2);
+                    mode = (byte)((byte)FormVersion - (byte)FormTrigLevSettings.MolarMassEquivalenceGas_M2);
 
                     Charheader = StringRes.Get(Param.MolarMassEquivalenceGas.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)mode);
                     if (float.IsNaN(f1) || (f1 > Param.MolarMassEquivalenceGas.Max) || (f1 < Param.MolarMassEquivalenceGas.Min))

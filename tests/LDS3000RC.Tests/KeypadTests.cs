@@ -151,6 +151,46 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
+        /// A per-mass page (Setup → Operating modes → Vacuum → CAL factor, mass 2) shows its mass
+        /// and writes its own slot of the device's array (CMD0520); the other masses stay.
+        /// </summary>
+        [Fact]
+        public void PerMassPageWritesItsOwnSlot()
+        {
+            double[] old = Enumerable.Range(0, 3).Select(i => rig.DeviceValue(520, i)).ToArray();
+            FormTrigLev f = Keypad(Open(TL.CalFactorVAC_M2));
+            Assert.EndsWith(Param.GetMassNameFromIndex(Param.MassIndex.MASS_A), rig.Ui(() => ((Label)Rig.Field(f, "labelCaption")).Text));
+            Keys(f, "110");
+            if (Entered(f)[3] == '-') Keys(f, "1");
+            Keys(f, "R00K");
+            rig.WaitClosed(f);
+            Rig.WaitFor(() => Math.Abs(rig.DeviceValue(520, 0) - 1.1) < 1e-6, 10);
+            Assert.Equal(old[1], rig.DeviceValue(520, 1));
+            Assert.Equal(old[2], rig.DeviceValue(520, 2));
+
+            Param.CalibrationFactorVAC.WriteSingleArrayValue((float)old[0], 0);
+            FormMain.WriteCommand2Queue(Param.CalibrationFactorVAC.CmdNo);
+            Rig.WaitFor(() => Math.Abs(rig.DeviceValue(520, 0) - old[0]) < 1e-6, 10);
+        }
+
+        /// <summary>
+        /// The bus address (Setup → Interfaces → Bus module) is checked as entered: 999 is refused
+        /// with its limits and the device keeps its address (CMD0331).
+        /// </summary>
+        [Fact]
+        public void BusAddressBeyondItsRangeIsRefused()
+        {
+            double old = rig.DeviceValue(331);
+            FormTrigLev f = Keypad(Open(TL.BusAddress));
+            Keys(f, "999K");
+            Assert.Contains("Max", rig.Acknowledge<FormMsg>());
+            Assert.True(rig.Ui(() => f.Visible));
+            Keys(f, "X");
+            rig.WaitClosed(f);
+            Assert.Equal(old, rig.DeviceValue(331));
+        }
+
+        /// <summary>
         /// S6: a date and a time entered from Settings → Date/Time set the clock (the CoreDLL
         /// stand-in records SetLocalTime) and are written to the device (CMD0450).
         /// </summary>

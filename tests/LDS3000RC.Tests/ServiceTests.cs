@@ -43,6 +43,32 @@ namespace LDS3000RC.Tests
             Assert.False(Program.TestFunctionActive);
         }
 
+        /// <summary>
+        /// V2 to its end: the cursor targets touched in turn, the USB step skipped by a double
+        /// tap; the end shows "Test completed!" once and the form closes.
+        /// </summary>
+        [Fact]
+        public void ControlUnitTestEndsWithOneMessageAndCloses()
+        {
+            rig.Post(() => { FormTest t = new FormTest(rig.Main); t.ShowDialog(); t.Dispose(); });
+            FormTest f = rig.Wait<FormTest>();
+            Action<int, int> tap = (x, y) => rig.Ui(() => Rig.Raise(f, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)));
+            for (int i = 0; i < 7; i++) tap(120, 160);
+            rig.Ui(() => Rig.Raise(f, "OnKeyUp", new KeyEventArgs(Keys.D1)));
+            tap(120, 160);
+            tap(120, 160);
+            Assert.Equal("CURSOR_TEST", rig.Ui(() => Step(f)));
+            foreach (int[] p in new[] { new[] { 120, 160 }, new[] { 50, 60 }, new[] { 50, 260 }, new[] { 190, 260 }, new[] { 190, 60 } })
+                tap(p[0], p[1]);
+            Assert.Equal("USB_STICK_TEST", rig.Ui(() => Step(f)));
+            rig.Ui(() => Rig.Raise(f, "OnDoubleClick", EventArgs.Empty));
+            rig.Post(() => Rig.Raise(f, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 120, 160, 0)));
+            Assert.Contains("Test completed!", rig.Acknowledge<FormMsg>());
+            Rig.WaitFor(() => !rig.IsOpen<FormTest>(), 10);
+            System.Threading.Thread.Sleep(1000);
+            Assert.False(rig.IsOpen<FormMsg>());
+        }
+
         static void Reload()
         {
             foreach (string m in new[] { "LoadSettingsFromXml", "InitSettingsXml" })
