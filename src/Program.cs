@@ -32,7 +32,7 @@ namespace LDS3000RC
         }
 
         /// <summary>
-        /// Index into the font tables: index i is Tahoma (8 + 2·i) pt.
+        /// Index into the font tables: index i is Tahoma (8 + 2·i), in pixels of the 240x320 screen.
         /// </summary>
         public enum fsize
         {
@@ -174,8 +174,8 @@ namespace LDS3000RC
 
         #region Fonts
         private const string FontFamilyLatin = "Tahoma";
-        private const int FontTableSize = 8;            // pt8 .. pt22
-        private const int FontTableSizeLatin = 16;      // 8 pt .. 38 pt
+        private const int FontTableSize = 8;            // 8 .. 22
+        private const int FontTableSizeLatin = 16;      // 8 .. 38
 
         /// <summary>
         /// Fonts for texts in the user's language. ChangeFonts rebuilds them after a language
@@ -191,10 +191,10 @@ namespace LDS3000RC
         /// <summary>
         /// Font for the names of the Chinese and Japanese languages in the language list.
         /// </summary>
-        public static Font FontAsian = new Font(AsianFontFamily(), FontPoints((int)fsize.pt16), FontStyle.Regular);
+        public static Font FontAsian = new Font(AsianFontFamily(), FontPixels((int)fsize.pt16), FontStyle.Regular, GraphicsUnit.Pixel);
         private static string languageFontFamily = FontFamilyLatin;
 
-        private static float FontPoints(int index)
+        private static float FontPixels(int index)
         {
             return 8 + 2 * index;
         }
@@ -203,7 +203,7 @@ namespace LDS3000RC
         {
             Font[] table = new Font[count];
             for (int i = 0; i < count; i++)
-                table[i] = new Font(family, FontPoints(i), style);
+                table[i] = new Font(family, FontPixels(i), style, GraphicsUnit.Pixel);
             return table;
         }
 
