@@ -120,26 +120,25 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// P4: a language chosen by the user switches the text set (the translated sets hold no
-        /// texts yet, so English shows through) and is written to the device
+        /// P4: a language chosen by the user switches the text set and is written to the device
         /// (CMD0398); switching back restores both.
         /// </summary>
         [Fact]
         public void LanguageSwitchChangesTheTextsAndTheDeviceLanguage()
         {
-            string english = StringRes.Get("Update");
+            string english = StringRes.Get("Settings");
             string before = Settings.Language;
             try
             {
                 rig.Ui(() => { Settings.Language = "de"; StringRes.NewLanguage(true); });
-                Assert.Equal("LDS3000RC.Texte_de-DE", ((System.Resources.ResourceManager)typeof(StringRes).GetField("resManUser", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).BaseName);
+                Assert.Equal("Einstellungen", StringRes.Get("Settings"));
                 Rig.WaitFor(() => (int)rig.DeviceValue(398) == Program.GetLanguageID("de"), 20);
             }
             finally
             {
                 rig.Ui(() => { Settings.Language = before; StringRes.NewLanguage(true); });
             }
-            Assert.Equal(english, StringRes.Get("Update"));
+            Assert.Equal(english, StringRes.Get("Settings"));
             Rig.WaitFor(() => (int)rig.DeviceValue(398) == Program.GetLanguageID(before), 20);
         }
 
