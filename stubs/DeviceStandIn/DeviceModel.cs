@@ -1,7 +1,7 @@
 // Stand-in for the leak detector (the device on COM1): a plain device model.
 // Run-up for a few seconds after the handset first connects, then measuring; Start/Stop, Zero,
-// ClearError and the calibration steps change the state; the leak rate moves around a set value;
-// an error or a warning can be raised by a start option or by a file in the run folder.
+// ClearError and the calibration and proof steps change the state; the leak rate moves around a
+// set value; an error or a warning can be raised by a start option or by a file in the run folder.
 // Values live in the parameter table (the program's own, see ParamTable.cs); this class only
 // fills the live ones before a read and acts on writes.
 using System;
@@ -39,14 +39,21 @@ namespace DeviceStandIn
         public string PopupText = "";         // text of the pop-up message (575)
         public bool PopupPending;              // a pop-up waits (574); PopupMessageClear (576) clears it
 
-        // calibration (StateCalibration 260: 1..6 internal, 11,13..16 external)
+        // calibration and proof (StateCalibration 260), by the start value of CMD0004
+        // (FormMain.CalibrationMode): internal 1..6, external 11,13..16, internal proof 45..49,
+        // external proof 41..44; the other modes run as the external calibration
         public int CalStep;
         double calStepStart;
-        bool calExternal;
+        bool calExternal, proof;
+        int[] calSteps;
         static readonly int[] CalStepsInt = { 1, 2, 3, 4, 5, 6 };
         static readonly int[] CalStepsExt = { 11, 13, 14, 15, 16 };
+        static readonly int[] ProofStepsInt = { 45, 46, 47, 48, 49 };
+        static readonly int[] ProofStepsExt = { 41, 42, 43, 44 };
         int calIndex;
         const double CalStepSeconds = 2.0;
+        DeviceState stateBeforeCal;
+        double proofTestLeak;                  // the test leak as measured in a proof's MEAS_TL step
 
         double firstContact = -1;
         double clockOffset;                    // DateTime (450) writes
@@ -194,10 +201,16 @@ namespace DeviceStandIn
             {
                 case DeviceState.RunUp: return 1e-4 * Math.Pow(1e-3, RunUpFraction());
                 case DeviceState.Standby: return 2e-12 * wobble;
-                case DeviceState.Calibration:
-                    return (CalStep == 4 || CalStep == 14) ? GetNumOr(394, 2e-8) * wobble : LeakrateSet * wobble;
+                case DeviceState.Calibration:       // the MEAS_TL steps measure the test leak
+                    return (CalStep == 4 || CalStep == 14 || CalStep == 42 || CalStep == 47) ? TestLeak() * wobble : LeakrateSet * wobble;
                 default: return LeakrateSet * wobble;
             }
+        }
+
+        /// <summary>The test leak's value: TLexternVAC (390) in an external calibration or proof, else TLintern (394).</summary>
+        double TestLeak()
+        {
+            return calExternal ? GetNumOr(390, 5e-8) : GetNumOr(394, 2e-8);
         }
 
         double GetNumOr(int cmd, double dflt)
@@ -290,20 +303,31 @@ namespace DeviceStandIn
                     }
                     else Say("Stop ignored in " + State);
                     break;
-                case 4:  // StartCalibration
+                case 4:  // StartCalibration: the value is the mode, FormMain.CalibrationMode
                     if (State == DeviceState.Measure || State == DeviceState.Standby)
                     {
-                        calExternal = GetNum(4, 0) != 0;
+                        int mode = (int)GetNum(4, 0);
+                        proof = mode == 4 || mode == 5;                 // ProofInt, ProofExt
+                        calExternal = mode != 0 && mode != 4;           // not Internal, ProofInt
+                        calSteps = proof ? (calExternal ? ProofStepsExt : ProofStepsInt) : (calExternal ? CalStepsExt : CalStepsInt);
                         calIndex = 0;
-                        CalStep = calExternal ? CalStepsExt[0] : CalStepsInt[0];
+                        CalStep = calSteps[0];
                         calStepStart = Now;
+                        stateBeforeCal = State;
                         State = DeviceState.Calibration;
-                        Say("calibration started (" + (calExternal ? "external" : "internal") + ")");
+                        Say((proof ? "proof" : "calibration") + " started (" + (calExternal ? "external" : "internal") + ")");
                     }
                     else Say("StartCalibration ignored in " + State);
                     break;
-                case 11: // CALAck: advances a step that waits for the operator
-                    if (State == DeviceState.Calibration) { Say("CAL acknowledged at step " + CalStep); NextCalStep(Now); }
+                case 11: // CALAck: 0 (the X key) aborts, otherwise it advances a step that waits for the operator
+                    if (State != DeviceState.Calibration) break;
+                    if (GetNum(11, 0) == 0)
+                    {
+                        Say("CAL aborted at step " + CalStep + ": back to " + stateBeforeCal);
+                        State = stateBeforeCal;
+                        CalStep = 0;
+                    }
+                    else { Say("CAL acknowledged at step " + CalStep); NextCalStep(Now); }
                     break;
                 case 5:  // ClearError
                     if (ErrorNo != 0 || WarningNo != 0) Say("ClearError: error " + ErrorNo + ", warning " + WarningNo + " cleared");
@@ -354,20 +378,32 @@ namespace DeviceStandIn
 
         void StepCalibration(double t)
         {
-            // external step 15 (wait for zero) waits for the operator's CALAck
-            if (calExternal && CalStep == 15) return;
+            // the external wait-for-zero steps (15, proof 43) wait for the operator's CALAck
+            if (CalStep == 15 || CalStep == 43) return;
             if (t - calStepStart >= CalStepSeconds) NextCalStep(t);
         }
 
         void NextCalStep(double t)
         {
-            int[] steps = calExternal ? CalStepsExt : CalStepsInt;
+            if (CalStep == 42 || CalStep == 47) proofTestLeak = RawLeakrate();
             calIndex++;
             calStepStart = t;
-            if (calIndex >= steps.Length)
+            if (calIndex < calSteps.Length)
+                CalStep = calSteps[calIndex];
+            else if (proof)
+            {
+                // the proof result: the test leak less the background of the zero step; the CAL
+                // factor stays
+                double result = proofTestLeak - RawLeakrate();
+                Set(120, result);
+                CalStep = 0;
+                State = DeviceState.Measure;
+                Say("proof finished, result " + result.ToString("0.00E+00", CultureInfo.InvariantCulture));
+            }
+            else
             {
                 double factor = 0.9 + 0.2 * rnd.NextDouble();
-                CalHistory.Insert(0, CalRecord(DateTime.Now, factor, calExternal ? GetNumOr(390, 5e-8) : GetNumOr(394, 2e-8), calExternal));
+                CalHistory.Insert(0, CalRecord(DateTime.Now, factor, TestLeak(), calExternal));
                 Trim(CalHistory, 10);
                 Set(520, factor, factor, factor);
                 ParamEntry r = Table.Get(1740);
@@ -375,10 +411,6 @@ namespace DeviceStandIn
                 CalStep = 0;
                 State = DeviceState.Measure;
                 Say("calibration finished, factor " + factor.ToString("0.000", CultureInfo.InvariantCulture));
-            }
-            else
-            {
-                CalStep = steps[calIndex];
             }
             WriteStateFile();
         }

@@ -290,11 +290,13 @@ namespace LDS3000RC.Tests
         // ---------------- M6 calibration ----------------
 
         [Fact]
-        public void M6_InternalCalibrationRunsInTheCalibrationViewAndOkEndsIt()
+        public void M6_CalibrationProofAndCancelRunInTheCalibrationView()
         {
             try
             {
+                // internal calibration: the device ends it with a new factor; OK leaves the result
                 WaitMeasuring();
+                double factor = rig.DeviceValue(520);
                 Assert.True(rig.Ui(() => FormMenu.StartCalFunction(FormMenu.FormStatiMenu.StartCALint)));
                 Rig.WaitFor(() => rig.Device.Model.State == DeviceState.Calibration, 20);
                 WaitGraph(FormMain.GraphStates.CALIBRATION);
@@ -306,9 +308,30 @@ namespace LDS3000RC.Tests
 
                 Rig.WaitFor(() => rig.Device.Model.State == DeviceState.Measure, 30);
                 Rig.WaitFor(() => rig.Ui(() => FormMain.CalibrationState == FormMain.CalibrationStates.CAL_STATE_SHOW_RESULT), 20);
+                Assert.NotEqual(factor, rig.DeviceValue(520));
                 rig.Press(rig.Main, "pictureBoxRight");        // OK
                 Rig.WaitFor(() => rig.Ui(() => FormMain.CalModeSet == FormMain.CalibrationMode.Idle), 10);
                 WaitMeasuring();
+
+                // internal proof: the result is the internal test leak (2E-8) as measured; the factor stays
+                factor = rig.DeviceValue(520);
+                Assert.True(rig.Ui(() => FormMenu.StartCalFunction(FormMenu.FormStatiMenu.StartPROOFint)));
+                Rig.WaitFor(() => rig.Ui(() => FormMain.CalibrationState == FormMain.CalibrationStates.CAL_STATE_SHOW_RESULT), 40);
+                Assert.InRange(rig.Ui(() => Param.ProofResultMBARLS.Val[0]), 1e-8f, 3e-8f);
+                Assert.Equal(factor, rig.DeviceValue(520));
+                rig.Press(rig.Main, "pictureBoxRight");        // OK
+                Rig.WaitFor(() => rig.Ui(() => FormMain.CalModeSet == FormMain.CalibrationMode.Idle), 10);
+                WaitMeasuring();
+
+                // external calibration, started with OK once the test leak is on: X aborts it
+                Assert.True(rig.Ui(() => FormMenu.StartCalFunction(FormMenu.FormStatiMenu.StartCALext)));
+                WaitGraph(FormMain.GraphStates.CALIBRATION);
+                rig.Press(rig.Main, "pictureBoxRight");        // OK
+                Rig.WaitFor(() => Param.IsCal, 20);
+                rig.Press(rig.Main, "pictureBoxMiddle");       // X
+                Rig.WaitFor(() => rig.Device.Model.State == DeviceState.Measure, 10);
+                WaitMeasuring();
+                Assert.Equal(factor, rig.DeviceValue(520));
             }
             finally
             {
