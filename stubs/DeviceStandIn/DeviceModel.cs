@@ -1,7 +1,8 @@
 // Stand-in for the leak detector (the device on COM1): a plain device model.
 // Run-up for a few seconds after the handset first connects, then measuring; Start/Stop, Zero,
 // ClearError and the calibration and proof steps change the state; the leak rate moves around a
-// set value; an error or a warning can be raised by a start option or by a file in the run folder.
+// set value; an error or a warning can be raised by a start option or by a file in the run folder;
+// a written value that changes sets the value-changed flag.
 // Values live in the parameter table (the program's own, see ParamTable.cs); this class only
 // fills the live ones before a read and acts on writes.
 using System;
@@ -355,8 +356,8 @@ namespace DeviceStandIn
                     }
                     catch (ArgumentException) { }
                     break;
-                case 1565:
-                    if (GetNum(1565, 0) == 0) ValueChanged = false;
+                case 1565:   // the handset has read the changed values: flag and reasons cleared
+                    if (GetNum(1565, 0) == 0) { ValueChanged = false; Set(1564, 0); }
                     break;
                 case 576: PopupPending = false; break;
                 case 1161:
@@ -413,6 +414,29 @@ namespace DeviceStandIn
                 Say("calibration finished, factor " + factor.ToString("0.000", CultureInfo.InvariantCulture));
             }
             WriteStateFile();
+        }
+
+        // ---------------- value changes (FormMain.9.cs) ----------------
+        // reason bits of CMD1564 (Param.ValueChangedReasonValues) of the values the handset reads
+        // again on the value-changed flag
+        static readonly Dictionary<int, int> ReasonBits = new Dictionary<int, int>
+        {
+            { 506, 0 },  { 401, 1 },  { 396, 4 },  { 397, 12 }, { 398, 15 },    // Mass, OperationMode, DisplayUnit, DisplayLimit, DisplayLanguage
+            { 229, 16 }, { 416, 17 }, { 469, 18 }, { 470, 19 }, { 380, 20 },    // FlowControl, GasPercentage, EquivalenceGasFactorSNIF, MolarMassEquivalenceGas, SearchMode
+        };
+
+        /// <summary>A write changed the value of cmd: a value with a reason raises the value-changed flag.</summary>
+        public void ValueWritten(int cmd)
+        {
+            int bit;
+            if (ReasonBits.TryGetValue(cmd, out bit)) RaiseValueChanged(1u << bit);
+        }
+
+        /// <summary>Sets the value-changed flag (status bit, 1565) and the reason bit in 1564; the handset clears them by writing 1565 := 0.</summary>
+        void RaiseValueChanged(uint reason)
+        {
+            Set(1564, (uint)GetNum(1564, 0) | reason);
+            ValueChanged = true;
         }
 
         // ---------------- errors and warnings ----------------

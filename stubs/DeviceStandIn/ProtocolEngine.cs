@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace DeviceStandIn
@@ -339,6 +340,7 @@ namespace DeviceStandIn
                 e.Text = oldText;
                 return new byte[0];
             }
+            if (oldValue != null && !oldValue.SequenceEqual(e.Value)) Model.ValueWritten(e.CmdNo);
 
             if (e.CmdNo == CMD_SWITCH_INTERFACE && WroteValue(e, p, 5))
                 EnterBootloader("tunnel command WRITE 26 := 5");

@@ -48,6 +48,17 @@ namespace LDS3000RC.Tests
             for (int i = 0; i < pos / 6; i++) rig.Press(h, "pictureBoxRight");
             rig.Touch(h, 100, 28 + 37 * (pos % 6) + 10);
         }
+
+        /// <summary>Opens the equivalence-gas choice, steps it to index with its arrow keys and confirms it.</summary>
+        void ChooseEquiGas(FormMenu m, sbyte index)
+        {
+            rig.PressSlot(m, 4);
+            FormScale s = rig.Wait<FormScale>();
+            for (int i = 0; i < 6 && (sbyte)Rig.Field(s, "ActiveEquiGasIndex") != index; i++)
+                rig.Press(s, (sbyte)Rig.Field(s, "ActiveEquiGasIndex") < index ? "buttonSub1Right" : "buttonSub1Left");
+            Assert.Equal(index, (sbyte)Rig.Field(s, "ActiveEquiGasIndex"));
+            Confirm(s);
+        }
         #endregion
 
         [Fact]
@@ -241,7 +252,7 @@ namespace LDS3000RC.Tests
         }
 
         [Fact]
-        public void GasLibraryPickFillsTheEquivalenceGasSlot()
+        public void GasLibraryPickFillsTheEquivalenceGasSlotAndChoosingItChangesTheDevice()
         {
             Assert.True(GasLibrary.GasList.Count > 1);
             FormMenu m = rig.OpenMenu(FormMenu.FormStatiMenu.EquivalenceLR);
@@ -260,6 +271,20 @@ namespace LDS3000RC.Tests
             UserEquivalenceGasInfo g = Settings.EquivalenceGasList[slot];
             Assert.Equal(GasLibrary.GasList[0].GasName, g.EquivalenceGasName);
             Closes(s);
+
+            // Choosing the gas writes its factor, molar mass, mass and percentage; the device flags
+            // the change with its reasons and the handset reads the values again (FormMain.9.cs).
+            int idx = Param.GetMassArrayIndexFromValue(g.MeasuringGasMass);
+            rig.Ui(() => Param.ValueChangedReason.Val[0] = 0);
+            ChooseEquiGas(m, (sbyte)(slot + 1));
+            Rig.WaitFor(() => Math.Abs(rig.DeviceValue(469, idx) - g.EquivalenceFactor) < 1e-4, 10);
+            Rig.WaitFor(() => (Param.ValueChangedReason.Val[0] & (1u << 18)) != 0, 10);     // EquiGasFactor
+            // the main screen's equivalence-gas labels (shown while a sniffer measures)
+            Rig.WaitFor(() => rig.Ui(() => ((Label)Rig.Field(rig.Main, "labelEquiLRenabled")).Text) == g.EquivalenceGasName, 10);
+            Assert.StartsWith("F=", rig.Ui(() => ((Label)Rig.Field(rig.Main, "labelEquiLRinfo")).Text));
+
+            ChooseEquiGas(m, Settings.EquivalenceGasIndex_Min);    // switched off: factor 1 again
+            Rig.WaitFor(() => rig.DeviceValue(469, idx) == 1, 10);
             rig.CloseMenu(m);
         }
 
