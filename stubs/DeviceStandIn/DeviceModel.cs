@@ -1,8 +1,8 @@
 // Stand-in for the leak detector (the device on COM1): a plain device model.
 // Run-up for a few seconds after the handset first connects, then measuring; Start/Stop, Zero,
 // ClearError and the calibration and proof steps change the state; the leak rate moves around a
-// set value; an error or a warning can be raised by a start option or by a file in the run folder;
-// a written value that changes sets the value-changed flag.
+// set value; an error or a warning can be raised by a start option or by a file in the run folder,
+// a pop-up message by a file; a written value that changes sets the value-changed flag.
 // Values live in the parameter table (the program's own, see ParamTable.cs); this class only
 // fills the live ones before a read and acts on writes.
 using System;
@@ -534,7 +534,8 @@ namespace DeviceStandIn
         // ---------------- files watched in the run folder ----------------
         /// <summary>
         /// device-error / device-warning: "number [text]" raises it when the file appears or
-        /// changes; device-leakrate: a number sets the leak rate the device moves around.
+        /// changes; device-leakrate: a number sets the leak rate the device moves around;
+        /// device-popup: a text raises a pop-up message (574, 575) with its value-changed reason.
         /// </summary>
         public void PollFiles()
         {
@@ -558,6 +559,13 @@ namespace DeviceStandIn
                     LeakrateSet = v;
                     Say("leak rate set to " + v.ToString("0.00E+00", CultureInfo.InvariantCulture));
                 }
+            }
+            if (Changed("device-popup", out s) && s.Trim().Length > 0)
+            {
+                PopupText = s.Trim();
+                PopupPending = true;
+                RaiseValueChanged(0x2000);     // reason PopupMessage (bit 13)
+                Say("pop-up message: " + PopupText);
             }
         }
 

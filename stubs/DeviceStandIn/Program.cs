@@ -13,8 +13,9 @@
 //     --list               print the parameter table taken from the program and exit
 //
 // Files in the run folder: device-error / device-warning ("number [text]") raise an error or a
-// warning when written; device-leakrate sets the leak rate; device-state is written with the
-// state; flash-MSB.bin keeps the pages written through the bootloader.
+// warning when written; device-leakrate sets the leak rate; device-popup (a text) raises a pop-up
+// message; device-state is written with the state; flash-MSB.bin keeps the pages written through
+// the bootloader.
 using System;
 using System.Globalization;
 using System.IO;

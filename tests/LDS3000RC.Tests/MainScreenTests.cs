@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -494,11 +495,10 @@ namespace LDS3000RC.Tests
         public void M12_DevicePopupMessageIsShownAndCleared()
         {
             WaitMeasuring();
-            Device(m => { m.PopupText = "Stand-in says hello"; m.PopupPending = true; m.Set(1564, 0x2000); m.ValueChanged = true; });
+            File.WriteAllText(Path.Combine(rig.RunDir, "device-popup"), "Stand-in says hello\n");
             string text = rig.Acknowledge<FormMsg>(20);
             Assert.Contains("Stand-in says hello", text);
             Assert.False(rig.Device.Model.PopupPending);        // cleared with CMD0576
-            Device(m => m.Set(1564, 0));
         }
 
         // ---------------- M13 standby ----------------
