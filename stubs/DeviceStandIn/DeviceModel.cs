@@ -62,9 +62,12 @@ namespace DeviceStandIn
         double lastFilePoll = -10;
         Dictionary<string, string> fileStamps = new Dictionary<string, string>();
 
-        // histories, slot 0 = newest
-        public List<string> ErrHistory = new List<string>();     // 63-char records without index
-        public List<string> CalHistory = new List<string>();     // 87-char records without index
+        // error and CAL histories: rings as the program reads them (FormHistory.cs), the newest in
+        // the slot LastEntry (277, 274) gives, the older ones before it; empty slots null
+        public string[] ErrHistory = new string[16];             // 63-char records without index
+        public string[] CalHistory = new string[10];             // 87-char records without index
+        public int ErrLast = 15, CalLast = 9;                    // the first record goes to slot 0
+        // TMP and maintenance histories, slot 0 = newest
         public List<string> TmpHistory = new List<string>();     // 6-char texts
         public List<string> MaintHistory = new List<string>();   // 26 chars: date(8) ' ' text(17)
 
@@ -75,7 +78,7 @@ namespace DeviceStandIn
             Clock = delegate { return sw.Elapsed.TotalSeconds; };
             SetInitialValues();
             DateTime now = DateTime.Now;
-            CalHistory.Add(CalRecord(now.AddDays(-30), 1.0, 5.0e-8, false));
+            CalLast = AddToRing(CalHistory, CalLast, CalRecord(now.AddDays(-30), 1.0, 5.0e-8, false));
             TmpHistory.Add("Wrn 61");
             MaintHistory.Add(now.AddDays(-60).ToString("dd.MM.yy", CultureInfo.InvariantCulture) + " " + "Filter changed".PadRight(17));
         }
@@ -257,8 +260,8 @@ namespace DeviceStandIn
                     if (WarningNo != 0) e.SetNumber(k++, WarningNo);
                     break;
                 case 297: e.SetNumber(0, WarningNo != 0 ? 1 : 0); break;
-                case 274: e.SetNumber(0, 0); break;
-                case 277: e.SetNumber(0, 0); break;
+                case 274: e.SetNumber(0, CalLast); break;
+                case 277: e.SetNumber(0, ErrLast); break;
                 case 574: e.SetNumber(0, PopupPending ? 1 : 0); break;
                 case 399:   // DisplayLimitActSelUnit: LeakrateLimitsVAC in the vacuum display unit (396)
                     int unit = (int)GetNum(396, 0);
@@ -404,8 +407,7 @@ namespace DeviceStandIn
             else
             {
                 double factor = 0.9 + 0.2 * rnd.NextDouble();
-                CalHistory.Insert(0, CalRecord(DateTime.Now, factor, TestLeak(), calExternal));
-                Trim(CalHistory, 10);
+                CalLast = AddToRing(CalHistory, CalLast, CalRecord(DateTime.Now, factor, TestLeak(), calExternal));
                 Set(520, factor, factor, factor);
                 ParamEntry r = Table.Get(1740);
                 if (r != null) { r.SetNumber(0, factor); r.SetNumber(1, GetNumOr(394, 2e-8)); }
@@ -479,8 +481,15 @@ namespace DeviceStandIn
             Put(r, 32 - 2, d.ToString("HH:mm:ss", CultureInfo.InvariantCulture));
             Put(r, 50 - 2, ((int)GetNum(157, 0) % 1000).ToString("000"));
             Put(r, 60 - 2, ((int)(Now / 3600) % 1000).ToString("000"));
-            ErrHistory.Insert(0, new string(r));
-            Trim(ErrHistory, 16);
+            ErrLast = AddToRing(ErrHistory, ErrLast, new string(r));
+        }
+
+        /// <summary>Puts the record in the slot after last and returns that slot, the new last entry.</summary>
+        static int AddToRing(string[] ring, int last, string record)
+        {
+            last = (last + 1) % ring.Length;
+            ring[last] = record;
+            return last;
         }
 
         static void Put(char[] r, int pos, string s)
@@ -515,10 +524,10 @@ namespace DeviceStandIn
             switch (kind)
             {
                 case ParamKind.ErrHistory:     // 63 chars, slot "00".."15"; empty: number "000000"
-                    if (idx < ErrHistory.Count) return idx.ToString("00") + ErrHistory[idx];
+                    if (idx < ErrHistory.Length && ErrHistory[idx] != null) return idx.ToString("00") + ErrHistory[idx];
                     return (idx.ToString("00") + " 000000").PadRight(63);
                 case ParamKind.CalHistory:     // 87 chars, slot "00".."09"
-                    string c = idx < CalHistory.Count ? CalHistory[idx] : new string(' ', 87);
+                    string c = idx < CalHistory.Length && CalHistory[idx] != null ? CalHistory[idx] : new string(' ', 87);
                     return idx.ToString("00") + c.Substring(2);
                 case ParamKind.TmpHistory:     // 9 chars, slot 1-based "01".."10"; empty: NULs = no entry
                     int slot = idx - 1;

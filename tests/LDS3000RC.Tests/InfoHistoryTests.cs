@@ -92,36 +92,32 @@ namespace LDS3000RC.Tests
         {
             lock (rig.Device)
             {
-                rig.Device.Model.GetType().GetMethod("AddErrHistory", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(rig.Device.Model, new object[] { "ERR", 42 });
+                foreach (int no in new[] { 41, 42 })
+                    rig.Device.Model.GetType().GetMethod("AddErrHistory", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(rig.Device.Model, new object[] { "ERR", no });
             }
-            try
-            {
-                FormMenu m = rig.OpenMenu(FormMenu.FormStatiMenu.History);
-                FormHistory h = OpenHistory(m, 1);
-                Rig.WaitFor(() => Param.ParamErrHistory.GetErrWrnNumber(Param.ErrorHistory.ErrText[Param.LastEntryErrorHistory.Val[0]]).Contains("042"), 10);
-                rig.Press(h, "pictureBoxRight");
-                Assert.Equal(2, (int)Rig.Field(h, "HistoryPageNo"));
-                Closes(h);
+            FormMenu m = rig.OpenMenu(FormMenu.FormStatiMenu.History);
+            FormHistory h = OpenHistory(m, 1);
+            // the page lists from the last entry backwards: the newest first, the one before next
+            Func<int, string> entry = back => Param.ParamErrHistory.GetErrWrnNumber(Param.ErrorHistory.ErrText[(Param.LastEntryErrorHistory.Val[0] + 16 - back) % 16]);
+            Rig.WaitFor(() => entry(0).Contains("042") && entry(1).Contains("041"), 10);
+            rig.Press(h, "pictureBoxRight");
+            Assert.Equal(2, (int)Rig.Field(h, "HistoryPageNo"));
+            Closes(h);
 
-                h = OpenHistory(m, 2);
-                Rig.WaitFor(() => Param.CalHistory.CalText.Any(t => (t ?? "").Contains("5.00E-08")), 10);   // the stand-in's first record; a calibration may have added newer ones
-                Closes(h);
-                h = OpenHistory(m, 3);
-                Rig.WaitFor(() => Param.ParamTMPHistory.GetErrorText(Param.TMPErrorHistory.TMPText[0]).Contains("61"), 10);
-                Closes(h);
-                h = OpenHistory(m, 6);
-                Rig.WaitFor(() => Param.MaintenanceHistory.MaintenanceText.Any(t => (t ?? "").Contains("Filter changed")), 10);   // the maintenance test may have added a newer one
-                Closes(h);
-                h = OpenHistory(m, 5);
-                Rig.WaitFor(() => (int)Rig.Field(h, "HistoryPageMax") == 1, 10);   // no warning: one page, "no entry"
-                Closes(h);
-                rig.CloseMenu(m);
-            }
-            finally
-            {
-                lock (rig.Device) { rig.Device.Model.ErrHistory.RemoveAt(0); }
-            }
+            h = OpenHistory(m, 2);
+            Rig.WaitFor(() => Param.CalHistory.CalText.Any(t => (t ?? "").Contains("5.00E-08")), 10);   // the stand-in's first record; a calibration may have added newer ones
+            Closes(h);
+            h = OpenHistory(m, 3);
+            Rig.WaitFor(() => Param.ParamTMPHistory.GetErrorText(Param.TMPErrorHistory.TMPText[0]).Contains("61"), 10);
+            Closes(h);
+            h = OpenHistory(m, 6);
+            Rig.WaitFor(() => Param.MaintenanceHistory.MaintenanceText.Any(t => (t ?? "").Contains("Filter changed")), 10);   // the maintenance test may have added a newer one
+            Closes(h);
+            h = OpenHistory(m, 5);
+            Rig.WaitFor(() => (int)Rig.Field(h, "HistoryPageMax") == 1, 10);   // no warning: one page, "no entry"
+            Closes(h);
+            rig.CloseMenu(m);
         }
 
         [Fact]
