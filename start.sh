@@ -3,7 +3,8 @@
 # stand-in"). Builds if needed, lays out the run folder run/, opens a serial pair with socat,
 # links its program end as run/COM1, starts the detector stand-in (stubs/DeviceStandIn) on the
 # other end and the program under Mono (MONO_IOMAP=all, LD_PRELOAD of stubs/ptyioctl) from run/.
-# Stops what it started when the program ends.
+# Stops what it started when the program ends, and when it restarted itself (an update, low
+# memory: Program.RestartApplication), when the restarted program ends.
 #
 #   ./start.sh [--xvfb] [--rebuild] [stand-in options...]
 #     --xvfb      run the program under xvfb-run (headless)
@@ -21,7 +22,7 @@ while [ $# -gt 0 ]; do
     case "$1" in
         --xvfb) XVFB=1 ;;
         --rebuild) REBUILD=1 ;;
-        -h|--help) sed -n '2,13p' "$0"; exit 0 ;;
+        -h|--help) sed -n '2,14p' "$0"; exit 0 ;;
         *) STANDIN_ARGS+=("$1") ;;
     esac
     shift
@@ -67,10 +68,11 @@ if [ "$REBUILD" = 1 ] || newer_than "$PRELOAD" stubs/ptyioctl; then
     gcc -shared -fPIC -o "$PRELOAD" stubs/ptyioctl/ptyioctl.c -ldl
 fi
 
-# ---- run folder: the exe and its files ----
+# ---- run folder: the exe and its files, where newer than the run folder's (an update the
+# program made there stays); no trigger files of an earlier run ----
 mkdir -p "$RUN"
-cp -a "$APP_OUT"/. "$RUN"/
-rm -f "$RUN/COM1" "$RUN/device-tty" "$RUN/device-state"
+cp -a -u "$APP_OUT"/. "$RUN"/
+rm -f "$RUN/COM1" "$RUN/device-tty" "$RUN/device-state" "$RUN"/device-{error,warning,leakrate,popup}
 
 PIDS=()
 cleanup() {
@@ -101,13 +103,21 @@ PIDS+=($!)
 echo "start.sh: detector stand-in running (log run/device.log; raise an error: echo 42 > run/device-error)"
 
 # ---- the program, from the run folder ----
+# Program.RestartApplication starts "mono <run folder>/LDS3000RC.exe" and ends the first process:
+# run_program waits for that one too.
 cd "$RUN"
-export MONO_IOMAP=all
+export MONO_IOMAP=all PRELOAD
+run_program() {
+    local status=0
+    LD_PRELOAD="$PRELOAD" mono "$PWD/LDS3000RC.exe" || status=$?
+    while pgrep -f "mono $PWD/LDS3000RC.exe" >/dev/null; do sleep 1; done
+    return "$status"
+}
 status=0
 if [ "$XVFB" = 1 ]; then
-    LD_PRELOAD="$PRELOAD" xvfb-run -a -s "-screen 0 800x600x24" mono LDS3000RC.exe || status=$?
+    xvfb-run -a -s "-screen 0 800x600x24" bash -c "$(declare -f run_program); run_program" || status=$?
 else
-    LD_PRELOAD="$PRELOAD" mono LDS3000RC.exe || status=$?
+    run_program || status=$?
 fi
 echo "start.sh: program ended ($status)"
 exit "$status"
