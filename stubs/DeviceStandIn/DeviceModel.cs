@@ -1,7 +1,8 @@
 // Stand-in for the leak detector (the device on COM1): a plain device model.
 // Run-up for a few seconds after the handset first connects, then measuring; Start/Stop, Zero,
-// ClearError and the calibration steps change the state; the leak rate moves around a set value;
-// an error or a warning can be raised by a start option or by a file in the run folder.
+// ClearError and the calibration and proof steps change the state; the leak rate moves around a
+// set value; an error or a warning can be raised by a start option or by a file in the run folder,
+// a pop-up message by a file; a written value that changes sets the value-changed flag.
 // Values live in the parameter table (the program's own, see ParamTable.cs); this class only
 // fills the live ones before a read and acts on writes.
 using System;
@@ -39,14 +40,21 @@ namespace DeviceStandIn
         public string PopupText = "";         // text of the pop-up message (575)
         public bool PopupPending;              // a pop-up waits (574); PopupMessageClear (576) clears it
 
-        // calibration (StateCalibration 260: 1..6 internal, 11,13..16 external)
+        // calibration and proof (StateCalibration 260), by the start value of CMD0004
+        // (FormMain.CalibrationMode): internal 1..6, external 11,13..16, internal proof 45..49,
+        // external proof 41..44; the other modes run as the external calibration
         public int CalStep;
         double calStepStart;
-        bool calExternal;
+        bool calExternal, proof;
+        int[] calSteps;
         static readonly int[] CalStepsInt = { 1, 2, 3, 4, 5, 6 };
         static readonly int[] CalStepsExt = { 11, 13, 14, 15, 16 };
+        static readonly int[] ProofStepsInt = { 45, 46, 47, 48, 49 };
+        static readonly int[] ProofStepsExt = { 41, 42, 43, 44 };
         int calIndex;
         const double CalStepSeconds = 2.0;
+        DeviceState stateBeforeCal;
+        double proofTestLeak;                  // the test leak as measured in a proof's MEAS_TL step
 
         double firstContact = -1;
         double clockOffset;                    // DateTime (450) writes
@@ -54,9 +62,12 @@ namespace DeviceStandIn
         double lastFilePoll = -10;
         Dictionary<string, string> fileStamps = new Dictionary<string, string>();
 
-        // histories, slot 0 = newest
-        public List<string> ErrHistory = new List<string>();     // 63-char records without index
-        public List<string> CalHistory = new List<string>();     // 87-char records without index
+        // error and CAL histories: rings as the program reads them (FormHistory.cs), the newest in
+        // the slot LastEntry (277, 274) gives, the older ones before it; empty slots null
+        public string[] ErrHistory = new string[16];             // 63-char records without index
+        public string[] CalHistory = new string[10];             // 87-char records without index
+        public int ErrLast = 15, CalLast = 9;                    // the first record goes to slot 0
+        // TMP and maintenance histories, slot 0 = newest
         public List<string> TmpHistory = new List<string>();     // 6-char texts
         public List<string> MaintHistory = new List<string>();   // 26 chars: date(8) ' ' text(17)
 
@@ -67,7 +78,7 @@ namespace DeviceStandIn
             Clock = delegate { return sw.Elapsed.TotalSeconds; };
             SetInitialValues();
             DateTime now = DateTime.Now;
-            CalHistory.Add(CalRecord(now.AddDays(-30), 1.0, 5.0e-8, false));
+            CalLast = AddToRing(CalHistory, CalLast, CalRecord(now.AddDays(-30), 1.0, 5.0e-8, false));
             TmpHistory.Add("Wrn 61");
             MaintHistory.Add(now.AddDays(-60).ToString("dd.MM.yy", CultureInfo.InvariantCulture) + " " + "Filter changed".PadRight(17));
         }
@@ -194,10 +205,16 @@ namespace DeviceStandIn
             {
                 case DeviceState.RunUp: return 1e-4 * Math.Pow(1e-3, RunUpFraction());
                 case DeviceState.Standby: return 2e-12 * wobble;
-                case DeviceState.Calibration:
-                    return (CalStep == 4 || CalStep == 14) ? GetNumOr(394, 2e-8) * wobble : LeakrateSet * wobble;
+                case DeviceState.Calibration:       // the MEAS_TL steps measure the test leak
+                    return (CalStep == 4 || CalStep == 14 || CalStep == 42 || CalStep == 47) ? TestLeak() * wobble : LeakrateSet * wobble;
                 default: return LeakrateSet * wobble;
             }
+        }
+
+        /// <summary>The test leak's value: TLexternVAC (390) in an external calibration or proof, else TLintern (394).</summary>
+        double TestLeak()
+        {
+            return calExternal ? GetNumOr(390, 5e-8) : GetNumOr(394, 2e-8);
         }
 
         double GetNumOr(int cmd, double dflt)
@@ -243,8 +260,8 @@ namespace DeviceStandIn
                     if (WarningNo != 0) e.SetNumber(k++, WarningNo);
                     break;
                 case 297: e.SetNumber(0, WarningNo != 0 ? 1 : 0); break;
-                case 274: e.SetNumber(0, 0); break;
-                case 277: e.SetNumber(0, 0); break;
+                case 274: e.SetNumber(0, CalLast); break;
+                case 277: e.SetNumber(0, ErrLast); break;
                 case 574: e.SetNumber(0, PopupPending ? 1 : 0); break;
                 case 399:   // DisplayLimitActSelUnit: LeakrateLimitsVAC in the vacuum display unit (396)
                     int unit = (int)GetNum(396, 0);
@@ -290,20 +307,31 @@ namespace DeviceStandIn
                     }
                     else Say("Stop ignored in " + State);
                     break;
-                case 4:  // StartCalibration
+                case 4:  // StartCalibration: the value is the mode, FormMain.CalibrationMode
                     if (State == DeviceState.Measure || State == DeviceState.Standby)
                     {
-                        calExternal = GetNum(4, 0) != 0;
+                        int mode = (int)GetNum(4, 0);
+                        proof = mode == 4 || mode == 5;                 // ProofInt, ProofExt
+                        calExternal = mode != 0 && mode != 4;           // not Internal, ProofInt
+                        calSteps = proof ? (calExternal ? ProofStepsExt : ProofStepsInt) : (calExternal ? CalStepsExt : CalStepsInt);
                         calIndex = 0;
-                        CalStep = calExternal ? CalStepsExt[0] : CalStepsInt[0];
+                        CalStep = calSteps[0];
                         calStepStart = Now;
+                        stateBeforeCal = State;
                         State = DeviceState.Calibration;
-                        Say("calibration started (" + (calExternal ? "external" : "internal") + ")");
+                        Say((proof ? "proof" : "calibration") + " started (" + (calExternal ? "external" : "internal") + ")");
                     }
                     else Say("StartCalibration ignored in " + State);
                     break;
-                case 11: // CALAck: advances a step that waits for the operator
-                    if (State == DeviceState.Calibration) { Say("CAL acknowledged at step " + CalStep); NextCalStep(Now); }
+                case 11: // CALAck: 0 (the X key) aborts, otherwise it advances a step that waits for the operator
+                    if (State != DeviceState.Calibration) break;
+                    if (GetNum(11, 0) == 0)
+                    {
+                        Say("CAL aborted at step " + CalStep + ": back to " + stateBeforeCal);
+                        State = stateBeforeCal;
+                        CalStep = 0;
+                    }
+                    else { Say("CAL acknowledged at step " + CalStep); NextCalStep(Now); }
                     break;
                 case 5:  // ClearError
                     if (ErrorNo != 0 || WarningNo != 0) Say("ClearError: error " + ErrorNo + ", warning " + WarningNo + " cleared");
@@ -331,8 +359,8 @@ namespace DeviceStandIn
                     }
                     catch (ArgumentException) { }
                     break;
-                case 1565:
-                    if (GetNum(1565, 0) == 0) ValueChanged = false;
+                case 1565:   // the handset has read the changed values: flag and reasons cleared
+                    if (GetNum(1565, 0) == 0) { ValueChanged = false; Set(1564, 0); }
                     break;
                 case 576: PopupPending = false; break;
                 case 1161:
@@ -354,21 +382,32 @@ namespace DeviceStandIn
 
         void StepCalibration(double t)
         {
-            // external step 15 (wait for zero) waits for the operator's CALAck
-            if (calExternal && CalStep == 15) return;
+            // the external wait-for-zero steps (15, proof 43) wait for the operator's CALAck
+            if (CalStep == 15 || CalStep == 43) return;
             if (t - calStepStart >= CalStepSeconds) NextCalStep(t);
         }
 
         void NextCalStep(double t)
         {
-            int[] steps = calExternal ? CalStepsExt : CalStepsInt;
+            if (CalStep == 42 || CalStep == 47) proofTestLeak = RawLeakrate();
             calIndex++;
             calStepStart = t;
-            if (calIndex >= steps.Length)
+            if (calIndex < calSteps.Length)
+                CalStep = calSteps[calIndex];
+            else if (proof)
+            {
+                // the proof result: the test leak less the background of the zero step; the CAL
+                // factor stays
+                double result = proofTestLeak - RawLeakrate();
+                Set(120, result);
+                CalStep = 0;
+                State = DeviceState.Measure;
+                Say("proof finished, result " + result.ToString("0.00E+00", CultureInfo.InvariantCulture));
+            }
+            else
             {
                 double factor = 0.9 + 0.2 * rnd.NextDouble();
-                CalHistory.Insert(0, CalRecord(DateTime.Now, factor, calExternal ? GetNumOr(390, 5e-8) : GetNumOr(394, 2e-8), calExternal));
-                Trim(CalHistory, 10);
+                CalLast = AddToRing(CalHistory, CalLast, CalRecord(DateTime.Now, factor, TestLeak(), calExternal));
                 Set(520, factor, factor, factor);
                 ParamEntry r = Table.Get(1740);
                 if (r != null) { r.SetNumber(0, factor); r.SetNumber(1, GetNumOr(394, 2e-8)); }
@@ -376,11 +415,30 @@ namespace DeviceStandIn
                 State = DeviceState.Measure;
                 Say("calibration finished, factor " + factor.ToString("0.000", CultureInfo.InvariantCulture));
             }
-            else
-            {
-                CalStep = steps[calIndex];
-            }
             WriteStateFile();
+        }
+
+        // ---------------- value changes (FormMain.9.cs) ----------------
+        // reason bits of CMD1564 (Param.ValueChangedReasonValues) of the values the handset reads
+        // again on the value-changed flag
+        static readonly Dictionary<int, int> ReasonBits = new Dictionary<int, int>
+        {
+            { 506, 0 },  { 401, 1 },  { 396, 4 },  { 397, 12 }, { 398, 15 },    // Mass, OperationMode, DisplayUnit, DisplayLimit, DisplayLanguage
+            { 229, 16 }, { 416, 17 }, { 469, 18 }, { 470, 19 }, { 380, 20 },    // FlowControl, GasPercentage, EquivalenceGasFactorSNIF, MolarMassEquivalenceGas, SearchMode
+        };
+
+        /// <summary>A write changed the value of cmd: a value with a reason raises the value-changed flag.</summary>
+        public void ValueWritten(int cmd)
+        {
+            int bit;
+            if (ReasonBits.TryGetValue(cmd, out bit)) RaiseValueChanged(1u << bit);
+        }
+
+        /// <summary>Sets the value-changed flag (status bit, 1565) and the reason bit in 1564; the handset clears them by writing 1565 := 0.</summary>
+        void RaiseValueChanged(uint reason)
+        {
+            Set(1564, (uint)GetNum(1564, 0) | reason);
+            ValueChanged = true;
         }
 
         // ---------------- errors and warnings ----------------
@@ -423,8 +481,15 @@ namespace DeviceStandIn
             Put(r, 32 - 2, d.ToString("HH:mm:ss", CultureInfo.InvariantCulture));
             Put(r, 50 - 2, ((int)GetNum(157, 0) % 1000).ToString("000"));
             Put(r, 60 - 2, ((int)(Now / 3600) % 1000).ToString("000"));
-            ErrHistory.Insert(0, new string(r));
-            Trim(ErrHistory, 16);
+            ErrLast = AddToRing(ErrHistory, ErrLast, new string(r));
+        }
+
+        /// <summary>Puts the record in the slot after last and returns that slot, the new last entry.</summary>
+        static int AddToRing(string[] ring, int last, string record)
+        {
+            last = (last + 1) % ring.Length;
+            ring[last] = record;
+            return last;
         }
 
         static void Put(char[] r, int pos, string s)
@@ -459,10 +524,10 @@ namespace DeviceStandIn
             switch (kind)
             {
                 case ParamKind.ErrHistory:     // 63 chars, slot "00".."15"; empty: number "000000"
-                    if (idx < ErrHistory.Count) return idx.ToString("00") + ErrHistory[idx];
+                    if (idx < ErrHistory.Length && ErrHistory[idx] != null) return idx.ToString("00") + ErrHistory[idx];
                     return (idx.ToString("00") + " 000000").PadRight(63);
                 case ParamKind.CalHistory:     // 87 chars, slot "00".."09"
-                    string c = idx < CalHistory.Count ? CalHistory[idx] : new string(' ', 87);
+                    string c = idx < CalHistory.Length && CalHistory[idx] != null ? CalHistory[idx] : new string(' ', 87);
                     return idx.ToString("00") + c.Substring(2);
                 case ParamKind.TmpHistory:     // 9 chars, slot 1-based "01".."10"; empty: NULs = no entry
                     int slot = idx - 1;
@@ -478,7 +543,8 @@ namespace DeviceStandIn
         // ---------------- files watched in the run folder ----------------
         /// <summary>
         /// device-error / device-warning: "number [text]" raises it when the file appears or
-        /// changes; device-leakrate: a number sets the leak rate the device moves around.
+        /// changes; device-leakrate: a number sets the leak rate the device moves around;
+        /// device-popup: a text raises a pop-up message (574, 575) with its value-changed reason.
         /// </summary>
         public void PollFiles()
         {
@@ -502,6 +568,13 @@ namespace DeviceStandIn
                     LeakrateSet = v;
                     Say("leak rate set to " + v.ToString("0.00E+00", CultureInfo.InvariantCulture));
                 }
+            }
+            if (Changed("device-popup", out s) && s.Trim().Length > 0)
+            {
+                PopupText = s.Trim();
+                PopupPending = true;
+                RaiseValueChanged(0x2000);     // reason PopupMessage (bit 13)
+                Say("pop-up message: " + PopupText);
             }
         }
 
