@@ -107,7 +107,7 @@ namespace DeviceStandIn
             Set(416, 100, 100, 100);      // GasPercentage
             Set(1763, 1000);              // ChamberVolume, cm³
             Set(469, 1, 1, 1);
-            Set(470, 4, 3, 2);
+            Set(470, 2, 3, 4);            // MolarMassEquivalenceGas: the measuring gases' own (masses 2, 3, 4)
             Set(519, 1, 1, 1); Set(520, 1, 1, 1); Set(521, 1, 1, 1);
             Set(522, 1, 1, 1); Set(523, 1, 1, 1);
             Set(420, 5);                  // SpeakerVolume
@@ -182,6 +182,7 @@ namespace DeviceStandIn
                 case DeviceState.Calibration: s = ST_CAL_VAC; break;
                 default: s = ST_RUNUP; break;
             }
+            if (State != DeviceState.RunUp && GetNum(401, 0) == 1) s++;     // OperationMode sniffer: 2, 4, 6
             if (Zero) s |= BIT_ZERO;
             if (WarningNo != 0) s |= (ushort)(BIT_WARNING | BIT_WARNING_PRESENT);
             if (ErrorNo != 0) s |= BIT_ERROR;
