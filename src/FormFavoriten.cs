@@ -371,9 +371,7 @@ namespace LDS3000RC
                     labelSubCaption3.Visible = true; labelSubCaption3.Text = "3";
                     labelSubValue3.Visible = true;
                     FormFavFunction3 = Favorite.Fav3Function;
-                    // Unlike rows 1 and 2 this row sets Text directly, so its font is not shrunk
-                    // to fit the label width.
-                    labelSubValue3.Text = StringRes.Get(Favorite.GetStringFavorite(FormFavFunction3));
+                    write_text_to_label(labelSubValue3, StringRes.Get(Favorite.GetStringFavorite(FormFavFunction3)));
                     buttonSub3Left.Tag = false; buttonSub3Left.Image = Program.MenuButton;
                     buttonSub3Right.Tag = false; buttonSub3Right.Image = Program.MenuButton;
 
