@@ -10,6 +10,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using CalMode = LDS3000RC.FormMain.CalibrationMode;
+using Reason = LDS3000RC.Param.ValueChangedReasonValues;
 
 namespace DeviceStandIn
 {
@@ -311,9 +313,9 @@ namespace DeviceStandIn
                 case 4:  // StartCalibration: the value is the mode, FormMain.CalibrationMode
                     if (State == DeviceState.Measure || State == DeviceState.Standby)
                     {
-                        int mode = (int)GetNum(4, 0);
-                        proof = mode == 4 || mode == 5;                 // ProofInt, ProofExt
-                        calExternal = mode != 0 && mode != 4;           // not Internal, ProofInt
+                        CalMode mode = (CalMode)(int)GetNum(4, 0);
+                        proof = mode == CalMode.ProofInt || mode == CalMode.ProofExt;
+                        calExternal = mode != CalMode.Internal && mode != CalMode.ProofInt;
                         calSteps = proof ? (calExternal ? ProofStepsExt : ProofStepsInt) : (calExternal ? CalStepsExt : CalStepsInt);
                         calIndex = 0;
                         CalStep = calSteps[0];
@@ -420,25 +422,27 @@ namespace DeviceStandIn
         }
 
         // ---------------- value changes (FormMain.9.cs) ----------------
-        // reason bits of CMD1564 (Param.ValueChangedReasonValues) of the values the handset reads
-        // again on the value-changed flag
-        static readonly Dictionary<int, int> ReasonBits = new Dictionary<int, int>
+        // reasons of CMD1564 of the values the handset reads again on the value-changed flag
+        static readonly Dictionary<int, Reason> Reasons = new Dictionary<int, Reason>
         {
-            { 506, 0 },  { 401, 1 },  { 396, 4 },  { 397, 12 }, { 398, 15 },    // Mass, OperationMode, DisplayUnit, DisplayLimit, DisplayLanguage
-            { 229, 16 }, { 416, 17 }, { 469, 18 }, { 470, 19 }, { 380, 20 },    // FlowControl, GasPercentage, EquivalenceGasFactorSNIF, MolarMassEquivalenceGas, SearchMode
+            { 506, Reason.ValueChanged_Mass }, { 401, Reason.ValueChanged_OperationMode },
+            { 396, Reason.ValueChanged_LeakRateUnitDisplay }, { 397, Reason.ValueChanged_DisplayLimit },
+            { 398, Reason.ValueChanged_Language }, { 229, Reason.ValueChanged_FlowXL },
+            { 416, Reason.ValueChanged_GasPercent }, { 469, Reason.ValueChanged_EquiGasFactor },
+            { 470, Reason.ValueChanged_EquiGasMolmass }, { 380, Reason.ValueChanged_SearchActive },
         };
 
         /// <summary>A write changed the value of cmd: a value with a reason raises the value-changed flag.</summary>
         public void ValueWritten(int cmd)
         {
-            int bit;
-            if (ReasonBits.TryGetValue(cmd, out bit)) RaiseValueChanged(1u << bit);
+            Reason reason;
+            if (Reasons.TryGetValue(cmd, out reason)) RaiseValueChanged(reason);
         }
 
         /// <summary>Sets the value-changed flag (status bit, 1565) and the reason bit in 1564; the handset clears them by writing 1565 := 0.</summary>
-        void RaiseValueChanged(uint reason)
+        void RaiseValueChanged(Reason reason)
         {
-            Set(1564, (uint)GetNum(1564, 0) | reason);
+            Set(1564, (uint)GetNum(1564, 0) | (1u << (int)reason));
             ValueChanged = true;
         }
 
@@ -574,7 +578,7 @@ namespace DeviceStandIn
             {
                 PopupText = s.Trim();
                 PopupPending = true;
-                RaiseValueChanged(0x2000);     // reason PopupMessage (bit 13)
+                RaiseValueChanged(Reason.ValueChanged_PopupMessage);
                 Say("pop-up message: " + PopupText);
             }
         }

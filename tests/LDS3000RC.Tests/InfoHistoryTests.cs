@@ -274,7 +274,7 @@ namespace LDS3000RC.Tests
             rig.Ui(() => Param.ValueChangedReason.Val[0] = 0);
             ChooseEquiGas(m, (sbyte)(slot + 1));
             Rig.WaitFor(() => Math.Abs(rig.DeviceValue(469, idx) - g.EquivalenceFactor) < 1e-4, 10);
-            Rig.WaitFor(() => (Param.ValueChangedReason.Val[0] & (1u << 18)) != 0, 10);     // EquiGasFactor
+            Rig.WaitFor(() => (Param.ValueChangedReason.Val[0] & (1u << (int)Param.ValueChangedReasonValues.ValueChanged_EquiGasFactor)) != 0, 10);
             // the main screen's equivalence-gas labels (shown while a sniffer measures)
             Rig.WaitFor(() => rig.Ui(() => ((Label)Rig.Field(rig.Main, "labelEquiLRenabled")).Text) == g.EquivalenceGasName, 10);
             Assert.StartsWith("F=", rig.Ui(() => ((Label)Rig.Field(rig.Main, "labelEquiLRinfo")).Text));
