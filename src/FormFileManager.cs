@@ -502,9 +502,8 @@ namespace LDS3000RC {
 							int iStartArrayDepth = 0;
 							FormMain.UserLevel ParaUserLevel = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
 							// The reader walks every node flat, so the end of an Array is detected
-							// only when the next element appears at the Array's own depth; a
-							// trailing Array at the end of the file is therefore never committed
-							// by this block.
+							// when the next element appears at the Array's own depth; a trailing
+							// Array at the end of the file is committed after the loop.
 							while(XRead.Read()) {
 								if (XRead.NodeType == XmlNodeType.Element) {
 									// Commit the parameter gathered inside the Array that just
@@ -616,6 +615,21 @@ namespace LDS3000RC {
 										// next Read continues from the element node.
 										XRead.MoveToElement();
 									}
+								}
+							}
+							if (InArray) {
+								if (bSetByArray && Param.GetParaListArrayCount(ParaIndex) == ArrayIndex) {
+									Param.UpdateParaListValue(ParaIndex);
+									ValuesSuccessfulUpdated++;
+								}
+								if (bSetByNormal) {
+									Param.UpdateParaListValue(ParaIndex);
+									bUpdated = true;
+									ValuesSuccessfulUpdated++;
+								}
+								if (bSetByParalist) {
+									Param.SetParaAccess( ParaIndex, ParaUserLevel );
+									bUpdated = true;
 								}
 							}
 							SR.Close();
@@ -898,6 +912,8 @@ namespace LDS3000RC {
 							currVersion = "";
 						bool bShowInfo = false;
 						string considerStrLDS = @"\Hard Disk\" + listView1.Items[idx].Text + ".xml";
+						bSameCompatibilityMode = false;
+						ParameterFileCompatibilityModeValue = 255;
 						if(File.Exists(considerStrLDS)) {
 							StreamReader OPConsider = null;
 							try {
