@@ -592,8 +592,8 @@ namespace LDS3000RC
             Firmware[(int)DeviceID].Minor = System.Convert.ToInt16(AsciiEnc.GetString(FileBuffer, 82, 2));
             // bit 84..86  Build
             Firmware[(int)DeviceID].Build = System.Convert.ToInt16(AsciiEnc.GetString(FileBuffer, 84, 3));
-            // bit 96..98  Pages
-            Firmware[(int)DeviceID].Pages = System.Convert.ToInt16(AsciiEnc.GetString(FileBuffer, 96, 3));
+            // bit 96..99  Pages
+            Firmware[(int)DeviceID].Pages = System.Convert.ToInt16(AsciiEnc.GetString(FileBuffer, 96, 4));
             // bit 188..190  StartPage for flashing
             Firmware[(int)DeviceID].StartPage = System.Convert.ToInt16(AsciiEnc.GetString(FileBuffer, 188, 3));
             Firmware[(int)DeviceID].Version = Firmware[(int)DeviceID].Major * 1000000 + Firmware[(int)DeviceID].Minor * 1000 + Firmware[(int)DeviceID].Build;
