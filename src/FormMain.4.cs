@@ -457,8 +457,6 @@ namespace LDS3000RC
 
 			Program.CloseHWHandles();
 			serialPortWire.Close();
-			// Close is called from inside the closing handler of this same form.
-			Close();
 		}
 
         private void FormMain_MouseDown(object sender, MouseEventArgs e)
