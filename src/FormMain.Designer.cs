@@ -271,7 +271,7 @@ namespace LDS3000RC
                 }
             }
 
-            if (CntOpHour > 360)
+            if (CntOpHour >= 360)
             {
                 CntOpHour = 0;
 
