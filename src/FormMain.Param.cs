@@ -828,8 +828,8 @@ namespace LDS3000RC
                     }
                     else
                     {
-                        // Falls die Länge des Parameters > 1 ist, ein Daten-Byte hinzufügen
-                        if(Parameter.ValSet.Length > 1)
+                        // Falls die Länge des Parameters > 0 ist, ein Daten-Byte hinzufügen
+                        if(Parameter.ValSet.Length > 0)
                         {
                             TxArray[5] =  Convert.ToByte(Parameter.ValSet[0]);
                             TxArray[1]++;
