@@ -219,18 +219,21 @@ namespace LDS3000RC
 
                    case FormMain.FlashCortexStates.ERASE_FLASH_MEMORY:
                         // For identification 0x420 two erase pages are sent per 2048-byte page, as
-                        // page numbers 2n and 2n+1. Only the result of the second erase is
-                        // checked.
+                        // page numbers 2n and 2n+1. The second erase is sent only when the first
+                        // succeeds.
                         if ( Identification == 0x420 )
                         {
                             // PageNumber is narrowed to a byte here, so page numbers above 127
                             // wrap in this branch.
-                            Result = FlashErasePage( (byte) ( PageNumber * 2 ) );
-                            Result = FlashErasePage( (byte) ( PageNumber * 2 + 1 ) );
+                            Result = FlashErasePage( (byte) ( ( Firmware[(int) FlashDevice].StartPage + PageNumber ) * 2 ) );
+                            if ( Result == FormMain.FlashCortexResults.ACK )
+                            {
+                                Result = FlashErasePage( (byte) ( ( Firmware[(int) FlashDevice].StartPage + PageNumber ) * 2 + 1 ) );
+                            }
                         }
                         else
                         {
-                            Result = FlashErasePage( PageNumber );
+                            Result = FlashErasePage( (byte) ( Firmware[(int) FlashDevice].StartPage + PageNumber ) );
                         }
                     
                         if ( Result == FormMain.FlashCortexResults.ACK )
@@ -330,9 +333,15 @@ namespace LDS3000RC
                     serialPortWire.ReadTimeout = -1; // Infinite
 
                     // Open and initialize tunnels again
-                    serialPortWire.Open();
+                    try
+                    {
+                        serialPortWire.Open();
 
-                    StartNewCommunicationInitialisation();
+                        StartNewCommunicationInitialisation();
+                    }
+                    catch ( Exception )
+                    {
+                    }
                     // The reply timeout switched off at the start ends a request left pending then.
                     timerRxWire.Enabled = true;
                 }
