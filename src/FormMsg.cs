@@ -190,7 +190,7 @@ namespace LDS3000RC
         }
 
         /// <summary>
-        /// With MessageOnly set, both buttons are hidden and EndTime 0 becomes 5 seconds, so the
+        /// With MessageOnly set, both buttons are hidden and EndTime 0 or less becomes 5 seconds, so the
         /// box always closes by itself.
         /// </summary>
         public static DialogResult ShowBox(string txtTitle, string txtMessage, bool CancelButton, bool MessageOnly, int EndTime)
@@ -272,7 +272,7 @@ namespace LDS3000RC
             {
                 frmMsg.buttonOK.Visible = false;
                 frmMsg.buttonCancel.Visible = false;
-                if (EndTime == 0)
+                if (EndTime <= 0)
                 {
                     EndTime = 5;
                 }
