@@ -622,7 +622,7 @@ namespace LDS3000RC
 
                 case FormTrigLevSettings.LRLimitIF_SNIF_Lower:
                 case FormTrigLevSettings.LRLimitIF_SNIF_Upper:
-                    if (Param.LeakrateLimitsVAC.bReadable)
+                    if (Param.LeakrateLimitsSNIF.bReadable)
                     {
                         if (Param.LeakrateLimitsSNIF.NewValueReceived())
                         {
