@@ -31,6 +31,11 @@ namespace LDS3000RC
 				{
 					components.Dispose();
 				}
+				if (timerWait != null)
+				{
+					timerWait.Enabled = false;
+					timerWait.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
