@@ -623,8 +623,8 @@ namespace LDS3000RC
                     }
                     break;
                 // These are the 27 trailing entries of the equivalence-gas list, so the head plus
-                // these 27 makes the count of 28. They follow the view rule of the head but check
-                // only IsSlimFast and not IsZenridor.
+                // these 27 makes the count of 28. They follow the view rule and the variant
+                // conditions of the head.
                 case 87:
                 case 88:
                 case 89:
@@ -652,7 +652,7 @@ namespace LDS3000RC
                 case 111:
                 case 112:
                 case 113:
-                    if (IsSlimFast == false)
+                    if ((IsSlimFast == false) && (IsZenridor == false))
                     {
                         if (DestView == AccessLevelForView.PARAMETER_LIST_VIEW)
                         {
