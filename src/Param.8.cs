@@ -1158,24 +1158,23 @@ namespace LDS3000RC {
            is not written to the device yet. This happens at Anode voltage and filter, which are editable in two plc channels at the same time. *
            If a not consistent value is found, return false and the input paramater ParaValue will return the inconsistent value. */
         public static bool FindConsistentPara(FormMain.CmdNos Command, ref Param.Parameter ParaValue) {
-            // Starts as consistent. Only an inconsistent entry that has no consistent entry ahead
-            // of it turns this to false.
+            // Starts as consistent. Any inconsistent entry bound to the command turns this to
+            // false.
             bool bRetVal = true;
 
-            // Scans every parameter entry bound to this command. The first consistent entry ends
-            // the search with true at once, so an inconsistent entry is reported only when no
-            // consistent one comes before it in aParameter.
+            // Scans every parameter entry bound to this command. Consistent entries do not end
+            // the search, so an inconsistent entry is reported wherever it stands in aParameter.
             foreach(Param.Parameter temp_p in Param.aParameter) {
                 // Dereferences every slot of aParameter, so each of the 204 slots must be filled
                 // before this is called, or the loop throws on a null entry.
                 if(temp_p.CmdNo == Command) {
                     if(temp_p.bConsistent == false) {
                         // Keeps the last inconsistent entry found, so the caller sees the later
-                        // one if several mismatch before any consistent entry.
+                        // one if several mismatch.
                         ParaValue = temp_p;
                         bRetVal = false;
                     } else {
-                        return true;
+                        continue;
                     }
                 } /* if used command */
             } /* foreach Parameter */
