@@ -56,14 +56,6 @@ namespace LDS3000RC.Tests
 
         int CursorPos(FormTrigLev f) { return rig.Ui(() => (int)Rig.Field(f, "CursorPos")); }
 
-        /// <summary>Writes trigger 1 back to the device and waits until the device holds it.</summary>
-        void RestoreTrigger(double old)
-        {
-            Param.TriggerMBARLS.WriteSingleArrayValue((float)old, 0);
-            FormMain.WriteCommand2Queue(Param.TriggerMBARLS.CmdNo);
-            Rig.WaitFor(() => Math.Abs(rig.DeviceValue(385, 0) - old) < old * 1e-3, 10);
-        }
-
         /// <summary>Logs in through the PIN prompt of FormMenu.Login with pin typed on the keypad.</summary>
         bool Login(Level level, string pin)
         {
@@ -123,7 +115,7 @@ namespace LDS3000RC.Tests
             rig.WaitClosed(f);
             Rig.WaitFor(() => Math.Abs(rig.DeviceValue(385, 0) - 2.5e-7) < 1e-12, 10);
 
-            RestoreTrigger(old);
+            rig.WriteTrigger(old);
             rig.CloseMenu(m);
         }
 
@@ -526,7 +518,7 @@ namespace LDS3000RC.Tests
             finally
             {
                 rig.CloseMenu(m);
-                RestoreTrigger(trigger);
+                rig.WriteTrigger(trigger);
             }
         }
 

@@ -212,6 +212,14 @@ namespace LDS3000RC.Tests
             lock (Device) { return Device.Model.Table.Get(cmd).GetNumber(index); }
         }
 
+        /// <summary>Writes trigger 1 to the device and waits until the device holds it.</summary>
+        public void WriteTrigger(double value)
+        {
+            Param.TriggerMBARLS.WriteSingleArrayValue((float)value, 0);
+            FormMain.WriteCommand2Queue(Param.TriggerMBARLS.CmdNo);
+            WaitFor(() => Math.Abs(DeviceValue(385, 0) - value) < value * 1e-3, 10);
+        }
+
         public void Dispose()
         {
             stop = true;

@@ -36,18 +36,19 @@ namespace LDS3000RC.Tests
         /// <summary>
         /// A firmware image as LoadCheckHeaderBinFile and LoadBinFile read it: a 1024-byte header
         /// (tag, ASCII fields, per-page CRCs at 256, header checksum in the last two bytes) and
-        /// pages of 2048 bytes. spoil breaks one rule.
+        /// pages of 2048 bytes. spoil breaks one rule. An image with a start page holds its page
+        /// count in all four digits of its field.
         /// </summary>
-        static byte[] Image(int pages, string spoil = "")
+        static byte[] Image(int pages, string spoil = "", int startPage = 0)
         {
             byte[] img = new byte[1024 + pages * 2048];
             Action<int, string> put = (at, s) => Encoding.ASCII.GetBytes(s).CopyTo(img, at);
             put(0, spoil == "tag" ? "FlashUpdate0001\0" : "FlashUpdate0000\0");
             put(76, spoil == "device" ? "0046" : "0045");
             put(80, "0205007");
-            put(96, (spoil == "pages" ? pages + 1 : pages).ToString("000") + " ");
+            put(96, (spoil == "pages" ? pages + 1 : pages).ToString(startPage == 0 ? "000 " : "0000"));
             put(176, "0001"); put(180, "01"); put(186, "01");
-            put(188, "000");
+            put(188, startPage.ToString("000"));
             for (int p = 0; p < pages; p++)
             {
                 for (int i = 0; i < 2048; i++) img[1024 + p * 2048 + i] = (byte)(p * 7 + i * 13);
@@ -66,14 +67,19 @@ namespace LDS3000RC.Tests
         /// <summary>
         /// V9: a valid MSB image on the stick is offered by FormUpdate, and OK flashes it into the
         /// detector's bootloader (ESC sequence, GET, ID, READ, WRITE, GO); afterwards the program
-        /// connects again and measures.
+        /// connects again and measures. An image with a start page is written from that page on,
+        /// each page erased first, and the pages below it stay as they were.
         /// </summary>
-        [Fact]
-        public void FirmwareImageOnTheStickIsFlashedIntoTheBootloader()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(2)]
+        public void FirmwareImageOnTheStickIsFlashedIntoTheBootloader(int startPage)
         {
             Plug();
-            byte[] img = Image(3);
+            byte[] img = Image(3, "", startPage);
             File.WriteAllBytes(MsbFile, img);
+            byte[] below = Enumerable.Range(0, startPage * 2048).Select(i => (byte)i).ToArray();
+            lock (rig.Device) below.CopyTo(rig.Device.Boot.Flash, 0);
             rig.Post(() => { FormUpdate fu = new FormUpdate(rig.Main, FormUpdate.UpdateTargets.MSB); fu.ShowDialog(); fu.Dispose(); });
             FormUpdate f = rig.Wait<FormUpdate>();
             Assert.Equal(FormUpdate.UpdateStates.UPDATE_READY, FormUpdate.UpdateState);
@@ -84,7 +90,8 @@ namespace LDS3000RC.Tests
             lock (rig.Device)
             {
                 Assert.True(rig.Device.Boot.Finished);
-                Assert.Equal(img.Skip(1024).ToArray(), rig.Device.Boot.Flash.Take(3 * 2048).ToArray());
+                Assert.Equal(below, rig.Device.Boot.Flash.Take(startPage * 2048).ToArray());
+                Assert.Equal(img.Skip(1024).ToArray(), rig.Device.Boot.Flash.Skip(startPage * 2048).Take(3 * 2048).ToArray());
             }
             rig.Press(f, "pictureBoxMiddle");
             Rig.WaitFor(() => !rig.IsOpen<FormUpdate>(), 10);
@@ -119,13 +126,15 @@ namespace LDS3000RC.Tests
 
         /// <summary>
         /// V10: Save writes \Hard Disk\Pyyyymmdd_hhmmss.xml with the values; after a value has
-        /// changed, Load of that file (same compatibility mode) writes the saved value back.
+        /// changed, Load of that file (same compatibility mode) writes the saved value back, also
+        /// of an array (the trigger levels) that stands last in the file.
         /// </summary>
         [Fact]
         public void ParameterSetSavedOnTheStickIsLoadedBack()
         {
             Plug();
             int before = Settings.BacklightOffTime;
+            double trigger = rig.DeviceValue(385, 0);
             try
             {
                 OpenFileManager(FormFileManager.FormFileManagerSettings.Save);
@@ -137,8 +146,14 @@ namespace LDS3000RC.Tests
                 Assert.Matches(@"^P\d{8}_\d{6}\.xml$", Path.GetFileName(file));
                 XElement power = XDocument.Load(file).Descendants("PAR").Single(e => (string)e.Attribute("key") == "PAR_Power");
                 Assert.Equal(before.ToString(), (string)power.Attribute("value"));
+                XDocument doc = XDocument.Load(file);
+                XElement triggers = doc.Descendants("PAR").Single(e => (string)e.Attribute("key") == "PAR_Trigger1").Parent;
+                triggers.Remove();
+                doc.Root.Element("Items").Add(triggers);
+                doc.Save(file);
 
                 rig.Ui(() => Settings.BacklightOffTime = before + 60);
+                rig.WriteTrigger(trigger * 2);
                 OpenFileManager(FormFileManager.FormFileManagerSettings.Load);
                 fm = rig.Wait<FormFileManager>();
                 ListView list = (ListView)Rig.Field(fm, "listView1");
@@ -156,10 +171,12 @@ namespace LDS3000RC.Tests
                 Assert.Contains(StringRes.Get("MSG_Parameter_updated"), msg);
                 Rig.WaitFor(() => !rig.IsOpen<FormFileManager>(), 10);
                 Assert.Equal(before, Settings.BacklightOffTime);
+                Rig.WaitFor(() => Math.Abs(rig.DeviceValue(385, 0) - trigger) < trigger * 1e-3, 10);
             }
             finally
             {
                 rig.Ui(() => Settings.BacklightOffTime = before);
+                rig.WriteTrigger(trigger);
             }
         }
 
