@@ -65,11 +65,11 @@ namespace LDS3000RC
                     {
                         if (Param.CalibrationFactorVAC.NewValueReceived())
                         {
-                            // The fixed offset turns the M2 to M4 enum members into array indices.
-                            // This only works while those three members stay consecutive and the
-                            // first one minus 0x18 equals the first slot. Every later case that
-                            // subtracts a constant relies on the same layout with its own offset.
-                            i = ((int) this.FormVersion) - 0x18;
+                            // The distance from the M2 member turns the M2 to M4 enum members into
+                            // array indices. This only works while those three members stay
+                            // consecutive. Every later case that subtracts its first member relies
+                            // on the same layout.
+                            i = this.FormVersion - FormTrigLevSettings.CalFactorVAC_M2;
                             Param.CalibrationFactorVAC.ValSet[i] = Param.CalibrationFactorVAC.Val[i];
                             // Factors have no unit, so the unit label is left as it is.
                             this.FloatToEnteredString(Param.CalibrationFactorVAC.Val[i]);
@@ -89,7 +89,7 @@ namespace LDS3000RC
                     {
                         if (Param.MachineFactorVAC.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 0x21;
+                            i = this.FormVersion - FormTrigLevSettings.MachineFactor_M2;
                             Param.MachineFactorVAC.ValSet[i] = Param.MachineFactorVAC.Val[i];
                             this.FloatToEnteredString(Param.MachineFactorVAC.Val[i]);
                             this.update_display();
@@ -108,7 +108,7 @@ namespace LDS3000RC
                     {
                         if (Param.CalibrationFactorSNIF.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 0x1b;
+                            i = this.FormVersion - FormTrigLevSettings.CalFactorSNIF_M2;
                             Param.CalibrationFactorSNIF.ValSet[i] = Param.CalibrationFactorSNIF.Val[i];
                             this.FloatToEnteredString(Param.CalibrationFactorSNIF.Val[i]);
                             this.update_display();
@@ -127,7 +127,7 @@ namespace LDS3000RC
                     {
                         if (Param.CalibrationFactorXL.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 30;
+                            i = this.FormVersion - FormTrigLevSettings.CalFactorXL_M2;
                             Param.CalibrationFactorXL.ValSet[i] = Param.CalibrationFactorXL.Val[i];
                             this.FloatToEnteredString(Param.CalibrationFactorXL.Val[i]);
                             this.update_display();
@@ -146,7 +146,7 @@ namespace LDS3000RC
                     {
                         if (Param.MachineFactorSNIF.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 0x24;
+                            i = this.FormVersion - FormTrigLevSettings.SNIF_Factor_M2;
                             Param.MachineFactorSNIF.ValSet[i] = Param.MachineFactorSNIF.Val[i];
                             this.FloatToEnteredString(Param.MachineFactorSNIF.Val[i]);
                             this.update_display();
@@ -205,7 +205,7 @@ namespace LDS3000RC
                     {
                         if (Param.TLexternVAC.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 0x11;
+                            i = this.FormVersion - FormTrigLevSettings.TLexternVAC_M2;
                             Param.TLexternVAC.ValSet[i] = Param.TLexternVAC.Val[i];
                             this.FloatToEnteredString(CalculateUnit.Leakrate(Param.TLexternVAC.ValSet[i], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispVAC)));
                             this.labelUnit.Visible = true;
@@ -251,7 +251,7 @@ namespace LDS3000RC
                         {
                             // The same offset indexes both TLexternSNIF and GasPercentage. Both
                             // arrays must therefore be laid out per mass in the same order.
-                            i = ((int) this.FormVersion) - 0x15;
+                            i = this.FormVersion - FormTrigLevSettings.TLexternSNIF_M2;
                             Param.TLexternSNIF.ValSet[i] = Param.TLexternSNIF.Val[i];
                             this.FloatToEnteredString(CalculateUnit.Leakrate(Param.TLexternSNIF.ValSet[i], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispSNIF)));
                             this.labelUnit.Visible = true;
@@ -259,7 +259,7 @@ namespace LDS3000RC
                         }
                         if (Param.GasPercentage.bReadable && Param.GasPercentage.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 0x15;
+                            i = this.FormVersion - FormTrigLevSettings.TLexternSNIF_M2;
                             Param.GasPercentage.ValSet[i] = Param.GasPercentage.Val[i];
                             // The percentage is shown as extra information beside the entry, and
                             // it is hidden when Param.IsZenridor is set.
@@ -332,7 +332,7 @@ namespace LDS3000RC
                     {
                         if (Param.GasPercentage.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 0x29;
+                            i = this.FormVersion - FormTrigLevSettings.GasPercentage_M2;
                             Param.GasPercentage.ValSet[i] = Param.GasPercentage.Val[i];
                             this.FloatToEnteredString(Param.GasPercentage.ValSet[i]);
                             this.labelUnit.Visible = true;
@@ -449,7 +449,7 @@ namespace LDS3000RC
                     {
                         if (Param.P3PressureMinMax.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 0x31;
+                            i = this.FormVersion - FormTrigLevSettings.P3PressureMin;
                             Param.P3PressureMinMax.ValSet[i] = Param.P3PressureMinMax.Val[i];
                             this.FloatToEnteredString(Param.P3PressureMinMax.Val[i]);
                             this.update_display();
@@ -469,7 +469,7 @@ namespace LDS3000RC
                     {
                         if (Param.P3VoltageMinMax.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 0x35;
+                            i = this.FormVersion - FormTrigLevSettings.P3VoltageMin;
                             Param.P3VoltageMinMax.ValSet[i] = Param.P3VoltageMinMax.Val[i];
                             this.FloatToEnteredString(Param.P3VoltageMinMax.Val[i]);
                             this.labelUnit.Visible = true;
@@ -489,7 +489,7 @@ namespace LDS3000RC
                     {
                         if (Param.P4PressureMinMax.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 0x33;
+                            i = this.FormVersion - FormTrigLevSettings.P4PressureMin;
                             Param.P4PressureMinMax.ValSet[i] = Param.P4PressureMinMax.Val[i];
                             this.FloatToEnteredString(Param.P4PressureMinMax.Val[i]);
                             this.update_display();
@@ -508,7 +508,7 @@ namespace LDS3000RC
                     {
                         if (Param.P4CurrentMinMax.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 0x37;
+                            i = this.FormVersion - FormTrigLevSettings.P4CurrentMin;
                             Param.P4CurrentMinMax.ValSet[i] = Param.P4CurrentMinMax.Val[i];
                             this.FloatToEnteredString(Param.P4CurrentMinMax.Val[i]);
                             this.labelUnit.Visible = true;
@@ -606,7 +606,7 @@ namespace LDS3000RC
                     {
                         if (Param.LeakrateLimitsVAC.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 0x3a;
+                            i = this.FormVersion - FormTrigLevSettings.LRLimitIF_VAC_Lower;
                             Param.LeakrateLimitsVAC.ValSet[i] = Param.LeakrateLimitsVAC.Val[i];
                             this.FloatToEnteredString(CalculateUnit.Leakrate(Param.LeakrateLimitsVAC.Val[i], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispVAC)));
                             this.labelUnit.Visible = true;
@@ -626,9 +626,9 @@ namespace LDS3000RC
                     {
                         if (Param.LeakrateLimitsSNIF.NewValueReceived())
                         {
-                            // The sniffer limits use their own offset and are shown in the sniffer
-                            // leak unit.
-                            i = ((int) this.FormVersion) - 60;
+                            // The sniffer limits are indexed from their own lower member and are
+                            // shown in the sniffer leak unit.
+                            i = this.FormVersion - FormTrigLevSettings.LRLimitIF_SNIF_Lower;
                             Param.LeakrateLimitsSNIF.ValSet[i] = Param.LeakrateLimitsSNIF.Val[i];
                             this.FloatToEnteredString(CalculateUnit.Leakrate(Param.LeakrateLimitsSNIF.Val[i], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispSNIF)));
                             this.labelUnit.Visible = true;
@@ -780,7 +780,7 @@ namespace LDS3000RC
                         {
                             // The three mass slots are indexed by an offset from the enum value,
                             // as in the other per-mass cases.
-                            i = ((int) this.FormVersion) - 0x3f;
+                            i = this.FormVersion - FormTrigLevSettings.EquivalenceGasFactorSNIF_M2;
                             Param.EquivalenceGasFactorSNIF.ValSet[i] = Param.EquivalenceGasFactorSNIF.Val[i];
                             this.FloatToEnteredString(Param.EquivalenceGasFactorSNIF.Val[i]);
                             this.update_display();
@@ -799,7 +799,7 @@ namespace LDS3000RC
                     {
                         if (Param.MolarMassEquivalenceGas.NewValueReceived())
                         {
-                            i = ((int) this.FormVersion) - 0x42;
+                            i = this.FormVersion - FormTrigLevSettings.MolarMassEquivalenceGas_M2;
                             Param.MolarMassEquivalenceGas.ValSet[i] = Param.MolarMassEquivalenceGas.Val[i];
                             this.FloatToEnteredString(Param.MolarMassEquivalenceGas.Val[i]);
                             this.update_display();

@@ -95,11 +95,10 @@ namespace LDS3000RC
         case FormTrigLevSettings.CalFactorVAC_M3:
         case FormTrigLevSettings.CalFactorVAC_M4:
 
-          // This maps CalFactorVAC_M2..M4 onto Param.MassIndex by a fixed offset. The three
-          // members must stay consecutive and in this order in FormTrigLevSettings, and the offset
-          // must change if members are inserted before them. The same rule applies to every
-          // "FormVersion - n" below.
-          massindex = (int)FormVersion - 24;
+          // This maps CalFactorVAC_M2..M4 onto Param.MassIndex by their distance from
+          // CalFactorVAC_M2. The three members must stay consecutive and in this order in
+          // FormTrigLevSettings. The same rule applies to every "FormVersion - ..." below.
+          massindex = FormVersion - FormTrigLevSettings.CalFactorVAC_M2;
 
           labelCaption.Text = StringRes.Get(Param.CalibrationFactorVAC.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)massindex);
           InitFormType( FormTrigLevType.FloatE10 );
@@ -114,9 +113,8 @@ namespace LDS3000RC
         case FormTrigLevSettings.MachineFactor_M3:
         case FormTrigLevSettings.MachineFactor_M4:
 
-          // Offset mapping as for the VAC calibration factor. The enum position of
-          // MachineFactor_M2 minus 33 must land on the first Param.MassIndex value.
-          massindex = (int)FormVersion - 33;
+          // Offset mapping as for the VAC calibration factor, based on MachineFactor_M2.
+          massindex = FormVersion - FormTrigLevSettings.MachineFactor_M2;
 
           labelCaption.Text = StringRes.Get(Param.MachineFactorVAC.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)massindex);
           InitFormType( FormTrigLevType.FloatE10 );
@@ -132,7 +130,7 @@ namespace LDS3000RC
         case FormTrigLevSettings.CalFactorSNIF_M4:
 
           // Offset mapping as for the VAC calibration factor, based on CalFactorSNIF_M2.
-          massindex = (int)FormVersion - 27;
+          massindex = FormVersion - FormTrigLevSettings.CalFactorSNIF_M2;
 
           labelCaption.Text = StringRes.Get(Param.CalibrationFactorSNIF.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)massindex); 
           InitFormType( FormTrigLevType.FloatE10 );
@@ -148,7 +146,7 @@ namespace LDS3000RC
         case FormTrigLevSettings.CalFactorXL_M4:
 
           // Offset mapping as for the VAC calibration factor, based on CalFactorXL_M2.
-          massindex = (int)FormVersion - 30;
+          massindex = FormVersion - FormTrigLevSettings.CalFactorXL_M2;
 
           labelCaption.Text = StringRes.Get(Param.CalibrationFactorXL.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)massindex); 
           InitFormType( FormTrigLevType.FloatE10 );
@@ -164,7 +162,7 @@ namespace LDS3000RC
         case FormTrigLevSettings.SNIF_Factor_M4:
 
           // Offset mapping as for the VAC calibration factor, based on SNIF_Factor_M2.
-          massindex = (int)FormVersion - 36;
+          massindex = FormVersion - FormTrigLevSettings.SNIF_Factor_M2;
 
           labelCaption.Text = StringRes.Get(Param.MachineFactorSNIF.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)massindex);
           InitFormType( FormTrigLevType.FloatE10 );
@@ -202,7 +200,7 @@ namespace LDS3000RC
         case FormTrigLevSettings.TLexternVAC_M3:
         case FormTrigLevSettings.TLexternVAC_M4:
           // Offset mapping onto Param.MassIndex; TLexternVAC_M2..M4 must stay consecutive.
-          massindex = (int)FormVersion - 17;
+          massindex = FormVersion - FormTrigLevSettings.TLexternVAC_M2;
           labelCaption.Text = StringRes.Get(Param.TLexternVAC.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)massindex);
           InitFormType( FormTrigLevType.FloatE10 );
           RequestedUserLevel  = Settings.TLexternVAC_UserLevel;
@@ -229,7 +227,7 @@ namespace LDS3000RC
         case FormTrigLevSettings.TLexternSNIF_M4:
 
           // Offset mapping onto Param.MassIndex; TLexternSNIF_M2..M4 must stay consecutive.
-          massindex = (int)FormVersion - 21;
+          massindex = FormVersion - FormTrigLevSettings.TLexternSNIF_M2;
 
           labelCaption.Text = StringRes.Get(Param.TLexternSNIF.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)massindex);
           InitFormType( FormTrigLevType.FloatE10 );
@@ -267,7 +265,7 @@ namespace LDS3000RC
         case FormTrigLevSettings.GasPercentage_M4:
 
           // Offset mapping onto Param.MassIndex; GasPercentage_M2..M4 must stay consecutive.
-          massindex = (int)FormVersion - 41;
+          massindex = FormVersion - FormTrigLevSettings.GasPercentage_M2;
 
           labelCaption.Text = StringRes.Get(Param.GasPercentage.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)massindex);
           // Gas percentage uses a fixed-point format rather than the exponent entry used for most
@@ -358,7 +356,7 @@ namespace LDS3000RC
           // The offset turns P3PressureMin/Max into Param.MinMaxIndex. The enum name of the result
           // (via ToString) becomes part of the caption key, so renaming MinMaxIndex members
           // changes which string is looked up.
-          minMaxIndex = (Param.MinMaxIndex)((int)FormVersion - 49);
+          minMaxIndex = (Param.MinMaxIndex)(FormVersion - FormTrigLevSettings.P3PressureMin);
           CaptionTag = Param.P3PressureMinMax.Name + minMaxIndex.ToString();
 
           labelCaption.Text = StringRes.Get(CaptionTag);
@@ -375,7 +373,7 @@ namespace LDS3000RC
 
           // This is the same min/max mapping as the P3 pressure case. Renamed index members change
           // the caption key here too.
-          minMaxIndex = (Param.MinMaxIndex)((int)FormVersion - 53);
+          minMaxIndex = (Param.MinMaxIndex)(FormVersion - FormTrigLevSettings.P3VoltageMin);
           CaptionTag = Param.P3VoltageMinMax.Name + minMaxIndex.ToString();
 
           labelCaption.Text = StringRes.Get(CaptionTag);
@@ -392,7 +390,7 @@ namespace LDS3000RC
 
           // This is the same min/max mapping; P4PressureMin/Max must stay adjacent and in this
           // order.
-          minMaxIndex = (Param.MinMaxIndex)((int)FormVersion - 51);
+          minMaxIndex = (Param.MinMaxIndex)(FormVersion - FormTrigLevSettings.P4PressureMin);
           CaptionTag = Param.P4PressureMinMax.Name + minMaxIndex.ToString();
 
           labelCaption.Text = StringRes.Get(CaptionTag);
@@ -409,7 +407,7 @@ namespace LDS3000RC
 
           // This is the same min/max mapping; P4CurrentMin/Max must stay adjacent and in this
           // order.
-          minMaxIndex = (Param.MinMaxIndex)((int)FormVersion - 55);
+          minMaxIndex = (Param.MinMaxIndex)(FormVersion - FormTrigLevSettings.P4CurrentMin);
           CaptionTag = Param.P4CurrentMinMax.Name + minMaxIndex.ToString();
 
           labelCaption.Text = StringRes.Get(CaptionTag);
@@ -612,7 +610,7 @@ namespace LDS3000RC
 
           // The offset turns the VAC lower/upper entries into Param.LeakrateLimitsIndex. The enum
           // name of the result follows the underscore in the caption key.
-          leakrateLimitsIndex = (Param.LeakrateLimitsIndex)((int)FormVersion - 58);
+          leakrateLimitsIndex = (Param.LeakrateLimitsIndex)(FormVersion - FormTrigLevSettings.LRLimitIF_VAC_Lower);
           CaptionTag = Param.LeakrateLimitsVAC.Name + "_" + leakrateLimitsIndex.ToString();
 
           labelCaption.Text = StringRes.Get(CaptionTag);
@@ -628,7 +626,7 @@ namespace LDS3000RC
         case FormTrigLevSettings.LRLimitIF_SNIF_Upper:
 
           // This is the same lower/upper mapping as the VAC limits, based on LRLimitIF_SNIF_Lower.
-          leakrateLimitsIndex = (Param.LeakrateLimitsIndex)((int)FormVersion - 60);
+          leakrateLimitsIndex = (Param.LeakrateLimitsIndex)(FormVersion - FormTrigLevSettings.LRLimitIF_SNIF_Lower);
           CaptionTag = Param.LeakrateLimitsSNIF.Name + "_" + leakrateLimitsIndex.ToString();
 
           labelCaption.Text = StringRes.Get(CaptionTag);
@@ -676,7 +674,7 @@ namespace LDS3000RC
 
           // Offset mapping onto Param.MassIndex; EquivalenceGasFactorSNIF_M2..M4 must stay
           // consecutive.
-          massindex = (int)FormVersion - 63;
+          massindex = FormVersion - FormTrigLevSettings.EquivalenceGasFactorSNIF_M2;
 
           labelCaption.Text = StringRes.Get(Param.EquivalenceGasFactorSNIF.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)massindex);
 
@@ -694,7 +692,7 @@ namespace LDS3000RC
 
           // Offset mapping onto Param.MassIndex; MolarMassEquivalenceGas_M2..M4 must stay
           // consecutive.
-          massindex = (int)FormVersion - 66;
+          massindex = FormVersion - FormTrigLevSettings.MolarMassEquivalenceGas_M2;
 
           labelCaption.Text = StringRes.Get(Param.MolarMassEquivalenceGas.Name) + " " + Param.GetMassNameFromIndex((Param.MassIndex)massindex);
 
@@ -826,7 +824,7 @@ namespace LDS3000RC
 
           // This is the offset mapping onto Param.MassIndex; AnodeVoltageMassA..C must stay
           // consecutive.
-          massindex = (int)FormVersion - 78;
+          massindex = FormVersion - FormTrigLevSettings.AnodeVoltageMassA;
           
           labelCaption.Text = StringRes.Get("AnodeVolt") + " " + Param.GetMassNameFromIndex((Param.MassIndex)massindex);
 
