@@ -1,5 +1,5 @@
 // Stand-in for the leak detector (the device on COM1): the STM32 ROM bootloader of its main
-// board, reached through the tunnel command or the handset's ESC sequence of 7F bytes (PROTOCOL.md §5). Sync 7F, GET, GET_VERSION, GET_ID,
+// board, reached through the tunnel command or the handset's ESC sequence of 7F bytes. Sync 7F, GET, GET_VERSION, GET_ID,
 // READ_MEMORY, ERASE, WRITE_MEMORY, GO; ACK 79, NACK 1F. The flash (256 KB from 0x08000000,
 // 2 KB pages, PID 0x414) is kept in memory and written to a file in the run folder.
 using System;

@@ -19,7 +19,7 @@ namespace DeviceStandIn
 
     public class DeviceModel
     {
-        // status word (PROTOCOL.md §4.4)
+        // status word
         public const ushort ST_RUNUP = 0, ST_MEASURE_VAC = 1, ST_STANDBY_VAC = 3, ST_CAL_VAC = 5;
         public const ushort BIT_ZERO = 0x0010, BIT_WARNING_PRESENT = 0x0020, BIT_VALUE_CHANGED = 0x0800;
         public const ushort BIT_WARNING = 0x2000, BIT_ERROR = 0x4000, BIT_SYNTAX = 0x8000;
@@ -85,7 +85,7 @@ namespace DeviceStandIn
             MaintHistory.Add(now.AddDays(-60).ToString("dd.MM.yy", CultureInfo.InvariantCulture) + " " + "Filter changed".PadRight(17));
         }
 
-        // ---------------- initial values (PROTOCOL.md §4.4) ----------------
+        // ---------------- initial values ----------------
         public void SetInitialValues()
         {
             Set(300, 1, 45);              // DeviceID: LDS3000
@@ -467,7 +467,7 @@ namespace DeviceStandIn
             Say(kind + " " + no + " raised: " + shownText);      // Say writes the state file
         }
 
-        /// <summary>ErrText (294) data: "ERR"/"WRN", 3 digits, a blank, the text (PROTOCOL.md §3.2).</summary>
+        /// <summary>ErrText (294) data: "ERR"/"WRN", 3 digits, a blank, the text.</summary>
         public string ErrTextFor(int no)
         {
             string type = (no == WarningNo && no != ErrorNo) ? "WRN" : "ERR";
@@ -507,7 +507,7 @@ namespace DeviceStandIn
             while (l.Count > n) l.RemoveAt(l.Count - 1);
         }
 
-        // ---------------- history records (PROTOCOL.md §3.2; Param.11.cs) ----------------
+        // ---------------- history records (Param.11.cs) ----------------
         /// <summary>CAL record, 87 chars; the index (chars 0-1) is put in when it is read.</summary>
         string CalRecord(DateTime d, double factor, double leak, bool external)
         {

@@ -78,7 +78,7 @@ namespace DeviceStandIn
 
     public class ParamTable
     {
-        /// <summary>PROTOCOL.md §3.4: char counts above ~93 overrun the program's TxArray; use about 32.</summary>
+        /// <summary>Char counts above ~93 overrun the program's TxArray; use about 32.</summary>
         public const int CharCount = 32;
 
         public Dictionary<int, ParamEntry> Entries = new Dictionary<int, ParamEntry>();
@@ -141,7 +141,7 @@ namespace DeviceStandIn
         public static ParamEntry FromParameter(string fieldName, Param.Parameter p)
         {
             ParamEntry e = new ParamEntry();
-            e.CmdNo = Convert.ToInt32(p.CmdNo);   // CMDnnnn_X = nnnn is the wire number (PROTOCOL.md §1.2)
+            e.CmdNo = Convert.ToInt32(p.CmdNo);   // CMDnnnn_X = nnnn is the wire number
             e.FieldName = fieldName;
             e.ClassName = p.GetType().Name;
             e.Access = (byte)((int)p.AccessRW & 3);
@@ -149,7 +149,7 @@ namespace DeviceStandIn
             e.TypeCode = (byte)((int)p.DataType & 0xFF);
             e.Kind = ParamKind.Numeric;
 
-            // class -> kind and element size; the type code (PROTOCOL.md §3.1) is the low byte of Param.DataTypes
+            // class -> kind and element size; the type code is the low byte of Param.DataTypes
             if (p is Param.ParamUInt8) { Numeric(e, 1, false, false); }
             else if (p is Param.ParamSInt8) { Numeric(e, 1, false, true); }
             else if (p is Param.ParamUInt16) { Numeric(e, 2, false, false); }

@@ -1,4 +1,4 @@
-// Stand-in for the leak detector (the device on COM1): the wire protocol of PROTOCOL.md.
+// Stand-in for the leak detector (the device on COM1): the wire protocol.
 // Request 05 len 01 cmdHi|code<<5 cmdLo payload crc; reply 02 len stHi stLo cmdHi|code<<5 cmdLo
 // data crc; CRC-8/MAXIM over bytes 0..len. One reply per request, nothing else.
 // HandleFrame(request) -> reply works without a serial port (unit tests); Feed(bytes) is the

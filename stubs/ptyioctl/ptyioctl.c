@@ -2,7 +2,7 @@
  * Stand-in for the modem-control lines of a real serial port (DTR/RTS/CTS...), for the serial
  * line between the program and the detector stand-in, which is a pseudo-terminal pair (socat).
  * Mono's SerialPort.Open issues TIOCMGET/TIOCMSET on the port; a pty answers ENOTTY and Open
- * throws (PROTOCOL.md §6). Preloaded with LD_PRELOAD, this wraps ioctl: where the real call fails
+ * throws. Preloaded with LD_PRELOAD, this wraps ioctl: where the real call fails
  * with ENOTTY, TIOCMGET/TIOCMSET/TIOCMBIS/TIOCMBIC succeed (TIOCMGET gives 0). Every other call
  * is passed through unchanged.
  * A pty keeps no parity flag either (the kernel clears PARENB/PARODD) and glibc's tcsetattr then

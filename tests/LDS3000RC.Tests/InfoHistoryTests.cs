@@ -8,7 +8,7 @@ using Xunit;
 
 namespace LDS3000RC.Tests
 {
-    /// <summary>Info, history, help and list jobs (JOBS.md I1-I3, S3, S9, S17-S19).</summary>
+    /// <summary>Info, history, help and list jobs.</summary>
     [Collection("rig")]
     public class InfoHistoryTests : IDisposable
     {

@@ -88,7 +88,7 @@ namespace LDS3000RC.Tests
         // ---- entry kinds and jobs ----
 
         /// <summary>
-        /// S2 and the number entry: Settings → Trigger → Trigger 1 shows the device's value as
+        /// The number entry: Settings → Trigger → Trigger 1 shows the device's value as
         /// mantissa and exponent; digits fill the mantissa, a digit on the sign toggles it, the
         /// cursor key skips it, and OK writes the value to the device (CMD0385).
         /// </summary>
@@ -183,7 +183,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// S6: a date and a time entered from Settings → Date/Time set the clock (the CoreDLL
+        /// A date and a time entered from Settings → Date/Time set the clock (the CoreDLL
         /// stand-in records SetLocalTime) and are written to the device (CMD0450).
         /// </summary>
         [Fact]
@@ -247,7 +247,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// S12: the 12-digit AQ licence key from Setup → Accessories goes to the device
+        /// The 12-digit AQ licence key from Setup → Accessories goes to the device
         /// (CMD1755), which refuses every key: the status CMD1760 stays 0.
         /// </summary>
         [Fact]
@@ -277,7 +277,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// S16 and the PIN entry: PIN assign stores a new PIN in Settings; log-out drops to the
+        /// The PIN entry: PIN assign stores a new PIN in Settings; log-out drops to the
         /// level left open; a wrong PIN is refused and counted; the right one raises the level.
         /// </summary>
         [Fact]
@@ -367,7 +367,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// V1: Access → Service asks for the service PIN with the English prompt and grants the
+        /// Access → Service asks for the service PIN with the English prompt and grants the
         /// service level.
         /// </summary>
         [Fact]
@@ -392,7 +392,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// V4: an MSB serial number not yet given is entered as 7 digits and written as
+        /// An MSB serial number not yet given is entered as 7 digits and written as
         /// "9000"+digits (CMD0407); once it is given the keypad is locked (ChangeSerialNoAllowed
         /// is never granted), and the stand-in's LD serial number is locked from the start.
         /// </summary>
@@ -430,7 +430,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// V5 and V7: after the service login, Service → Reset → History and Service settings →
+        /// After the service login, Service → Reset → History and Service settings →
         /// AQ mode ID ask first, then write to the device: the error-history reset (CMD1161) and
         /// the processor ID (CMD1756).
         /// </summary>
@@ -454,7 +454,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// V6: after the service login, Service functions → Mass tune shows the anode voltage of
+        /// After the service login, Service functions → Mass tune shows the anode voltage of
         /// the device's mass; the arrow steps it on the device at once, and cancel writes back the
         /// voltage read on opening.
         /// </summary>
@@ -478,7 +478,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// S15: Functions → Assistant asks in turn for the chamber volume, the trigger, the mass and
+        /// Functions → Assistant asks in turn for the chamber volume, the trigger, the mass and
         /// the gas percentage, recommends 100 · 5e-7 (helium) / gas% · volume / trigger · 1000 s,
         /// and the key beside it takes the recommendation, which OK writes to the device (CMD1765).
         /// </summary>

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace LDS3000RC.Tests
 {
-    /// <summary>The jobs of the main screen (JOBS.md §2, M1-M14) as the user runs them.</summary>
+    /// <summary>The jobs of the main screen as the user runs them.</summary>
     [Collection("rig")]
     public class MainScreenTests
     {
@@ -75,10 +75,10 @@ namespace LDS3000RC.Tests
             Thread.Sleep(100);
         }
 
-        // ---------------- M1 connect and initialise ----------------
+        // ---------------- connect and initialise ----------------
 
         [Fact]
-        public void M1_InitialisationReadsTheDeviceAndWritesTheHandsetInfo()
+        public void InitialisationReadsTheDeviceAndWritesTheHandsetInfo()
         {
             Assert.Equal(FormMain.InitialisationStates.READY, FormMain.InitialisationState);
             Assert.True(Param.DisplayUnit.bConsistent && Param.TriggerMBARLS.bConsistent);
@@ -87,10 +87,10 @@ namespace LDS3000RC.Tests
             Assert.Equal(FormMain.LDStates.MEASURE, FormMain.LDState);
         }
 
-        // ---------------- M2 leak rate in every unit, p1 in every pressure unit ----------------
+        // ---------------- leak rate in every unit, p1 in every pressure unit ----------------
 
         [Fact]
-        public void M2_LeakrateInEveryUnitOfTheUnitPageAndPressureInEveryPressureUnit()
+        public void LeakrateInEveryUnitOfTheUnitPageAndPressureInEveryPressureUnit()
         {
             // mbar·l/s per unit, as physics has them; the others follow the unit rules of CalculateUnit.
             double[] factor = { 1, 0.1, 0.986923, 0.750062 };
@@ -131,7 +131,7 @@ namespace LDS3000RC.Tests
         }
 
         [Fact]
-        public void M2_OverAndUnderflowMarksFollowTheDisplayLimits()
+        public void OverAndUnderflowMarksFollowTheDisplayLimits()
         {
             try
             {
@@ -181,10 +181,10 @@ namespace LDS3000RC.Tests
             }
         }
 
-        // ---------------- M3 graph scaling by touch ----------------
+        // ---------------- graph scaling by touch ----------------
 
         [Fact]
-        public void M3_SwipesOnTheQtGraphMoveTheDecadeAndTheTimeBase()
+        public void SwipesOnTheQtGraphMoveTheDecadeAndTheTimeBase()
         {
             bool q = Settings.Q_t_graph, auto = Settings.AutoScale, show = Settings.GraphShowValue;
             try
@@ -219,10 +219,10 @@ namespace LDS3000RC.Tests
             }
         }
 
-        // ---------------- M4 start/stop, M10 favourite keys ----------------
+        // ---------------- start/stop, favourite keys ----------------
 
         [Fact]
-        public void M4_StartStopFavouriteStopsAndStartsTheDevice()
+        public void StartStopFavouriteStopsAndStartsTheDevice()
         {
             Favorite.FavoriteFunction fav = Favorite.Fav1Function;
             try
@@ -244,7 +244,7 @@ namespace LDS3000RC.Tests
         }
 
         [Fact]
-        public void M10_RightKeyRunsFavourite2()
+        public void RightKeyRunsFavourite2()
         {
             Favorite.FavoriteFunction fav = Favorite.Fav2Function;
             bool q = Settings.Q_t_graph;
@@ -264,10 +264,10 @@ namespace LDS3000RC.Tests
             }
         }
 
-        // ---------------- M5 zero ----------------
+        // ---------------- zero ----------------
 
         [Fact]
-        public void M5_ZeroShortPressSwitchesOnAndLongPressOff()
+        public void ZeroShortPressSwitchesOnAndLongPressOff()
         {
             Favorite.FavoriteFunction fav = Favorite.Fav1Function;
             try
@@ -288,10 +288,10 @@ namespace LDS3000RC.Tests
             }
         }
 
-        // ---------------- M6 calibration ----------------
+        // ---------------- calibration ----------------
 
         [Fact]
-        public void M6_CalibrationProofAndCancelRunInTheCalibrationView()
+        public void CalibrationProofAndCancelRunInTheCalibrationView()
         {
             try
             {
@@ -342,10 +342,10 @@ namespace LDS3000RC.Tests
             }
         }
 
-        // ---------------- M7 peak hold ----------------
+        // ---------------- peak hold ----------------
 
         [Fact]
-        public void M7_PeakHoldKeepsTheHighestLeakrateForThePeakHoldTime()
+        public void PeakHoldKeepsTheHighestLeakrateForThePeakHoldTime()
         {
             bool mode = Settings.PeakHoldMode;
             ushort time = Settings.PeakHoldTime;
@@ -369,10 +369,10 @@ namespace LDS3000RC.Tests
             }
         }
 
-        // ---------------- M8 errors and warnings ----------------
+        // ---------------- errors and warnings ----------------
 
         [Fact]
-        public void M8_ErrorViewShowsHelpAndCClearsTheError()
+        public void ErrorViewShowsHelpAndCClearsTheError()
         {
             FormMain.UserLevel level = FormMain.ActiveUserLevel;
             try
@@ -409,10 +409,10 @@ namespace LDS3000RC.Tests
             }
         }
 
-        // ---------------- M9 audio alarm ----------------
+        // ---------------- audio alarm ----------------
 
         [Fact]
-        public void M9_ToneFollowsTheLeakrateInAnyDisplayUnit()
+        public void ToneFollowsTheLeakrateInAnyDisplayUnit()
         {
             byte mode = Settings.AudioMode;
             bool filter = Settings.AudioFilter;
@@ -449,7 +449,7 @@ namespace LDS3000RC.Tests
         }
 
         [Fact]
-        public void M9_ErrorSoundsTheTwoToneAlarm()
+        public void ErrorSoundsTheTwoToneAlarm()
         {
             try
             {
@@ -466,10 +466,10 @@ namespace LDS3000RC.Tests
             }
         }
 
-        // ---------------- M11 touch lock ----------------
+        // ---------------- touch lock ----------------
 
         [Fact]
-        public void M11_HoldingTheLockIconLocksAndUnlocksTheKeys()
+        public void HoldingTheLockIconLocksAndUnlocksTheKeys()
         {
             try
             {
@@ -489,10 +489,10 @@ namespace LDS3000RC.Tests
             }
         }
 
-        // ---------------- M12 device pop-up messages ----------------
+        // ---------------- device pop-up messages ----------------
 
         [Fact]
-        public void M12_DevicePopupMessageIsShownAndCleared()
+        public void DevicePopupMessageIsShownAndCleared()
         {
             WaitMeasuring();
             File.WriteAllText(Path.Combine(rig.RunDir, "device-popup"), "Stand-in says hello\n");
@@ -501,10 +501,10 @@ namespace LDS3000RC.Tests
             Assert.False(rig.Device.Model.PopupPending);        // cleared with CMD0576
         }
 
-        // ---------------- M13 standby ----------------
+        // ---------------- standby ----------------
 
         [Fact]
-        public void M13_BacklightGoesOffAfterBacklightOffTimeAndATouchWakesIt()
+        public void BacklightGoesOffAfterBacklightOffTimeAndATouchWakesIt()
         {
             int off = Settings.BacklightOffTime;
             try
@@ -522,10 +522,10 @@ namespace LDS3000RC.Tests
             }
         }
 
-        // ---------------- M14 force English ----------------
+        // ---------------- force English ----------------
 
         [Fact]
-        public void M14_RightKeyDuringInitialisationSwitchesToEnglish()
+        public void RightKeyDuringInitialisationSwitchesToEnglish()
         {
             string lang = Settings.Language;
             try

@@ -18,7 +18,7 @@ namespace LDS3000RC.Tests
         static string Step(FormTest f) { return Rig.Field(f, "FormTestStep").ToString(); }
 
         /// <summary>
-        /// V2: a tap moves through the colour screens, the test picture and the backlight sweep;
+        /// A tap moves through the colour screens, the test picture and the backlight sweep;
         /// the key test waits for the rear key "1"; the PWM and WAV audio steps follow; any other
         /// key outside the key test aborts the test with a message and closes it.
         /// </summary>
@@ -44,7 +44,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// V2 to its end: the cursor targets touched in turn, the USB step skipped by a double
+        /// The touch test to its end: the cursor targets touched in turn, the USB step skipped by a double
         /// tap; the end shows "Test completed!" once and the form closes.
         /// </summary>
         [Fact]
@@ -76,7 +76,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// P1: Settings.xml lies beside the program from the first start on; a changed setting is
+        /// Settings.xml lies beside the program from the first start on; a changed setting is
         /// read back from it on the next start; a value the typed getter cannot use (not a
         /// number, out of range, empty) is replaced by its default.
         /// </summary>
@@ -108,7 +108,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// P3: key "1" on the main screen takes no screenshot (ScreenshotAllowed is never set
+        /// Key "1" on the main screen takes no screenshot (ScreenshotAllowed is never set
         /// here) but runs the touch calibration, which marks the screen calibrated.
         /// </summary>
         [Fact]
@@ -120,7 +120,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// P4: a language chosen by the user switches the text set and is written to the device
+        /// A language chosen by the user switches the text set and is written to the device
         /// (CMD0398); switching back restores both.
         /// </summary>
         [Fact]
@@ -143,7 +143,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// V8: on the maintenance page (reached at the integrator level) "work done" asks for
+        /// On the maintenance page (reached at the integrator level) "work done" asks for
         /// confirmation and then writes the maintenance type to the device (CMD2661).
         /// </summary>
         [Fact]

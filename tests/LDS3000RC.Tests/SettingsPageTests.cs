@@ -74,23 +74,23 @@ namespace LDS3000RC.Tests
         /// and compatibility pages answered with OK), the other arrow sets it back.
         /// </summary>
         [Theory]
-        [InlineData(Menu.View, 2, "buttonSub1Right", "S:TimeBase")]                  // S1 time axis
-        [InlineData(Menu.View, 3, "buttonSub1Right", "D:397:1")]                     // S1 display limits (upper), sent to the device
-        [InlineData(Menu.View, 4, "buttonSub1Right", "S:LeakUnitDispVAC")]           // S1 units, with the interface-unit question
-        [InlineData(Menu.Settings, 5, "buttonSub1Left", "D:506")]                    // S4 mass
-        [InlineData(Menu.Settings, 2, "buttonSub1Right", "D:410")]                   // S4 EcoBoost (ZERO mode)
-        [InlineData(Menu.ZeroFilter, 2, "buttonSub1Right", "D:402")]                 // S5 filter
-        [InlineData(Menu.ZeroFilter, 1, "buttonSub1Right", "D:409")]                 // S5 ZERO with start
-        [InlineData(Menu.RemoteControl, 1, "buttonSub1Right", "D:398")]              // S7 language, also to the device
-        [InlineData(Menu.RemoteControl, 3, "buttonSub1Right", "S:VolumeRC")]         // S7 audio
-        [InlineData(Menu.RemoteControl, 5, "buttonSub1Right", "S:BacklightOffSec")]  // S7 power
-        [InlineData(Menu.OperationModes, 2, "buttonSub1Right", "D:401")]             // S8 operating mode
-        [InlineData(Menu.ModeACCU, 2, "buttonSub1Right", "D:1765")]                  // S8 application parameter (measurement time)
-        [InlineData(Menu.IOModul, 4, "buttonSub1Right", "D:2593")]                   // S10 I/O protocol
-        [InlineData(Menu.Ionenquelle, 3, "buttonSub1Right", "D:530")]                 // S11 cathode
-        [InlineData(Menu.Setup, 6, "buttonSub1Right", "D:2594")]                     // S13 compatibility, after its warning
-        [InlineData(Menu.Notifications, 5, "buttonSub1Right", "D:419")]              // S14 CAL request
-        [InlineData(Menu.Functions, 6, "buttonSub1Right", "D:12")]                   // S15 valves
+        [InlineData(Menu.View, 2, "buttonSub1Right", "S:TimeBase")]                  // time axis
+        [InlineData(Menu.View, 3, "buttonSub1Right", "D:397:1")]                     // display limits (upper), sent to the device
+        [InlineData(Menu.View, 4, "buttonSub1Right", "S:LeakUnitDispVAC")]           // units, with the interface-unit question
+        [InlineData(Menu.Settings, 5, "buttonSub1Left", "D:506")]                    // mass
+        [InlineData(Menu.Settings, 2, "buttonSub1Right", "D:410")]                   // EcoBoost (ZERO mode)
+        [InlineData(Menu.ZeroFilter, 2, "buttonSub1Right", "D:402")]                 // filter
+        [InlineData(Menu.ZeroFilter, 1, "buttonSub1Right", "D:409")]                 // ZERO with start
+        [InlineData(Menu.RemoteControl, 1, "buttonSub1Right", "D:398")]              // language, also to the device
+        [InlineData(Menu.RemoteControl, 3, "buttonSub1Right", "S:VolumeRC")]         // audio
+        [InlineData(Menu.RemoteControl, 5, "buttonSub1Right", "S:BacklightOffSec")]  // power
+        [InlineData(Menu.OperationModes, 2, "buttonSub1Right", "D:401")]             // operating mode
+        [InlineData(Menu.ModeACCU, 2, "buttonSub1Right", "D:1765")]                  // application parameter (measurement time)
+        [InlineData(Menu.IOModul, 4, "buttonSub1Right", "D:2593")]                   // I/O protocol
+        [InlineData(Menu.Ionenquelle, 3, "buttonSub1Right", "D:530")]                 // cathode
+        [InlineData(Menu.Setup, 6, "buttonSub1Right", "D:2594")]                     // compatibility, after its warning
+        [InlineData(Menu.Notifications, 5, "buttonSub1Right", "D:419")]              // CAL request
+        [InlineData(Menu.Functions, 6, "buttonSub1Right", "D:12")]                   // valves
         public void ArrowAndOkHandTheValueOn(Menu page, int slot, string arrow, string probe)
         {
             Rig.WaitReady(120);

@@ -65,7 +65,7 @@ namespace LDS3000RC.Tests
         const string MsbFile = Stick + "/Flash_LDS_MSB_V020507.bin";
 
         /// <summary>
-        /// V9: a valid MSB image on the stick is offered by FormUpdate, and OK flashes it into the
+        /// A valid MSB image on the stick is offered by FormUpdate, and OK flashes it into the
         /// detector's bootloader (ESC sequence, GET, ID, READ, WRITE, GO); afterwards the program
         /// connects again and measures. An image with a start page is written from that page on,
         /// each page erased first, and the pages below it stay as they were.
@@ -125,7 +125,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// V10: Save writes \Hard Disk\Pyyyymmdd_hhmmss.xml with the values; after a value has
+        /// Save writes \Hard Disk\Pyyyymmdd_hhmmss.xml with the values; after a value has
         /// changed, Load of that file (same compatibility mode) writes the saved value back, also
         /// of an array (the trigger levels) that stands last in the file.
         /// </summary>
@@ -181,7 +181,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// V3: Export log copies log*.txt and Settings*.xml of the program folder to the stick.
+        /// Export log copies log*.txt and Settings*.xml of the program folder to the stick.
         /// </summary>
         [Fact]
         public void ExportLogCopiesLogAndSettingsFilesToTheStick()
@@ -211,7 +211,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// V11: recorder files L???????.txt of the internal memory are copied to the stick, and
+        /// Recorder files L???????.txt of the internal memory are copied to the stick, and
         /// deleted after the confirmation.
         /// </summary>
         [Fact]
@@ -245,7 +245,7 @@ namespace LDS3000RC.Tests
         }
 
         /// <summary>
-        /// P2: with recording on and the stick as target, RecorderUpdate opens the next
+        /// With recording on and the stick as target, RecorderUpdate opens the next
         /// L&lt;FileNumber&gt;.txt on the stick (CreateNewRecordFile) and writes a line of time,
         /// leak rate, p1 and state per interval; pulling the stick closes the file, and recording
         /// is switched off since no next file can be made.
