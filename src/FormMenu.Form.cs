@@ -599,7 +599,7 @@ namespace LDS3000RC
 
         /// <summary>
         /// Log-out: back to the level the detector's key switch gives, raised to the levels whose
-        /// PIN is "0000" (as at the end of the initialisation, FormMain.6.cs).
+        /// PIN is "0000" (as at the end of the initialisation, FormMain.GraphSetup.cs).
         /// </summary>
         public static void EndUserAccess()
         {
@@ -618,7 +618,7 @@ namespace LDS3000RC
         #region calibration
         /// <summary>
         /// Requests a calibration or proof for the main screen's calibration loop
-        /// (FormMain.10.cs): sets FormMain.CalModeSet. The modes the detector runs on its own
+        /// (FormMain.TimerMain.cs): sets FormMain.CalModeSet. The modes the detector runs on its own
         /// (internal, machine factor, internal proof) are started here with CMD0004; the
         /// external ones wait for OK on the calibration view (FormMain.CalibrationOkFunction).
         /// Returns false, and requests nothing, if the detector is not connected, a calibration

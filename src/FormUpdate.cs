@@ -13,7 +13,7 @@ namespace LDS3000RC
     /// the handset program (RC), the firmware of the MS board (MSB) and of the IO module, and the
     /// gas library. MSB and IO images are checked by FormMain (header: LoadCheckHeaderBinFile,
     /// page CRCs: LoadBinFile) and flashed by FormMain.FlashCortex, which timerCom drives; its
-    /// result comes back through UpdateState (FormMain.8.cs).
+    /// result comes back through UpdateState (FormMain.ErrorViewAndStatus.cs).
     /// </summary>
     public class FormUpdate : System.Windows.Forms.Form
     {

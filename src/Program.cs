@@ -453,7 +453,7 @@ namespace LDS3000RC
         public static string ApplicationPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         public const string GasLibraryName = "GasLibrary.xml";
         /// <summary>
-        /// Name of the connected device type; set when the device answers (FormMain.2.cs).
+        /// Name of the connected device type; set when the device answers (FormMain.Receive.cs).
         /// </summary>
         public static string DeviceName = "LDS3000";
 
@@ -473,7 +473,7 @@ namespace LDS3000RC
 
         /// <summary>
         /// MSB firmware this program is made for; an older firmware is reported at connect
-        /// (FormMain.6.cs). The standard and lite MSB expect the newest release this program
+        /// (FormMain.GraphSetup.cs). The standard and lite MSB expect the newest release this program
         /// names (Settings.cs, units SFT3/yr); Zenridor firmware has its own numbering, which
         /// this program does not check.
         /// </summary>

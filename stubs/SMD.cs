@@ -3,7 +3,7 @@
 //
 // There is no such chip here. Nothing can be read from it, nothing can be written to it, and the
 // security check fails every time. The program's own handling of a failed check stays in force
-// (FormMain.4.cs: the log entry, the 250-hour grace period and the stop after it).
+// (FormMain.Form.cs: the log entry, the 250-hour grace period and the stop after it).
 using System;
 using System.Text;
 

@@ -421,7 +421,7 @@ namespace DeviceStandIn
             WriteStateFile();
         }
 
-        // ---------------- value changes (FormMain.9.cs) ----------------
+        // ---------------- value changes (FormMain.DeviceEvents.cs) ----------------
         // reasons of CMD1564 of the values the handset reads again on the value-changed flag
         static readonly Dictionary<int, Reason> Reasons = new Dictionary<int, Reason>
         {

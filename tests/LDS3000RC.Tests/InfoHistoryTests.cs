@@ -269,7 +269,7 @@ namespace LDS3000RC.Tests
             Closes(s);
 
             // Choosing the gas writes its factor, molar mass, mass and percentage; the device flags
-            // the change with its reasons and the handset reads the values again (FormMain.9.cs).
+            // the change with its reasons and the handset reads the values again (FormMain.DeviceEvents.cs).
             int idx = Param.GetMassArrayIndexFromValue(g.MeasuringGasMass);
             rig.Ui(() => Param.ValueChangedReason.Val[0] = 0);
             ChooseEquiGas(m, (sbyte)(slot + 1));

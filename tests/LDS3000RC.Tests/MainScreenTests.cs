@@ -148,7 +148,7 @@ namespace LDS3000RC.Tests
             finally { Device(m => m.LeakrateSet = 1e-9); }
         }
 
-        /// <summary>The status word of every reply sets LDState and so the view (FormMain.2.cs, FormMain.10.cs).</summary>
+        /// <summary>The status word of every reply sets LDState and so the view (FormMain.Receive.cs, FormMain.TimerMain.cs).</summary>
         [Fact]
         public void StatusWordSelectsTheStateAndTheView()
         {
