@@ -3,8 +3,8 @@ namespace LDS3000RC
     public partial class Param
     {
         // Value enums of two-state parameters set on the FormScale pages. The left key writes 0
-        // (FormScale.7.cs) and the right key writes the member below; the right key is shown
-        // highlighted when the parameter reads 1 (FormScale.12.cs). Only the members the code
+        // (FormScale.Row1LeftKey.cs) and the right key writes the member below; the right key is shown
+        // highlighted when the parameter reads 1 (FormScale.TimerUpdate.cs). Only the members the code
         // uses are declared.
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace LDS3000RC
 
         /// <summary>
         /// Page value only; on exit it is replaced by the command word that sets or clears the
-        /// XL bit (FormScale.6.cs).
+        /// XL bit (FormScale.OkKey.cs).
         /// </summary>
         public enum SetXLBitValues
         {

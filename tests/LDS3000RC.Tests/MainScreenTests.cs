@@ -43,7 +43,7 @@ namespace LDS3000RC.Tests
             typeof(FormMain).GetMethod("CheckSetUserLevel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rig.Main, null);
         }
 
-        /// <summary>What the units page does on OK (FormScale.6.cs UnitsDisp).</summary>
+        /// <summary>What the units page does on OK (FormScale.OkKey.cs UnitsDisp).</summary>
         void SetUnits(byte leakUnit, byte pressureUnit)
         {
             rig.Ui(() =>
