@@ -507,7 +507,7 @@ namespace DeviceStandIn
             while (l.Count > n) l.RemoveAt(l.Count - 1);
         }
 
-        // ---------------- history records (Param.11.cs) ----------------
+        // ---------------- history records (Param.ParameterTypes.cs) ----------------
         /// <summary>CAL record, 87 chars; the index (chars 0-1) is put in when it is read.</summary>
         string CalRecord(DateTime d, double factor, double leak, bool external)
         {
