@@ -310,7 +310,7 @@ namespace LDS3000RC
                         // Internal proof is used only in non-sniffer, non-Arnova mode when the
                         // first mass value maps to MASS_C. Every other case uses external proof.
                         // The menu closes only if the start call reports success.
-                        if (!Param.IsModeSniffer && !Param.IsZenridor && (Param.MassIndex)Param.GetMassIndexFromValue(Param.Mass.Val[0]) == Param.MassIndex.MASS_C)
+                        if (!Param.IsModeSniffer && !Param.IsZenridor && Param.GetMassIndexFromValue(Param.Mass.Val[0]) == Param.MassIndex.MASS_C)
                         {
                             if (FormMenu.StartCalFunction(FormMenu.FormStatiMenu.StartPROOFint))
                             {
@@ -653,7 +653,7 @@ namespace LDS3000RC
                 case FavoriteFunction.Proof:
                     // Same internal or external proof choice as in CallMenuFunction, but without
                     // reporting whether the start succeeded.
-                    if (!Param.IsModeSniffer && !Param.IsZenridor && (Param.MassIndex)Param.GetMassIndexFromValue(Param.Mass.Val[0]) == Param.MassIndex.MASS_C) FormMenu.StartCalFunction(FormMenu.FormStatiMenu.StartPROOFint);
+                    if (!Param.IsModeSniffer && !Param.IsZenridor && Param.GetMassIndexFromValue(Param.Mass.Val[0]) == Param.MassIndex.MASS_C) FormMenu.StartCalFunction(FormMenu.FormStatiMenu.StartPROOFint);
                     else FormMenu.StartCalFunction(FormMenu.FormStatiMenu.StartPROOFext);
                     break;
                 //Assistant
@@ -715,7 +715,7 @@ namespace LDS3000RC
                         case FavoriteFunction.Zero:
                             // On ACCU devices Zero is usable only when the first mass value maps
                             // to MASS_C.
-                            if (Param.IsAccu == true && (Param.MassIndex)Param.GetMassIndexFromValue(Param.Mass.Val[0]) != Param.MassIndex.MASS_C)
+                            if (Param.IsAccu == true && Param.GetMassIndexFromValue(Param.Mass.Val[0]) != Param.MassIndex.MASS_C)
                             {
                                 bEnable = false;
                             }
@@ -807,7 +807,7 @@ namespace LDS3000RC
                                 bEnable = false;
                             // Disabled while measuring in standby.
                             if (FormMain.LDState == FormMain.LDStates.MEASURE && (Param.IsStandby)) bEnable = false;
-                            if (Param.IsAccu && (Param.MassIndex)Param.GetMassIndexFromValue(Param.Mass.Val[0]) != Param.MassIndex.MASS_C) bEnable = false;
+                            if (Param.IsAccu && Param.GetMassIndexFromValue(Param.Mass.Val[0]) != Param.MassIndex.MASS_C) bEnable = false;
                             break;
                         //Cal
                         case FavoriteFunction.CAL:

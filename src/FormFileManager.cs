@@ -787,9 +787,9 @@ namespace LDS3000RC {
 			// This loop has no time limit; it ends only on the NOP reply or the retry limit.
 			while(bLoopExit==false) {
 				if(CmdMode==FormMain.CmdModes.NORMAL)
-					iCountExit = (int)FormMain.CommandQueueNormal.Count;
+					iCountExit = FormMain.CommandQueueNormal.Count;
 				else
-					iCountExit = (int)FormMain.CommandQueueFast.Count;
+					iCountExit = FormMain.CommandQueueFast.Count;
 				// A queue that grows counts as commands added (e.g. retries); if more than twice
 				// the starting count are added, the wait gives up and reports failure.
 				if(iCountExit>cntJunk)
@@ -800,7 +800,7 @@ namespace LDS3000RC {
 					bLoopExit = true;
 				}
 				// shrink to fit
-				percent = ((int)cntAll-(int)(iCountExit-WriteCmdCount))*100/((int)cntAll);
+				percent = (cntAll-(iCountExit-WriteCmdCount))*100/cntAll;
 				if(percent<0)percent=0;
 				if(percent>100)percent=100;
 				frmWait.Balken(percent);

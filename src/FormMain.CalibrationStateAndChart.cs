@@ -411,7 +411,7 @@ namespace LDS3000RC
 					//Peak-Hold
 					if (Param.LeakrateMBARLS.Val[0] > PeakHoldValue)
 					{
-						PeakHoldValue = (float)Param.LeakrateMBARLS.Val[0];
+						PeakHoldValue = Param.LeakrateMBARLS.Val[0];
 						PeakHoldCounter = Settings.PeakHoldTime * 10;
 					}
 					else
@@ -420,7 +420,7 @@ namespace LDS3000RC
 							PeakHoldCounter--;
 						if (PeakHoldCounter <= 0)
 						{
-							PeakHoldValue = (float)Param.LeakrateMBARLS.Val[0];
+							PeakHoldValue = Param.LeakrateMBARLS.Val[0];
 							PeakHoldCounter = Settings.PeakHoldTime * 10;
 						}
 					}

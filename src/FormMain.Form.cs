@@ -297,12 +297,12 @@ namespace LDS3000RC
 			}
 			catch 
 			{
-				time_base_val = (int)0x02;
+				time_base_val = 0x02;
 				Settings.TimeBase = 0x01;
 			}
 			if (time_base_val > 64)
 			{
-				time_base_val = (int)0x02;
+				time_base_val = 0x02;
 				Settings.TimeBase = 0x01;
 			}
 			GraphUpperLimitExp = Settings.HighLimitDecade;

@@ -760,7 +760,7 @@ namespace LDS3000RC
                                     // order on Windows. Example: 0x01 0x2C gives 300.
                                     ArrayData2[1] = RxArray[7];
                                     ArrayData2[0] = RxArray[8];
-                                    Parameter.Val[RxArray[6]] = (ushort)BitConverter.ToUInt16(ArrayData2, 0);
+                                    Parameter.Val[RxArray[6]] = BitConverter.ToUInt16(ArrayData2, 0);
                                 }
                             }
                             else if ((RxArray[1] - 5 - 1) == (Parameter.ElementCnt * 2))
@@ -772,7 +772,7 @@ namespace LDS3000RC
                                     // after the 255 marker at byte 6.
                                     ArrayData2[1] = RxArray[6 + i * 2 + 1];
                                     ArrayData2[0] = RxArray[6 + i * 2 + 2];
-                                    Parameter.Val[i] = (ushort)BitConverter.ToUInt16(ArrayData2, 0);
+                                    Parameter.Val[i] = BitConverter.ToUInt16(ArrayData2, 0);
                                 }
                             }
                         }
@@ -783,7 +783,7 @@ namespace LDS3000RC
                         {
                             ArrayData2[1] = RxArray[6];
                             ArrayData2[0] = RxArray[7];
-                            Parameter.Val[0] = (ushort)BitConverter.ToUInt16(ArrayData2, 0);
+                            Parameter.Val[0] = BitConverter.ToUInt16(ArrayData2, 0);
                         }
                     }
                     if (Parameter.ReceivedFlagEnable)
@@ -796,17 +796,17 @@ namespace LDS3000RC
                     // analysis running on the UI thread.
                     ArrayData2[1] = RxArray[6];
                     ArrayData2[0] = RxArray[7];
-                    Parameter.Min = (ushort)BitConverter.ToUInt16(ArrayData2, 0);
+                    Parameter.Min = BitConverter.ToUInt16(ArrayData2, 0);
                     break;
                 case CmdCodes.READ_UPPER_LIMIT:
                     ArrayData2[1] = RxArray[6];
                     ArrayData2[0] = RxArray[7];
-                    Parameter.Max = (ushort)BitConverter.ToUInt16(ArrayData2, 0);
+                    Parameter.Max = BitConverter.ToUInt16(ArrayData2, 0);
                     break;
                 case CmdCodes.READ_DEFAULT:
                     ArrayData2[1] = RxArray[6];
                     ArrayData2[0] = RxArray[7];
-                    Parameter.Def = (ushort)BitConverter.ToUInt16(ArrayData2, 0);
+                    Parameter.Def = BitConverter.ToUInt16(ArrayData2, 0);
                     break;
                 case CmdCodes.READ_NAME:
                     Parameter.Name = GetStringFromBuffer();

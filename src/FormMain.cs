@@ -833,7 +833,7 @@ namespace LDS3000RC
             // The base length of 4 counts the address byte plus the two command bytes. Payload
             // writers such as the CMD1160 branch raise it, and the send path later uses it both as
             // the last masked index and as the CRC position.
-            TxArray[1] = (byte)(MIN_LEN_M_LD);  //4
+            TxArray[1] = MIN_LEN_M_LD;  //4
             TxArray[2] = (byte)(0x01);
             TxArray[3] = (byte)(((UInt16)TxCmdNo & 0xFF00) >> 8);
             TxArray[4] = (byte)((UInt16)TxCmdNo & 0x00FF);

@@ -265,7 +265,7 @@ namespace LDS3000RC
                         }
                         finally
                         {
-                            if ( FileA != null ) ( (IDisposable) FileA ).Dispose();
+                            if ( FileA != null ) FileA.Dispose();
                         }
                         
                         Result = FlashWritePage( PageNumber );

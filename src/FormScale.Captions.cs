@@ -23,11 +23,11 @@ namespace LDS3000RC
             labelCaption.Font = Program.drawFont_Reg[(int)fsize];
 
             fsize = Program.CalculateFontSize(g, Program.drawFont_Reg, 
-                (Program.fsize)Program.fsize.pt14, labelSubCaption1.Text, labelSubCaption1.Width);
+                Program.fsize.pt14, labelSubCaption1.Text, labelSubCaption1.Width);
             labelSubCaption1.Font = Program.drawFont_Reg[(int)fsize];
 
             fsize = Program.CalculateFontSize(g, Program.drawFont_Reg,
-                (Program.fsize)Program.fsize.pt14, labelSubCaption2.Text, labelSubCaption2.Width);
+                Program.fsize.pt14, labelSubCaption2.Text, labelSubCaption2.Width);
             labelSubCaption2.Font = Program.drawFont_Reg[(int)fsize];
 
             // The gas-selection and gas-list screens leave the third subcaption unsized.
@@ -35,7 +35,7 @@ namespace LDS3000RC
                 FormVersion != FormScaleSetting.EquiGasListConfig)
             {
                 fsize = Program.CalculateFontSize(g, Program.drawFont_Reg,
-                    (Program.fsize)Program.fsize.pt14, labelSubCaption3.Text, labelSubCaption3.Width);
+                    Program.fsize.pt14, labelSubCaption3.Text, labelSubCaption3.Width);
                 labelSubCaption3.Font = Program.drawFont_Reg[(int)fsize];
             }
         }

@@ -167,7 +167,7 @@ namespace LDS3000RC
                         HighlightButtonSubLeft(ParaRow.ROW_1);
                         // Choosing LIN resets the decade counter shown on row 2 to the value from
                         // Settings. The byte cast assumes DecadeCnt fits in 0..255.
-                        DecadeCounterSav = (byte)Settings.DecadeCnt;
+                        DecadeCounterSav = Settings.DecadeCnt;
                         this.labelSubValue2.Text = DecadeCounterSav.ToString("0");
                         CheckSetUserLevel();
                         break;

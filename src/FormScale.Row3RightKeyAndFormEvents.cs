@@ -370,8 +370,8 @@ namespace LDS3000RC
 	          	// The gas-percentage dialog is chosen by offset from MassA, so the
 	          	// FormTrigLevSettings entries for the masses must stay in the same order as the
 	          	// mass array index.
-	          	li = new FormTrigLev(frmMain, (FormTrigLev.FormTrigLevSettings)(FormTrigLev.FormTrigLevSettings.GasPercentage_M2 + 
-			           Param.GetMassArrayIndexFromValue(Param.Mass.ValSet[0])));
+	          	li = new FormTrigLev(frmMain, FormTrigLev.FormTrigLevSettings.GasPercentage_M2 + 
+			           Param.GetMassArrayIndexFromValue(Param.Mass.ValSet[0]));
 	          	li2 = li.ShowDialog();
 	          	if (li2 == DialogResult.OK)
 	          	{

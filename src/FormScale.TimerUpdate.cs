@@ -805,7 +805,7 @@ namespace LDS3000RC
                         }
                         Param.IOPLCInputConfigValues System_ConfigInput_Signal_In = (Param.IOPLCInputConfigValues)Math.Abs(Param.IOPLCInputConfig.ValSet[PLCNumber]);
 
-                        labelSubValue1.Text = Param.IOPLCInputConfig_GetName((Param.IOPLCInputConfigValues)System_ConfigInput_Signal_In);
+                        labelSubValue1.Text = Param.IOPLCInputConfig_GetName(System_ConfigInput_Signal_In);
                         if (PLCinv)
                         {
                             labelSubValue2.Text = StringRes.Get("Inverse");

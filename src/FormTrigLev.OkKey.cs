@@ -1234,7 +1234,7 @@ namespace LDS3000RC
                             Param.IZero3TimeConstant.Max, "", float.NaN, float.NaN, float.NaN);
                     else
                     {
-                        Param.IZero3TimeConstant.ValSet[0] = (float)f1;
+                        Param.IZero3TimeConstant.ValSet[0] = f1;
                         bvalid = 1;
                     }
                     break;

@@ -2384,7 +2384,7 @@ namespace LDS3000RC
                 return LeakUnitDispVac;
             }
 
-            Byte test = (Byte)(LeakUnitDispVac);
+            Byte test = LeakUnitDispVac;
             Boolean found = false;
             while (test < 8 && !found)
             {
@@ -2411,7 +2411,7 @@ namespace LDS3000RC
                 return LeakUnitDispVac;
             }
 
-            Byte test = (Byte)(LeakUnitDispVac);
+            Byte test = LeakUnitDispVac;
             Boolean found = false;
             while (test > 0 && !found)
             {
