@@ -375,8 +375,7 @@ namespace LDS3000RC
                         if ((GraphState == GraphStates.BAR_GRAPH || GraphState == GraphStates.Q_T_GRAPH) && GraphStateOld == GraphStates.STANDBY)
                         {
                             AQ2TimerCounter = Param.MeasurementTime.Val[0];
-                            DateTime DT = DateTime.Now;
-                            AQ2TimerTickStart = DT.Ticks;
+                            AQ2TimerTickStart = DateTime.Now.Ticks;
                         }
                     }
                     else

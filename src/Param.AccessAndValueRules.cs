@@ -1195,23 +1195,19 @@ namespace LDS3000RC {
         /* VAC Interface Unit */
         public static byte LeakUnitInterfaceVAC_GetNext(byte LeakUnitVac) {
             /* for DSP and interface: VAC is handeld as SNIF/XL, since all  leak rats are the same*/
-            byte NextValue = Settings.LeakUnitDispVAC_GetNext(LeakUnitVac);
-            return NextValue;
+            return Settings.LeakUnitDispVAC_GetNext(LeakUnitVac);
         }
         public static byte LeakUnitInterfaceVAC_GetPrev(byte LeakUnitVac) {
             /* for DSP and interface: VAC is handeld as SNIF/XL, since all  leak rats are the same*/
-            byte PrevValue = Settings.LeakUnitDispVAC_GetPrev(LeakUnitVac);
-            return PrevValue;
+            return Settings.LeakUnitDispVAC_GetPrev(LeakUnitVac);
         }
         /* SNIFFER Interface Unit */
         public static byte LeakUnitInterfaceSNIF_GetNext(byte LeakUnitSniff) {
             // The sniffer interface unit steps through the same list as the sniffer display unit.
-            byte NextValue = Settings.LeakUnitDispSNIF_GetNext(LeakUnitSniff);
-            return NextValue;
+            return Settings.LeakUnitDispSNIF_GetNext(LeakUnitSniff);
         }
         public static byte LeakUnitInterfaceSNIF_GetPrev(byte LeakUnitSniff) {
-            byte PrevValue = Settings.LeakUnitDispSNIF_GetPrev(LeakUnitSniff);
-            return PrevValue;
+            return Settings.LeakUnitDispSNIF_GetPrev(LeakUnitSniff);
         }
 
 

@@ -1107,12 +1107,9 @@ namespace LDS3000RC
                 {
                     try
                     {
-                        var pos = POS_INDEX;
-                        var len = LEN_INDEX;
-
                         // Characters 0..1 hold the record index. Non-numeric text makes Parse
                         // throw, which also yields 255.
-                        myIndex = byte.Parse(CalText.Substring(pos, len));
+                        myIndex = byte.Parse(CalText.Substring(POS_INDEX, LEN_INDEX));
                     }
                     catch
                     {

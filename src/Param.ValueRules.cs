@@ -538,8 +538,7 @@ namespace LDS3000RC
 			// 0x02 at Offset gives 0x0102 = 258.
 			ArrayData2[1] = Buffer[Offset];
 			ArrayData2[0] = Buffer[Offset+1];
-			ushort value = BitConverter.ToUInt16( ArrayData2, 0 );
-			return value;
+			return BitConverter.ToUInt16( ArrayData2, 0 );
 		}
 		static private float ConvertBufferToFloat( byte[] Buffer, int Offset )
 		{
@@ -549,8 +548,7 @@ namespace LDS3000RC
 			ArrayData4[2] = Buffer[Offset+1];
 			ArrayData4[1] = Buffer[Offset+2];
 			ArrayData4[0] = Buffer[Offset+3];
-			float value = BitConverter.ToSingle( ArrayData4, 0 );
-			return value;
+			return BitConverter.ToSingle( ArrayData4, 0 );
 		}
 		
 	}

@@ -693,8 +693,7 @@ public const float FLOW_NORM_XL_SCCM = 3000;
             System.Text.Encoding unicode = System.Text.Encoding.Unicode;
             byte[] unicodeBytes = new byte[] { byteLow, byteHigh };
 
-            string unicodeString = unicode.GetString(unicodeBytes, 0, 2);
-            return unicodeString;
+            return unicode.GetString(unicodeBytes, 0, 2);
         }
 
 		public static bool IsPresentWarning(Param.PresentWarningsValues WarningID)
