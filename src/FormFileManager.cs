@@ -781,7 +781,7 @@ namespace LDS3000RC {
 			}
 			bool bLoopExit = false;
 			int iCountExit = 0;
-			int cntJunk = cntAll;
+			int lastQueueCount = cntAll;
 			int WriteCmdCount = 0;
 			int percent = 0;
 			// This loop has no time limit; it ends only on the NOP reply or the retry limit.
@@ -792,9 +792,9 @@ namespace LDS3000RC {
 					iCountExit = FormMain.CommandQueueFast.Count;
 				// A queue that grows counts as commands added (e.g. retries); if more than twice
 				// the starting count are added, the wait gives up and reports failure.
-				if(iCountExit>cntJunk)
-					WriteCmdCount = WriteCmdCount + iCountExit - cntJunk;
-				cntJunk = iCountExit;
+				if(iCountExit>lastQueueCount)
+					WriteCmdCount = WriteCmdCount + iCountExit - lastQueueCount;
+				lastQueueCount = iCountExit;
 				if(WriteCmdCount > 2 * cntAll) {
 					bRet = true;
 					bLoopExit = true;
@@ -1117,16 +1117,16 @@ namespace LDS3000RC {
 		private void SortListView1(int iColumn, bool asc) {
 			SortWrapper.ColHeader ch = (SortWrapper.ColHeader)listView1.Columns[iColumn];
 			ch.ascending = asc;
-			int numCols = listView1.Items.Count; 
+			int itemCount = listView1.Items.Count; 
 			listView1.BeginUpdate();
-			ArrayList lstSore = new ArrayList();
-			for(int i = 0 ; i < numCols ; i++){
-				lstSore.Add(new SortWrapper(listView1.Items[i], iColumn));
+			ArrayList sortList = new ArrayList();
+			for(int i = 0 ; i < itemCount ; i++){
+				sortList.Add(new SortWrapper(listView1.Items[i], iColumn));
 			}
-			lstSore.Sort(0, lstSore.Count, new SortWrapper.SortComparer(asc));
+			sortList.Sort(0, sortList.Count, new SortWrapper.SortComparer(asc));
 			listView1.Items.Clear();
-			for(int i = 0 ; i < numCols; i++){
-				listView1.Items.Add(((SortWrapper)lstSore[i]).sortItem);
+			for(int i = 0 ; i < itemCount; i++){
+				listView1.Items.Add(((SortWrapper)sortList[i]).sortItem);
 			}
 			listView1.EndUpdate();
 		}

@@ -146,27 +146,27 @@ namespace LDS3000RC
             FormGDC.DrawImage(offScreenBmp, 20, CHART_HOEHE - 100, rect, GraphicsUnit.Pixel);
 
             // display more error or warnings
-            int ii = 0;
-            int ia;
-            int ib = 0;
+            int otherErrorCount = 0;
+            int listIndex;
+            int activeErrorCount = 0;
             for (int i = 0; i < 10; i++)
             {
                 if (Param.ListOfActiveErrors.Val[i] > 0)
                 {
                     // counter number of entries in active error list
-                    ib++;
+                    activeErrorCount++;
                     if (Param.ListOfActiveErrors.Val[i] != NumberOfActualErrorDsp)
                     {
                         // count number of relevant entries in active error list
-                        ii++;
+                        otherErrorCount++;
                     }
                 }
             }
 
-            if (ii > 0)
+            if (otherErrorCount > 0)
             {
-                ActualErrorListEntries = ib;
-                if (ii > 3)
+                ActualErrorListEntries = activeErrorCount;
+                if (otherErrorCount > 3)
                 {
                     // With more than three other entries the first key cycles through the list;
                     // the index is wrapped to the count of non-zero entries, so entries are
@@ -190,21 +190,21 @@ namespace LDS3000RC
 
                     // The second key shows the entry after the first, with the same wrap and the
                     // same skip of the displayed error.
-                    ia = ActualErrorListIndex + 1;
-                    if (ia >= ActualErrorListEntries)
+                    listIndex = ActualErrorListIndex + 1;
+                    if (listIndex >= ActualErrorListEntries)
                     {
-                        ia = 0;
+                        listIndex = 0;
                     }
 
-                    if (Param.ListOfActiveErrors.Val[ia] == NumberOfActualErrorDsp)
+                    if (Param.ListOfActiveErrors.Val[listIndex] == NumberOfActualErrorDsp)
                     {
-                        ia++;
-                        if (ia >= ActualErrorListEntries)
+                        listIndex++;
+                        if (listIndex >= ActualErrorListEntries)
                         {
-                            ia = 0;
+                            listIndex = 0;
                         }
                     }
-                    NumberOfActualErrorKey2 = Param.ListOfActiveErrors.Val[ia];
+                    NumberOfActualErrorKey2 = Param.ListOfActiveErrors.Val[listIndex];
                     // 999 is a marker, not an error number: it makes the third key draw "•••" to
                     // signal that more entries exist than keys.
                     NumberOfActualErrorKey3 = 999;
@@ -214,34 +214,34 @@ namespace LDS3000RC
                     // With one to three other entries they are taken in list order, stepping over
                     // the displayed error once; for example list {12, 7, 30} with 7 displayed
                     // gives keys 12, 30, 0.
-                    ia = 0;
-                    if (Param.ListOfActiveErrors.Val[ia] == NumberOfActualErrorDsp)
+                    listIndex = 0;
+                    if (Param.ListOfActiveErrors.Val[listIndex] == NumberOfActualErrorDsp)
                     {
-                        ia++;
+                        listIndex++;
                     }
-                    NumberOfActualErrorKey1 = Param.ListOfActiveErrors.Val[ia];
+                    NumberOfActualErrorKey1 = Param.ListOfActiveErrors.Val[listIndex];
 
-                    if (ii > 1)
+                    if (otherErrorCount > 1)
                     {
-                        ia++;
-                        if (Param.ListOfActiveErrors.Val[ia] == NumberOfActualErrorDsp)
+                        listIndex++;
+                        if (Param.ListOfActiveErrors.Val[listIndex] == NumberOfActualErrorDsp)
                         {
-                            ia++;
+                            listIndex++;
                         }
-                        NumberOfActualErrorKey2 = Param.ListOfActiveErrors.Val[ia];
+                        NumberOfActualErrorKey2 = Param.ListOfActiveErrors.Val[listIndex];
                     }
                     else
                     {
                         NumberOfActualErrorKey2 = 0;
                     }
-                    if (ii > 2)
+                    if (otherErrorCount > 2)
                     {
-                        ia++;
-                        if (Param.ListOfActiveErrors.Val[ia] == NumberOfActualErrorDsp)
+                        listIndex++;
+                        if (Param.ListOfActiveErrors.Val[listIndex] == NumberOfActualErrorDsp)
                         {
-                            ia++;
+                            listIndex++;
                         }
-                        NumberOfActualErrorKey3 = Param.ListOfActiveErrors.Val[ia];
+                        NumberOfActualErrorKey3 = Param.ListOfActiveErrors.Val[listIndex];
                     }
                     else
                     {

@@ -104,8 +104,8 @@ namespace LDS3000RC
                             // AmplifierService sends the new range to the device straight away,
                             // while AmplifierRange below only changes the held value.
                             FormMain.WriteCommand2Queue(Param.AmplifierRange.CmdNo, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);
-                            Param.AmplifierRangeValues alav = (Param.AmplifierRangeValues)Param.AmplifierRange.ValSet[0];
-                            labelSubValue2.Text = StringRes.Get(alav.ToString());
+                            Param.AmplifierRangeValues amplifierRange = (Param.AmplifierRangeValues)Param.AmplifierRange.ValSet[0];
+                            labelSubValue2.Text = StringRes.Get(amplifierRange.ToString());
                             CheckSetUserLevel();
                         }
                         break;
@@ -146,8 +146,8 @@ namespace LDS3000RC
                         if (Param.AmplifierRange.ValSet[0] > Param.AmplifierRange.Min)
                         {
                             Param.AmplifierRange.ValSet[0]--;
-                            Param.AmplifierRangeValues alav = (Param.AmplifierRangeValues)Param.AmplifierRange.ValSet[0];
-                            labelSubValue2.Text = StringRes.Get(alav.ToString());
+                            Param.AmplifierRangeValues amplifierRange = (Param.AmplifierRangeValues)Param.AmplifierRange.ValSet[0];
+                            labelSubValue2.Text = StringRes.Get(amplifierRange.ToString());
                             CheckSetUserLevel();
                         }
                         break;
@@ -214,8 +214,8 @@ namespace LDS3000RC
                         if (Param.SnifferLEDAlarmConfig.ValSet[0] > Param.SnifferLEDAlarmConfig.Min)
                         {
                             Param.SnifferLEDAlarmConfig.ValSet[0]--;
-                            Param.SnifferLEDAlarmConfigValues maint = (Param.SnifferLEDAlarmConfigValues)Param.SnifferLEDAlarmConfig.ValSet[0];
-                            labelSubValue2.Text = StringRes.Get(maint.ToString());
+                            Param.SnifferLEDAlarmConfigValues ledAlarmConfig = (Param.SnifferLEDAlarmConfigValues)Param.SnifferLEDAlarmConfig.ValSet[0];
+                            labelSubValue2.Text = StringRes.Get(ledAlarmConfig.ToString());
                             // The LED alarm texts can be long, so the label size is rechecked
                             // against the 12 pt font after the text changes.
                             CheckLableLength(labelSubValue2, Program.fsize.pt12);

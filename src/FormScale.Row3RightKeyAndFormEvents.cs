@@ -345,35 +345,35 @@ namespace LDS3000RC
     /// </summary>
     private void FormScale_Load(object sender, System.EventArgs e)
     {
-      FormTrigLev li;
-      FormScale li1;
-    	DialogResult li2;
+      FormTrigLev trigLevDialog;
+      FormScale scaleDialog;
+    	DialogResult dialogResult;
     	Boolean bExit = false;
     	float Volume;
 
       if (FormVersion == FormScaleSetting.Assistant)
       {
-        li = new FormTrigLev(frmMain, FormTrigLev.FormTrigLevSettings.ChamberVolume);
-        li2 = li.ShowDialog();
-        if (li2 == DialogResult.OK)
+        trigLevDialog = new FormTrigLev(frmMain, FormTrigLev.FormTrigLevSettings.ChamberVolume);
+        dialogResult = trigLevDialog.ShowDialog();
+        if (dialogResult == DialogResult.OK)
         {
-        	li.Dispose();
-          li = new FormTrigLev(frmMain, FormTrigLev.FormTrigLevSettings.Trigger1);
-        	li2 = li.ShowDialog();
-        	if (li2 == DialogResult.OK)
+        	trigLevDialog.Dispose();
+          trigLevDialog = new FormTrigLev(frmMain, FormTrigLev.FormTrigLevSettings.Trigger1);
+        	dialogResult = trigLevDialog.ShowDialog();
+        	if (dialogResult == DialogResult.OK)
         	{
-        		li.Dispose();
-            li1 = new FormScale(frmMain, FormScaleSetting.Masse, FormMain.UserLevel.LEVEL3_INTEGRATOR);
-	          li2 = li1.ShowDialog();
-	          if (li2 == DialogResult.OK)
+        		trigLevDialog.Dispose();
+            scaleDialog = new FormScale(frmMain, FormScaleSetting.Masse, FormMain.UserLevel.LEVEL3_INTEGRATOR);
+	          dialogResult = scaleDialog.ShowDialog();
+	          if (dialogResult == DialogResult.OK)
 	          {
 	          	// The gas-percentage dialog is chosen by offset from MassA, so the
 	          	// FormTrigLevSettings entries for the masses must stay in the same order as the
 	          	// mass array index.
-	          	li = new FormTrigLev(frmMain, FormTrigLev.FormTrigLevSettings.GasPercentage_M2 + 
+	          	trigLevDialog = new FormTrigLev(frmMain, FormTrigLev.FormTrigLevSettings.GasPercentage_M2 + 
 			           Param.GetMassArrayIndexFromValue(Param.Mass.ValSet[0]));
-	          	li2 = li.ShowDialog();
-	          	if (li2 == DialogResult.OK)
+	          	dialogResult = trigLevDialog.ShowDialog();
+	          	if (dialogResult == DialogResult.OK)
 	          	{
 			        	// Recommended time = 100 * factor / gas% * chamber volume / trigger *
 			        	// 1000. For example, with MASS_A, 1 %, volume 1 and trigger 1e-6, this
@@ -440,16 +440,16 @@ namespace LDS3000RC
         		}
         		else
         			bExit = true;
-						li1.Dispose();
+						scaleDialog.Dispose();
           }
           else
           	bExit = true;
         }
         else
         	bExit = true;
-        // li always holds the last FormTrigLev created on whichever path was taken; the earlier
-        // instances were disposed before li was reassigned.
-        li.Dispose();
+        // trigLevDialog always holds the last FormTrigLev created on whichever path was taken; the earlier
+        // instances were disposed before trigLevDialog was reassigned.
+        trigLevDialog.Dispose();
       }
 
       // Setting DialogResult during Load closes the form as soon as it would have been shown.

@@ -15,9 +15,9 @@ namespace LDS3000RC
 		/// </summary>
 		public static string GetParaListValue(int Index, bool ValueOnly)
 		{
-			string vt = "";
-			int num;
-			float num2;
+			string valueText = "";
+			int element;
+			float convertedValue;
 			// This is fully qualified because the name DateTime in this class refers to the
 			// instrument's own date/time parameter, not System.DateTime.
 			System.DateTime now;
@@ -28,18 +28,18 @@ namespace LDS3000RC
 			case 1:
 			case 2:
 			case 3:
-				num = Index;
+				element = Index;
 				if (ValueOnly)
 				{
-					vt = TriggerMBARLS.Val[num].ToString("0.00E+00");
+					valueText = TriggerMBARLS.Val[element].ToString("0.00E+00");
 				}
 				else
 				{
 					// Leak rates are stored in mbar·l/s and converted to the display unit of the
 					// active mode. The unit passed to the conversion and the unit label must come
 					// from the same mode setting, or the number and its label will disagree.
-					num2 = CalculateUnit.Leakrate(TriggerMBARLS.Val[num], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC));
-					vt = num2.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC);
+					convertedValue = CalculateUnit.Leakrate(TriggerMBARLS.Val[element], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC));
+					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC);
 				}
 				break;
 			// The date and time entries have no raw form, so they return an empty string when
@@ -50,58 +50,58 @@ namespace LDS3000RC
 					now = System.DateTime.Now;
 					// CU is the clock of this PC. Only the last two digits of the year are shown,
 					// so 2024 becomes 24.
-					vt = "CU: " + now.Day.ToString("00") + "." + now.Month.ToString("00") + "." + (now.Year % 100).ToString("00");
+					valueText = "CU: " + now.Day.ToString("00") + "." + now.Month.ToString("00") + "." + (now.Year % 100).ToString("00");
 					// The MSB date is stored year, month, day in Val[0..2], so it is read in
 					// reverse to match the day.month.year order shown for CU.
-					vt = vt + "   MSB: " + DateTime.Val[2].ToString("00") + "." + DateTime.Val[1].ToString("00") + "." + DateTime.Val[0].ToString("00");
+					valueText = valueText + "   MSB: " + DateTime.Val[2].ToString("00") + "." + DateTime.Val[1].ToString("00") + "." + DateTime.Val[0].ToString("00");
 				}
 				break;
 			case 5:
 				if (!ValueOnly)
 				{
 					now = System.DateTime.Now;
-					vt = "CU: " + now.Hour.ToString("00") + ":" + now.Minute.ToString("00");
+					valueText = "CU: " + now.Hour.ToString("00") + ":" + now.Minute.ToString("00");
 					// The MSB time uses Val[3] for the hour and Val[4] for the minute.
-					vt = vt + "   MSB: " + DateTime.Val[3].ToString("00") + ":" + DateTime.Val[4].ToString("00");
+					valueText = valueText + "   MSB: " + DateTime.Val[3].ToString("00") + ":" + DateTime.Val[4].ToString("00");
 				}
 				break;
 			case 6:
 				if (ValueOnly)
 				{
-					vt = TLintern.Val[0].ToString("0.00E+00");
+					valueText = TLintern.Val[0].ToString("0.00E+00");
 				}
 				else
 				{
 					// Unlike the trigger entries, this one always uses the vacuum display unit,
 					// whatever the current mode.
-					num2 = CalculateUnit.Leakrate(TLintern.Val[0], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispVAC));
-					vt = num2.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispVAC);
+					convertedValue = CalculateUnit.Leakrate(TLintern.Val[0], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispVAC));
+					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispVAC);
 				}
 				break;
 			case 7:
 				if (ValueOnly)
 				{
-					vt = TLexternVACnoMass.Val[0].ToString("0.00E+00");
+					valueText = TLexternVACnoMass.Val[0].ToString("0.00E+00");
 				}
 				else
 				{
-					num2 = CalculateUnit.Leakrate(TLexternVACnoMass.Val[0], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispVAC));
-					vt = num2.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispVAC);
+					convertedValue = CalculateUnit.Leakrate(TLexternVACnoMass.Val[0], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispVAC));
+					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispVAC);
 				}
 				break;
 			// The offset maps indices 9 to 11 onto slots 0 to 2.
 			case 9:
 			case 10:
 			case 11:
-				num = Index - 9;
+				element = Index - 9;
 				if (ValueOnly)
 				{
-					vt = TLexternVAC.Val[num].ToString("0.00E+00");
+					valueText = TLexternVAC.Val[element].ToString("0.00E+00");
 				}
 				else
 				{
-					num2 = CalculateUnit.Leakrate(TLexternVAC.Val[num], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispVAC));
-					vt = num2.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispVAC);
+					convertedValue = CalculateUnit.Leakrate(TLexternVAC.Val[element], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispVAC));
+					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispVAC);
 				}
 				break;
 			// This case is placed after 9 to 11 in the source but is matched by its value, so
@@ -109,27 +109,27 @@ namespace LDS3000RC
 			case 8:
 				if (ValueOnly)
 				{
-					vt = TLexternSNIFnoMass.Val[0].ToString("0.00E+00");
+					valueText = TLexternSNIFnoMass.Val[0].ToString("0.00E+00");
 				}
 				else
 				{
 					// The sniffer entries (8 and 12 to 14) always use the sniffer display unit.
-					num2 = CalculateUnit.Leakrate(TLexternSNIFnoMass.Val[0], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispSNIF));
-					vt = num2.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispSNIF);
+					convertedValue = CalculateUnit.Leakrate(TLexternSNIFnoMass.Val[0], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispSNIF));
+					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispSNIF);
 				}
 				break;
 			case 12:
 			case 13:
 			case 14:
-				num = Index - 12;
+				element = Index - 12;
 				if (ValueOnly)
 				{
-					vt = TLexternSNIF.Val[num].ToString("0.00E+00");
+					valueText = TLexternSNIF.Val[element].ToString("0.00E+00");
 				}
 				else
 				{
-					num2 = CalculateUnit.Leakrate(TLexternSNIF.Val[num], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispSNIF));
-					vt = num2.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispSNIF);
+					convertedValue = CalculateUnit.Leakrate(TLexternSNIF.Val[element], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(Settings.LeakUnitDispSNIF));
+					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispSNIF);
 				}
 				break;
 			// The calibration and machine factor entries ignore ValueOnly, so both forms return
@@ -137,338 +137,338 @@ namespace LDS3000RC
 			case 15:
 			case 16:
 			case 17:
-				num = Index - 15;
-				num2 = CalibrationFactorVAC.Val[num];
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.COMMON, "");
+				element = Index - 15;
+				convertedValue = CalibrationFactorVAC.Val[element];
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "");
 				break;
 			case 18:
 			case 19:
 			case 20:
-				num = Index - 18;
-				num2 = CalibrationFactorSNIF.Val[num];
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.COMMON, "");
+				element = Index - 18;
+				convertedValue = CalibrationFactorSNIF.Val[element];
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "");
 				break;
 			case 21:
 			case 22:
 			case 23:
-				num = Index - 21;
-				num2 = CalibrationFactorXL.Val[num];
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.COMMON, "");
+				element = Index - 21;
+				convertedValue = CalibrationFactorXL.Val[element];
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "");
 				break;
 			case 24:
 				if (ValueOnly)
 				{
-					vt = ChamberVolume.Val[0].ToString("0.00E+00");
+					valueText = ChamberVolume.Val[0].ToString("0.00E+00");
 				}
 				else
 				{
 					// Each volume unit gets its own number of decimals. Any unit code other than 0
 					// to 3 falls back to exponent notation.
-					num2 = CalculateUnit.Volume(ChamberVolume.Val[0], Settings.VolumeUnitDisp);
+					convertedValue = CalculateUnit.Volume(ChamberVolume.Val[0], Settings.VolumeUnitDisp);
 					switch (Settings.VolumeUnitDisp)
 					{
 					case 0:
-						vt = num2.ToString("F1");
+						valueText = convertedValue.ToString("F1");
 						break;
 					case 1:
-						vt = num2.ToString("F4");
+						valueText = convertedValue.ToString("F4");
 						break;
 					case 2:
-						vt = num2.ToString("F1");
+						valueText = convertedValue.ToString("F1");
 						break;
 					case 3:
-						vt = num2.ToString("F0");
+						valueText = convertedValue.ToString("F0");
 						break;
 					default:
-						vt = num2.ToString("0.00E+00");
+						valueText = convertedValue.ToString("0.00E+00");
 						break;
 					}
-					vt = vt + " " + CalculateUnit.VolumeUnitString[Settings.VolumeUnitDisp];
+					valueText = valueText + " " + CalculateUnit.VolumeUnitString[Settings.VolumeUnitDisp];
 				}
 				break;
 			case 25:
 				if (ValueOnly)
 				{
-					vt = AccumulationStatus.Val[0].ToString();
+					valueText = AccumulationStatus.Val[0].ToString();
 				}
 				else
 				{
-					vt = ((AccumulationStatus.Val[0] == 0) ? "No key entered" : "Key OK");
+					valueText = ((AccumulationStatus.Val[0] == 0) ? "No key entered" : "Key OK");
 				}
 				break;
 			case 26:
 			case 27:
 			case 28:
-				num = Index - 26;
-				num2 = MachineFactorVAC.Val[num];
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.COMMON, "");
+				element = Index - 26;
+				convertedValue = MachineFactorVAC.Val[element];
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "");
 				break;
 			case 29:
 			case 30:
 			case 31:
-				num = Index - 29;
-				num2 = MachineFactorSNIF.Val[num];
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.COMMON, "");
+				element = Index - 29;
+				convertedValue = MachineFactorSNIF.Val[element];
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "");
 				break;
 			case 32:
-				num2 = EmissionSetCurrent.Val[0];
+				convertedValue = EmissionSetCurrent.Val[0];
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.COMMON, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "");
 				}
 				else
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.COMMON, "A");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "A");
 				}
 				break;
 			case 33:
 				if (ValueOnly)
 				{
-					vt = LeakrateThresholdFilter.Val[0].ToString("0.00E+00");
+					valueText = LeakrateThresholdFilter.Val[0].ToString("0.00E+00");
 				}
 				else
 				{
 					// The condition is written the other way round to the label line below, but
 					// both pick the sniffer unit in sniffer mode and the vacuum unit otherwise.
-					num2 = CalculateUnit.Leakrate(LeakrateThresholdFilter.Val[0], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit((!IsModeSniffer) ? Settings.LeakUnitDispVAC : Settings.LeakUnitDispSNIF));
-					vt = num2.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC);
+					convertedValue = CalculateUnit.Leakrate(LeakrateThresholdFilter.Val[0], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit((!IsModeSniffer) ? Settings.LeakUnitDispVAC : Settings.LeakUnitDispSNIF));
+					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC);
 				}
 				break;
 			case 34:
 			case 35:
 			case 36:
-				num = Index - 34;
-				num2 = GasPercentage.Val[num];
+				element = Index - 34;
+				convertedValue = GasPercentage.Val[element];
 				if (ValueOnly)
 				{
-					vt = num2.ToString("F1");
+					valueText = convertedValue.ToString("F1");
 				}
 				else if (GasPercentage.bReadable)
 				{
-					vt = num2.ToString("F1") + " %";
+					valueText = convertedValue.ToString("F1") + " %";
 				}
 				else
 				{
-					vt = StringRes.Get("NotAvailable");
+					valueText = StringRes.Get("NotAvailable");
 				}
 				break;
 			case 37:
 			case 38:
 			case 39:
-				num = Index - 37;
-				num2 = EquivalenceGasFactorSNIF.Val[num];
+				element = Index - 37;
+				convertedValue = EquivalenceGasFactorSNIF.Val[element];
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.EQUI_FACTOR, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.EQUI_FACTOR, "");
 				}
 				else if (EquivalenceGasFactorSNIF.bReadable)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.EQUI_FACTOR, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.EQUI_FACTOR, "");
 				}
 				else
 				{
-					vt = StringRes.Get("NotAvailable");
+					valueText = StringRes.Get("NotAvailable");
 				}
 				break;
 			case 40:
 			case 41:
 			case 42:
-				num = Index - 40;
-				num2 = MolarMassEquivalenceGas.Val[num];
+				element = Index - 40;
+				convertedValue = MolarMassEquivalenceGas.Val[element];
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.MASS, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.MASS, "");
 				}
 				else if (MolarMassEquivalenceGas.bReadable)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.MASS, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.MASS, "");
 				}
 				else
 				{
-					vt = StringRes.Get("NotAvailable");
+					valueText = StringRes.Get("NotAvailable");
 				}
 				break;
 			case 43:
-				num2 = Value500GOhm.Val[0];
+				convertedValue = Value500GOhm.Val[0];
 				if (ValueOnly)
 				{
-					vt = num2.ToString("0.00E+00");
+					valueText = convertedValue.ToString("0.00E+00");
 				}
 				else
 				{
-					vt = num2.ToString("0.00E+00") + " " + StringRes.Get("Ohm");
+					valueText = convertedValue.ToString("0.00E+00") + " " + StringRes.Get("Ohm");
 				}
 				break;
 			case 44:
-				num2 = IZero3TimeConstant.Val[0];
+				convertedValue = IZero3TimeConstant.Val[0];
 				if (ValueOnly)
 				{
-					vt = num2.ToString("0.00E+00");
+					valueText = convertedValue.ToString("0.00E+00");
 				}
 				else
 				{
-					vt = num2.ToString("F1") + " s";
+					valueText = convertedValue.ToString("F1") + " s";
 				}
 				break;
 			case 45:
 				if (ValueOnly)
 				{
-					num2 = MinPressureSniffer.Val[0];
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.PRESSURE, "");
+					convertedValue = MinPressureSniffer.Val[0];
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, "");
 				}
 				else
 				{
 					// Pressure limits are converted as relative values (IsAbsolute false) before
 					// the display unit label is attached.
-					num2 = CalculateUnit.Pressure(MinPressureSniffer.Val[0], Settings.PressureUnitDisp, IsAbsolute: false);
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
+					convertedValue = CalculateUnit.Pressure(MinPressureSniffer.Val[0], Settings.PressureUnitDisp, IsAbsolute: false);
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
 				}
 				break;
 			case 46:
 				if (ValueOnly)
 				{
-					num2 = MaxPressureSniffer.Val[0];
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.PRESSURE, "");
+					convertedValue = MaxPressureSniffer.Val[0];
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, "");
 				}
 				else
 				{
-					num2 = CalculateUnit.Pressure(MaxPressureSniffer.Val[0], Settings.PressureUnitDisp, IsAbsolute: false);
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
+					convertedValue = CalculateUnit.Pressure(MaxPressureSniffer.Val[0], Settings.PressureUnitDisp, IsAbsolute: false);
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
 				}
 				break;
 			case 47:
 				if (ValueOnly)
 				{
-					num2 = MinPressureXLSniffer.Val[0];
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.PRESSURE, "");
+					convertedValue = MinPressureXLSniffer.Val[0];
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, "");
 				}
 				else
 				{
-					num2 = CalculateUnit.Pressure(MinPressureXLSniffer.Val[0], Settings.PressureUnitDisp, IsAbsolute: false);
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
+					convertedValue = CalculateUnit.Pressure(MinPressureXLSniffer.Val[0], Settings.PressureUnitDisp, IsAbsolute: false);
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
 				}
 				break;
 			case 48:
 				if (ValueOnly)
 				{
-					num2 = MaxPressureXLSniffer.Val[0];
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.PRESSURE, "");
+					convertedValue = MaxPressureXLSniffer.Val[0];
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, "");
 				}
 				else
 				{
-					num2 = CalculateUnit.Pressure(MaxPressureXLSniffer.Val[0], Settings.PressureUnitDisp, IsAbsolute: false);
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
+					convertedValue = CalculateUnit.Pressure(MaxPressureXLSniffer.Val[0], Settings.PressureUnitDisp, IsAbsolute: false);
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
 				}
 				break;
 			case 49:
 				if (ValueOnly)
 				{
-					num2 = MinPressureAQMode.Val[0];
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.PRESSURE, "");
+					convertedValue = MinPressureAQMode.Val[0];
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, "");
 				}
 				else
 				{
-					num2 = CalculateUnit.Pressure(MinPressureAQMode.Val[0], Settings.PressureUnitDisp, IsAbsolute: false);
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
+					convertedValue = CalculateUnit.Pressure(MinPressureAQMode.Val[0], Settings.PressureUnitDisp, IsAbsolute: false);
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
 				}
 				break;
 			case 50:
 				if (ValueOnly)
 				{
-					num2 = MaxPressureAQMode.Val[0];
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.PRESSURE, "");
+					convertedValue = MaxPressureAQMode.Val[0];
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, "");
 				}
 				else
 				{
-					num2 = CalculateUnit.Pressure(MaxPressureAQMode.Val[0], Settings.PressureUnitDisp, IsAbsolute: false);
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
+					convertedValue = CalculateUnit.Pressure(MaxPressureAQMode.Val[0], Settings.PressureUnitDisp, IsAbsolute: false);
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
 				}
 				break;
 			case 51:
-				vt = BusModulAddress.Val[0].ToString();
+				valueText = BusModulAddress.Val[0].ToString();
 				break;
 			case 52:
 			case 53:
-				num = Index - 52;
+				element = Index - 52;
 				if (ValueOnly)
 				{
-					vt = LeakrateLimitsVAC.Val[num].ToString("0.00E+00");
+					valueText = LeakrateLimitsVAC.Val[element].ToString("0.00E+00");
 				}
 				else
 				{
-					num2 = CalculateUnit.Leakrate(LeakrateLimitsVAC.Val[num], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC));
-					vt = num2.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC);
+					convertedValue = CalculateUnit.Leakrate(LeakrateLimitsVAC.Val[element], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC));
+					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC);
 				}
 				break;
 			case 54:
 			case 55:
-				num = Index - 54;
+				element = Index - 54;
 				if (ValueOnly)
 				{
-					vt = LeakrateLimitsSNIF.Val[num].ToString("0.00E+00");
+					valueText = LeakrateLimitsSNIF.Val[element].ToString("0.00E+00");
 				}
 				else
 				{
-					num2 = CalculateUnit.Leakrate(LeakrateLimitsSNIF.Val[num], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC));
-					vt = num2.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC);
+					convertedValue = CalculateUnit.Leakrate(LeakrateLimitsSNIF.Val[element], CalculateUnit.LeakUnits.MBAR_L_S, CalculateUnit.GetLeakUnit(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC));
+					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC);
 				}
 				break;
 			case 56:
-				vt = Settings.TriggerIndex.ToString("0");
+				valueText = Settings.TriggerIndex.ToString("0");
 				break;
 			case 57:
-				vt = Settings.VolumeRC.ToString();
+				valueText = Settings.VolumeRC.ToString();
 				break;
 			case 58:
 				if (ValueOnly)
 				{
-					vt = Settings.AudioMode.ToString();
+					valueText = Settings.AudioMode.ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((AudioAlarm.AudioAlarmStates)Settings.AudioMode).ToString());
+					valueText = StringRes.Get(((AudioAlarm.AudioAlarmStates)Settings.AudioMode).ToString());
 				}
 				break;
 			case 59:
 				// When the level is an integer, this rounds down to a multiple of ten, so 47 is
 				// shown as 40.
-				vt = $"{Settings.BackLightLevel_Prz / 10 * 10}";
+				valueText = $"{Settings.BackLightLevel_Prz / 10 * 10}";
 				break;
 			case 60:
 				if (ValueOnly)
 				{
-					vt = Settings.Q_t_graph.ToString();
+					valueText = Settings.Q_t_graph.ToString();
 				}
 				else
 				{
-					vt = (Settings.Q_t_graph ? StringRes.Get("Q_t_graph") : StringRes.Get("Bargraph"));
+					valueText = (Settings.Q_t_graph ? StringRes.Get("Q_t_graph") : StringRes.Get("Bargraph"));
 				}
 				break;
 			case 61:
 				if (ValueOnly)
 				{
-					vt = Settings.GraphShowValue.ToString();
+					valueText = Settings.GraphShowValue.ToString();
 				}
 				else
 				{
-					vt = (Settings.GraphShowValue ? StringRes.Get("On") : StringRes.Get("Off"));
+					valueText = (Settings.GraphShowValue ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
 			case 62:
 				if (ValueOnly)
 				{
-					vt = Settings.Language;
+					valueText = Settings.Language;
 					break;
 				}
 				{
 					// This placeholder remains only if the stored language code matches no short
 					// code. The final Replace turns "- - -" into "-".
-					vt = "- - -";
+					valueText = "- - -";
 					for (int i = 0; i < Program.language_string_short.Length; i++)
 					{
 						if (Settings.Language == Program.language_string_short[i])
 						{
-							vt = Program.language_string[i];
+							valueText = Program.language_string[i];
 							break;
 						}
 					}
@@ -477,83 +477,83 @@ namespace LDS3000RC
 			case 63:
 				if (ValueOnly)
 				{
-					vt = Settings.HighLimitDecade.ToString();
+					valueText = Settings.HighLimitDecade.ToString();
 				}
 				else
 				{
 					// The singular word is used only for exactly 1. Zero and every other count
 					// take the plural.
-					vt = $"{Settings.HighLimitDecade:D} " + ((Settings.HighLimitDecade == 1) ? StringRes.Get("Decade") : StringRes.Get("Decades"));
+					valueText = $"{Settings.HighLimitDecade:D} " + ((Settings.HighLimitDecade == 1) ? StringRes.Get("Decade") : StringRes.Get("Decades"));
 				}
 				break;
 			case 64:
 				if (ValueOnly)
 				{
-					vt = Settings.LowLimitDecade.ToString();
+					valueText = Settings.LowLimitDecade.ToString();
 				}
 				else
 				{
-					vt = $"{Settings.LowLimitDecade:D} " + ((Settings.LowLimitDecade == 1) ? StringRes.Get("Decade") : StringRes.Get("Decades"));
+					valueText = $"{Settings.LowLimitDecade:D} " + ((Settings.LowLimitDecade == 1) ? StringRes.Get("Decade") : StringRes.Get("Decades"));
 				}
 				break;
 			case 65:
 				if (ValueOnly)
 				{
-					vt = Settings.ShowWarnings.ToString();
+					valueText = Settings.ShowWarnings.ToString();
 				}
 				else
 				{
-					vt = (Settings.ShowWarnings ? StringRes.Get("On") : StringRes.Get("Off"));
+					valueText = (Settings.ShowWarnings ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
 			case 66:
 				if (ValueOnly)
 				{
-					vt = Settings.ShowCalRequest.ToString();
+					valueText = Settings.ShowCalRequest.ToString();
 				}
 				else
 				{
-					vt = (Settings.ShowCalRequest ? StringRes.Get("On") : StringRes.Get("Off"));
+					valueText = (Settings.ShowCalRequest ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
 			case 67:
 				if (ValueOnly)
 				{
-					vt = Settings.ShowCalNote.ToString();
+					valueText = Settings.ShowCalNote.ToString();
 				}
 				else
 				{
-					vt = (Settings.ShowCalNote ? StringRes.Get("On") : StringRes.Get("Off"));
+					valueText = (Settings.ShowCalNote ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
 			case 68:
 				if (ValueOnly)
 				{
-					vt = Settings.PeakHoldMode.ToString();
+					valueText = Settings.PeakHoldMode.ToString();
 				}
 				else
 				{
-					vt = (Settings.PeakHoldMode ? StringRes.Get("On") : StringRes.Get("Off"));
+					valueText = (Settings.PeakHoldMode ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
 			case 69:
 				if (ValueOnly)
 				{
-					vt = Settings.PeakHoldTime.ToString();
+					valueText = Settings.PeakHoldTime.ToString();
 				}
 				else
 				{
-					vt = $"{Settings.PeakHoldTime:D} s";
+					valueText = $"{Settings.PeakHoldTime:D} s";
 				}
 				break;
 			case 70:
 				if (ValueOnly)
 				{
-					vt = Settings.BacklightOffTime.ToString();
+					valueText = Settings.BacklightOffTime.ToString();
 					break;
 				}
 				{
-					vt = "- - -";
+					valueText = "- - -";
 					// This picks the first table entry that is at least the stored time, so a
 					// value between two steps shows the next larger step. A value above every
 					// entry keeps the placeholder.
@@ -561,7 +561,7 @@ namespace LDS3000RC
 					{
 						if (Settings.BacklightOffTime <= Program.time_values_backlight[i])
 						{
-							vt = Program.time_values_backlight_string[i];
+							valueText = Program.time_values_backlight_string[i];
 							break;
 						}
 					}
@@ -570,27 +570,27 @@ namespace LDS3000RC
 			case 71:
 				if (ValueOnly)
 				{
-					vt = Settings.RecordData.ToString();
+					valueText = Settings.RecordData.ToString();
 				}
 				else
 				{
-					vt = (Settings.RecordData ? StringRes.Get("On") : StringRes.Get("Off"));
+					valueText = (Settings.RecordData ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
 			case 72:
 				if (ValueOnly)
 				{
-					vt = Settings.RecordInterval.ToString();
+					valueText = Settings.RecordInterval.ToString();
 					break;
 				}
 				{
-					vt = "- - -";
+					valueText = "- - -";
 					for (int i = 0; i < Program.time_interval.Length; i++)
 					{
 						// The same rounding-up lookup is used here for the recording interval.
 						if (Settings.RecordInterval <= Program.time_interval[i])
 						{
-							vt = Program.time_interval_string[i];
+							valueText = Program.time_interval_string[i];
 							break;
 						}
 					}
@@ -599,40 +599,40 @@ namespace LDS3000RC
 			case 73:
 				if (ValueOnly)
 				{
-					vt = Settings.MemoryLocationUSB.ToString();
+					valueText = Settings.MemoryLocationUSB.ToString();
 				}
 				else
 				{
-					vt = (Settings.MemoryLocationUSB ? StringRes.Get("USB") : StringRes.Get("Internal"));
+					valueText = (Settings.MemoryLocationUSB ? StringRes.Get("USB") : StringRes.Get("Internal"));
 				}
 				break;
 			case 74:
 				if (ValueOnly)
 				{
-					vt = Settings.LogOrdinateScale.ToString();
+					valueText = Settings.LogOrdinateScale.ToString();
 				}
 				else
 				{
-					vt = (Settings.LogOrdinateScale ? StringRes.Get("Log") : StringRes.Get("Lin"));
+					valueText = (Settings.LogOrdinateScale ? StringRes.Get("Log") : StringRes.Get("Lin"));
 				}
 				break;
 			case 75:
-				vt = Settings.DecadeCnt.ToString("0");
+				valueText = Settings.DecadeCnt.ToString("0");
 				break;
 			case 76:
 				if (ValueOnly)
 				{
-					vt = Settings.AutoScale.ToString();
+					valueText = Settings.AutoScale.ToString();
 				}
 				else
 				{
-					vt = (Settings.AutoScale ? StringRes.Get("On") : StringRes.Get("Off"));
+					valueText = (Settings.AutoScale ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
 			case 77:
 				if (ValueOnly)
 				{
-					vt = Settings.TimeBase.ToString();
+					valueText = Settings.TimeBase.ToString();
 					break;
 				}
 				{
@@ -643,495 +643,495 @@ namespace LDS3000RC
 					{
 						timeBase = Convert.ToByte(Program.time_base_string.Length - 1);
 					}
-					vt = Program.time_base_string[timeBase];
+					valueText = Program.time_base_string[timeBase];
 					break;
 				}
 			case 78:
 				if (ValueOnly)
 				{
-					vt = Settings.LeakUnitDispVAC.ToString();
+					valueText = Settings.LeakUnitDispVAC.ToString();
 				}
 				else
 				{
-					vt = CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispVAC);
+					valueText = CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispVAC);
 				}
 				break;
 			case 79:
 				if (ValueOnly)
 				{
-					vt = Settings.LeakUnitDispSNIF.ToString();
+					valueText = Settings.LeakUnitDispSNIF.ToString();
 				}
 				else
 				{
-					vt = CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispSNIF);
+					valueText = CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispSNIF);
 				}
 				break;
 			case 80:
 				if (ValueOnly)
 				{
-					vt = Settings.PressureUnitDisp.ToString();
+					valueText = Settings.PressureUnitDisp.ToString();
 				}
 				else
 				{
-					vt = CalculateUnit.PressureUnitString[Settings.PressureUnitDisp];
+					valueText = CalculateUnit.PressureUnitString[Settings.PressureUnitDisp];
 				}
 				break;
 			case 81:
 				if (ValueOnly)
 				{
-					vt = Settings.VolumeUnitDisp.ToString();
+					valueText = Settings.VolumeUnitDisp.ToString();
 				}
 				else
 				{
-					vt = CalculateUnit.VolumeUnitString[Settings.VolumeUnitDisp];
+					valueText = CalculateUnit.VolumeUnitString[Settings.VolumeUnitDisp];
 				}
 				break;
 			case 82:
 				if (ValueOnly)
 				{
-					vt = Settings.ErrorInfoLevel0.ToString();
+					valueText = Settings.ErrorInfoLevel0.ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((FormMain.ErrorInfoLevel)Settings.ErrorInfoLevel0).ToString());
+					valueText = StringRes.Get(((FormMain.ErrorInfoLevel)Settings.ErrorInfoLevel0).ToString());
 				}
 				break;
 			case 83:
 				if (ValueOnly)
 				{
-					vt = Settings.ErrorInfoLevel1.ToString();
+					valueText = Settings.ErrorInfoLevel1.ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((FormMain.ErrorInfoLevel)Settings.ErrorInfoLevel1).ToString());
+					valueText = StringRes.Get(((FormMain.ErrorInfoLevel)Settings.ErrorInfoLevel1).ToString());
 				}
 				break;
 			case 84:
 				if (ValueOnly)
 				{
-					vt = Settings.ErrorInfoLevel2.ToString();
+					valueText = Settings.ErrorInfoLevel2.ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((FormMain.ErrorInfoLevel)Settings.ErrorInfoLevel2).ToString());
+					valueText = StringRes.Get(((FormMain.ErrorInfoLevel)Settings.ErrorInfoLevel2).ToString());
 				}
 				break;
 			case 85:
 				if (ValueOnly)
 				{
-					vt = Settings.EquivalenceGasIndex.ToString("0");
+					valueText = Settings.EquivalenceGasIndex.ToString("0");
 				}
 				else if (Settings.EquivalenceGasIndex < 0)
 				{
-					vt = StringRes.Get("SwitchOff");
+					valueText = StringRes.Get("SwitchOff");
 				}
 				else if (Settings.EquivalenceGasIndex == 0)
 				{
-					vt = StringRes.Get("UserDefined");
+					valueText = StringRes.Get("UserDefined");
 				}
 				else
 				{
-					vt = Settings.EquivalenceGasIndex.ToString("0");
+					valueText = Settings.EquivalenceGasIndex.ToString("0");
 				}
 				break;
 			case 86:
-				vt = Settings.EquiGas1_Name;
+				valueText = Settings.EquiGas1_Name;
 				break;
 			case 87:
-				num2 = Settings.EquiGas1_Molmass;
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.MASS, "");
+				convertedValue = Settings.EquiGas1_Molmass;
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.MASS, "");
 				break;
 			case 88:
-				vt = Settings.EquiGas1_MeasuringGasMass.ToString("0");
+				valueText = Settings.EquiGas1_MeasuringGasMass.ToString("0");
 				break;
 			case 89:
-				num2 = Settings.EquiGas1_MeasuringGasPercentage;
+				convertedValue = Settings.EquiGas1_MeasuringGasPercentage;
 				if (ValueOnly)
 				{
-					vt = num2.ToString("F1");
+					valueText = convertedValue.ToString("F1");
 				}
 				else
 				{
-					vt = num2.ToString("F1") + " %";
+					valueText = convertedValue.ToString("F1") + " %";
 				}
 				break;
 			case 90:
-				num2 = Settings.EquiGas1_PressureEquivalenceGas;
+				convertedValue = Settings.EquiGas1_PressureEquivalenceGas;
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
 				}
 				else
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
 			case 91:
-				num2 = Settings.EquiGas1_PressureMeasuringGas;
+				convertedValue = Settings.EquiGas1_PressureMeasuringGas;
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
 				}
 				else
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
 			case 92:
-				num2 = Settings.EquiGas1_ViscosityFactor;
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.VISCOSITY_FACTOR, "");
+				convertedValue = Settings.EquiGas1_ViscosityFactor;
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.VISCOSITY_FACTOR, "");
 				break;
 			case 93:
-				vt = Settings.EquiGas2_Name;
+				valueText = Settings.EquiGas2_Name;
 				break;
 			case 94:
-				num2 = Settings.EquiGas2_Molmass;
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.MASS, "");
+				convertedValue = Settings.EquiGas2_Molmass;
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.MASS, "");
 				break;
 			case 95:
-				vt = Settings.EquiGas2_MeasuringGasMass.ToString("0");
+				valueText = Settings.EquiGas2_MeasuringGasMass.ToString("0");
 				break;
 			case 96:
-				num2 = Settings.EquiGas2_MeasuringGasPercentage;
+				convertedValue = Settings.EquiGas2_MeasuringGasPercentage;
 				if (ValueOnly)
 				{
-					vt = num2.ToString("F1");
+					valueText = convertedValue.ToString("F1");
 				}
 				else
 				{
-					vt = num2.ToString("F1") + " %";
+					valueText = convertedValue.ToString("F1") + " %";
 				}
 				break;
 			case 97:
-				num2 = Settings.EquiGas2_PressureEquivalenceGas;
+				convertedValue = Settings.EquiGas2_PressureEquivalenceGas;
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
 				}
 				else
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
 			case 98:
-				num2 = Settings.EquiGas2_PressureMeasuringGas;
+				convertedValue = Settings.EquiGas2_PressureMeasuringGas;
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
 				}
 				else
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
 			case 99:
-				num2 = Settings.EquiGas2_ViscosityFactor;
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.VISCOSITY_FACTOR, "");
+				convertedValue = Settings.EquiGas2_ViscosityFactor;
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.VISCOSITY_FACTOR, "");
 				break;
 			case 100:
-				vt = Settings.EquiGas3_Name;
+				valueText = Settings.EquiGas3_Name;
 				break;
 			case 101:
-				num2 = Settings.EquiGas3_Molmass;
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.MASS, "");
+				convertedValue = Settings.EquiGas3_Molmass;
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.MASS, "");
 				break;
 			case 102:
-				vt = Settings.EquiGas3_MeasuringGasMass.ToString("0");
+				valueText = Settings.EquiGas3_MeasuringGasMass.ToString("0");
 				break;
 			case 103:
-				num2 = Settings.EquiGas3_MeasuringGasPercentage;
+				convertedValue = Settings.EquiGas3_MeasuringGasPercentage;
 				if (ValueOnly)
 				{
-					vt = num2.ToString("F1");
+					valueText = convertedValue.ToString("F1");
 				}
 				else
 				{
-					vt = num2.ToString("F1") + " %";
+					valueText = convertedValue.ToString("F1") + " %";
 				}
 				break;
 			case 104:
-				num2 = Settings.EquiGas3_PressureEquivalenceGas;
+				convertedValue = Settings.EquiGas3_PressureEquivalenceGas;
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
 				}
 				else
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
 			case 105:
-				num2 = Settings.EquiGas3_PressureMeasuringGas;
+				convertedValue = Settings.EquiGas3_PressureMeasuringGas;
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
 				}
 				else
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
 			case 106:
-				num2 = Settings.EquiGas3_ViscosityFactor;
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.VISCOSITY_FACTOR, "");
+				convertedValue = Settings.EquiGas3_ViscosityFactor;
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.VISCOSITY_FACTOR, "");
 				break;
 			case 107:
-				vt = Settings.EquiGas4_Name;
+				valueText = Settings.EquiGas4_Name;
 				break;
 			case 108:
-				num2 = Settings.EquiGas4_Molmass;
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.MASS, "");
+				convertedValue = Settings.EquiGas4_Molmass;
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.MASS, "");
 				break;
 			case 109:
-				vt = Settings.EquiGas4_MeasuringGasMass.ToString("0");
+				valueText = Settings.EquiGas4_MeasuringGasMass.ToString("0");
 				break;
 			case 110:
-				num2 = Settings.EquiGas4_MeasuringGasPercentage;
+				convertedValue = Settings.EquiGas4_MeasuringGasPercentage;
 				if (ValueOnly)
 				{
-					vt = num2.ToString("F1");
+					valueText = convertedValue.ToString("F1");
 				}
 				else
 				{
-					vt = num2.ToString("F1") + " %";
+					valueText = convertedValue.ToString("F1") + " %";
 				}
 				break;
 			case 111:
-				num2 = Settings.EquiGas4_PressureEquivalenceGas;
+				convertedValue = Settings.EquiGas4_PressureEquivalenceGas;
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
 				}
 				else
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
 			case 112:
-				num2 = Settings.EquiGas4_PressureMeasuringGas;
+				convertedValue = Settings.EquiGas4_PressureMeasuringGas;
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "");
 				}
 				else
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
 			case 113:
-				num2 = Settings.EquiGas4_ViscosityFactor;
-				vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.VISCOSITY_FACTOR, "");
+				convertedValue = Settings.EquiGas4_ViscosityFactor;
+				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.VISCOSITY_FACTOR, "");
 				break;
 			case 114:
 				if (ValueOnly)
 				{
-					vt = AmplifierControlLocation.Val[0].ToString();
+					valueText = AmplifierControlLocation.Val[0].ToString();
 				}
 				else if (AmplifierControlLocation.Val[0] == 1)
 				{
-					vt = StringRes.Get("Auto");
+					valueText = StringRes.Get("Auto");
 				}
 				else
 				{
-					vt = StringRes.Get("Input");
+					valueText = StringRes.Get("Input");
 				}
 				break;
 			case 115:
 				if (ValueOnly)
 				{
-					vt = AmplifierRange.Val[0].ToString();
+					valueText = AmplifierRange.Val[0].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((AmplifierRangeValues)AmplifierRange.Val[0]).ToString());
+					valueText = StringRes.Get(((AmplifierRangeValues)AmplifierRange.Val[0]).ToString());
 				}
 				break;
 			case 116:
 				if (ValueOnly)
 				{
-					vt = AmplifierAlternatingMonitoring.Val[0].ToString();
+					valueText = AmplifierAlternatingMonitoring.Val[0].ToString();
 				}
 				else if (AmplifierAlternatingMonitoring.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 117:
 				if (ValueOnly)
 				{
-					vt = AmplifierTestAtCal.Val[0].ToString();
+					valueText = AmplifierTestAtCal.Val[0].ToString();
 				}
 				else if (AmplifierTestAtCal.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 118:
 				if (ValueOnly)
 				{
-					vt = AnodeVoltageM2.Val[0].ToString();
+					valueText = AnodeVoltageM2.Val[0].ToString();
 				}
 				else
 				{
-					vt = AnodeVoltageM2.Val[0].ToString("000") + "V";
+					valueText = AnodeVoltageM2.Val[0].ToString("000") + "V";
 				}
 				break;
 			case 121:
-				num2 = AnodeVoltageMassA.Val[0];
+				convertedValue = AnodeVoltageMassA.Val[0];
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "");
 				}
 				else
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "V");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "V");
 				}
 				break;
 			case 119:
 				if (ValueOnly)
 				{
-					vt = AnodeVoltageM3.Val[0].ToString();
+					valueText = AnodeVoltageM3.Val[0].ToString();
 				}
 				else
 				{
-					vt = AnodeVoltageM3.Val[0].ToString("000") + "V";
+					valueText = AnodeVoltageM3.Val[0].ToString("000") + "V";
 				}
 				break;
 			case 122:
-				num2 = AnodeVoltageMassB.Val[0];
+				convertedValue = AnodeVoltageMassB.Val[0];
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "");
 				}
 				else
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "V");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "V");
 				}
 				break;
 			case 120:
 				if (ValueOnly)
 				{
-					vt = AnodeVoltageM4.Val[0].ToString();
+					valueText = AnodeVoltageM4.Val[0].ToString();
 				}
 				else
 				{
-					vt = AnodeVoltageM4.Val[0].ToString("000") + "V";
+					valueText = AnodeVoltageM4.Val[0].ToString("000") + "V";
 				}
 				break;
 			case 123:
-				num2 = AnodeVoltageMassC.Val[0];
+				convertedValue = AnodeVoltageMassC.Val[0];
 				if (ValueOnly)
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "");
 				}
 				else
 				{
-					vt = Subroutines.FloatToString(num2, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "V");
+					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "V");
 				}
 				break;
 			case 124:
 			case 125:
-				num = Index - 124;
+				element = Index - 124;
 				if (ValueOnly)
 				{
-					vt = AnalogOutputsConfigIO.Val[num].ToString();
+					valueText = AnalogOutputsConfigIO.Val[element].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((AnalogOutputsConfigIOValues)AnalogOutputsConfigIO.Val[num]).ToString());
+					valueText = StringRes.Get(((AnalogOutputsConfigIOValues)AnalogOutputsConfigIO.Val[element]).ToString());
 				}
 				break;
 			case 126:
 				if (ValueOnly)
 				{
-					vt = AnalogOutputsScaleIO.Val[0].ToString();
+					valueText = AnalogOutputsScaleIO.Val[0].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((AnalogOutputsScaleIOValues)AnalogOutputsScaleIO.Val[0]).ToString());
+					valueText = StringRes.Get(((AnalogOutputsScaleIOValues)AnalogOutputsScaleIO.Val[0]).ToString());
 				}
 				break;
 			case 127:
-				vt = AnalogOutputsUpperExpIO.Val[0].ToString();
+				valueText = AnalogOutputsUpperExpIO.Val[0].ToString();
 				break;
 			case 128:
 				if (ValueOnly)
 				{
-					vt = AutoStandbyInterval.Val[0].ToString();
+					valueText = AutoStandbyInterval.Val[0].ToString();
 				}
 				else if (AutoStandbyInterval.Val[0] == 0)
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				else
 				{
-					vt = $"{AutoStandbyInterval.Val[0]:D} Min.";
+					valueText = $"{AutoStandbyInterval.Val[0]:D} Min.";
 				}
 				break;
 			case 129:
 				if (ValueOnly)
 				{
-					vt = CalibrationInquiry.Val[0].ToString();
+					valueText = CalibrationInquiry.Val[0].ToString();
 				}
 				else if (CalibrationInquiry.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 130:
 				if (ValueOnly)
 				{
-					vt = CalMateMode.Val[0].ToString();
+					valueText = CalMateMode.Val[0].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((CalMateModeValues)CalMateMode.Val[0]).ToString());
+					valueText = StringRes.Get(((CalMateModeValues)CalMateMode.Val[0]).ToString());
 				}
 				break;
 			case 131:
 				if (ValueOnly)
 				{
-					vt = CalibrationMessages.Val[0].ToString();
+					valueText = CalibrationMessages.Val[0].ToString();
 				}
 				else if (CalibrationMessages.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 132:
 				if (ValueOnly)
 				{
-					vt = CathodeSelection.Val[0].ToString();
+					valueText = CathodeSelection.Val[0].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((CathodeSelectionValues)CathodeSelection.Val[0]).ToString());
+					valueText = StringRes.Get(((CathodeSelectionValues)CathodeSelection.Val[0]).ToString());
 				}
 				break;
 			case 133:
 				if (ValueOnly)
 				{
-					vt = CompatibilityMode.Val[0].ToString();
+					valueText = CompatibilityMode.Val[0].ToString();
 				}
 				else
 				{
-					vt = CompatibilityMode_GetName((CompatibilityModeValues)CompatibilityMode.Val[0]);
+					valueText = CompatibilityMode_GetName((CompatibilityModeValues)CompatibilityMode.Val[0]);
 				}
 				break;
 			case 134:
@@ -1151,20 +1151,20 @@ namespace LDS3000RC
 					int protocolIndex = (usedInterface == UsedInterfaceValues.USED_IF_IO) ? 1 : 3;
 					if (ValueOnly)
 					{
-						vt = SwitchInterfaceProtocol.Val[protocolIndex].ToString();
+						valueText = SwitchInterfaceProtocol.Val[protocolIndex].ToString();
 						break;
 					}
 					// Only the two listed protocols get a name. Any other code shows as unknown.
 					switch ((SwitchInterfaceProtocolValues)SwitchInterfaceProtocol.Val[protocolIndex])
 					{
 					case SwitchInterfaceProtocolValues.Protocol_LD:
-						vt = StringRes.Get("IO");
+						valueText = StringRes.Get("IO");
 						break;
 					case SwitchInterfaceProtocolValues.Protocol_ANYBUS:
-						vt = StringRes.Get("Bus");
+						valueText = StringRes.Get("Bus");
 						break;
 					default:
-						vt = StringRes.Get("Unknown");
+						valueText = StringRes.Get("Unknown");
 						break;
 					}
 					break;
@@ -1180,18 +1180,18 @@ namespace LDS3000RC
 			case 143:
 			case 144:
 				// Indices 135 to 144 cover the ten PLC inputs.
-				num = Index - 135;
+				element = Index - 135;
 				if (ValueOnly)
 				{
-					vt = IOPLCInputConfig.Val[num].ToString();
+					valueText = IOPLCInputConfig.Val[element].ToString();
 				}
 				else
 				{
 					// The sign of the stored value carries the polarity and its magnitude selects
 					// the function. For example, -5 shows function 5 marked as inverse, and 5
 					// shows it as normal.
-					vt = IOPLCInputConfig_GetName((IOPLCInputConfigValues)Math.Abs(IOPLCInputConfig.Val[num]));
-					vt = ((IOPLCInputConfig.Val[num] >= 0) ? (vt + " (" + StringRes.Get("Normal") + ")") : (vt + " (" + StringRes.Get("Inverse") + ")"));
+					valueText = IOPLCInputConfig_GetName((IOPLCInputConfigValues)Math.Abs(IOPLCInputConfig.Val[element]));
+					valueText = ((IOPLCInputConfig.Val[element] >= 0) ? (valueText + " (" + StringRes.Get("Normal") + ")") : (valueText + " (" + StringRes.Get("Inverse") + ")"));
 				}
 				break;
 			case 145:
@@ -1211,395 +1211,395 @@ namespace LDS3000RC
 			case 159:
 			case 160:
 				// Indices 145 to 160 cover up to sixteen PLC outputs.
-				num = Index - 145;
+				element = Index - 145;
 				// The 16-output table is used only on IO1500. Otherwise only the first eight
 				// outputs exist, and indices 153 to 160 return an empty string.
 				if (IsIO1500)
 				{
 					if (ValueOnly)
 					{
-						vt = IOPLC16OutputConfig.Val[num].ToString();
+						valueText = IOPLC16OutputConfig.Val[element].ToString();
 					}
 					else
 					{
 						// As with the inputs, a negative value means an inverted output with the
 						// function given by its magnitude.
-						vt = StringRes.Get(((IOPLCOutputConfigValues)Math.Abs(IOPLC16OutputConfig.Val[num])).ToString());
-						vt = ((IOPLC16OutputConfig.Val[num] >= 0) ? (vt + " (" + StringRes.Get("Normal") + ")") : (vt + " (" + StringRes.Get("Inverse") + ")"));
+						valueText = StringRes.Get(((IOPLCOutputConfigValues)Math.Abs(IOPLC16OutputConfig.Val[element])).ToString());
+						valueText = ((IOPLC16OutputConfig.Val[element] >= 0) ? (valueText + " (" + StringRes.Get("Normal") + ")") : (valueText + " (" + StringRes.Get("Inverse") + ")"));
 					}
 				}
-				else if (num < 8)
+				else if (element < 8)
 				{
 					if (ValueOnly)
 					{
-						vt = IOPLCOutputConfig.Val[num].ToString();
+						valueText = IOPLCOutputConfig.Val[element].ToString();
 					}
 					else
 					{
-						vt = StringRes.Get(((IOPLCOutputConfigValues)Math.Abs(IOPLCOutputConfig.Val[num])).ToString());
-						vt = ((IOPLCOutputConfig.Val[num] >= 0) ? (vt + " (" + StringRes.Get("Normal") + ")") : (vt + " (" + StringRes.Get("Inverse") + ")"));
+						valueText = StringRes.Get(((IOPLCOutputConfigValues)Math.Abs(IOPLCOutputConfig.Val[element])).ToString());
+						valueText = ((IOPLCOutputConfig.Val[element] >= 0) ? (valueText + " (" + StringRes.Get("Normal") + ")") : (valueText + " (" + StringRes.Get("Inverse") + ")"));
 					}
 				}
 				break;
 			case 161:
 				if (ValueOnly)
 				{
-					vt = ZeroMode.Val[0].ToString();
+					valueText = ZeroMode.Val[0].ToString();
 				}
 				else if (ZeroMode.Val[0] == 6)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 162:
 				if (ValueOnly)
 				{
-					vt = EmissionOnOff.Val[0].ToString();
+					valueText = EmissionOnOff.Val[0].ToString();
 				}
 				else if (EmissionOnOff.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 163:
 				if (ValueOnly)
 				{
-					vt = FieldBusProfile.Val[0].ToString();
+					valueText = FieldBusProfile.Val[0].ToString();
 				}
 				else if (FieldBusProfile.Val[0] == 1)
 				{
-					vt = "NORTADEX";
+					valueText = "NORTADEX";
 				}
 				else
 				{
-					vt = "HMS";
+					valueText = "HMS";
 				}
 				break;
 			case 164:
 				if (ValueOnly)
 				{
-					vt = LeakrateFilter.Val[0].ToString();
+					valueText = LeakrateFilter.Val[0].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((LeakrateFilterValues)LeakrateFilter.Val[0]).ToString());
+					valueText = StringRes.Get(((LeakrateFilterValues)LeakrateFilter.Val[0]).ToString());
 				}
 				break;
 			case 165:
 				if (ValueOnly)
 				{
-					vt = FlowControl.Val[0].ToString();
+					valueText = FlowControl.Val[0].ToString();
 				}
 				else if (FlowControl.Val[0] == 0 || !IsSL3000XL)
 				{
-					vt = StringRes.Get("NotAvailable");
+					valueText = StringRes.Get("NotAvailable");
 				}
 				else if (FlowControl.ValSet[0] == 1)
 				{
-					vt = StringRes.Get("Flow_Low");
+					valueText = StringRes.Get("Flow_Low");
 				}
 				else
 				{
-					vt = StringRes.Get("Flow_High");
+					valueText = StringRes.Get("Flow_High");
 				}
 				break;
 			case 166:
-				vt = SpeakerVolume.Val[0].ToString();
+				valueText = SpeakerVolume.Val[0].ToString();
 				break;
 			case 167:
 				if (ValueOnly)
 				{
-					vt = AudioAlarmType.Val[0].ToString();
+					valueText = AudioAlarmType.Val[0].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((AudioAlarmTypeValues)AudioAlarmType.Val[0]).ToString());
+					valueText = StringRes.Get(((AudioAlarmTypeValues)AudioAlarmType.Val[0]).ToString());
 				}
 				break;
 			case 168:
 				if (ValueOnly)
 				{
-					vt = ProtocolIO.Val[0].ToString();
+					valueText = ProtocolIO.Val[0].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((ProtocolIOValues)ProtocolIO.Val[0]).ToString());
+					valueText = StringRes.Get(((ProtocolIOValues)ProtocolIO.Val[0]).ToString());
 				}
 				break;
 			case 169:
 				if (ValueOnly)
 				{
-					vt = MachineFactorStandby.Val[0].ToString();
+					valueText = MachineFactorStandby.Val[0].ToString();
 				}
 				else if (MachineFactorStandby.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 170:
 				if (ValueOnly)
 				{
-					vt = MaintenanceOnOff.Val[0].ToString();
+					valueText = MaintenanceOnOff.Val[0].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((MaintenanceOnOffValues)MaintenanceOnOff.Val[0]).ToString());
+					valueText = StringRes.Get(((MaintenanceOnOffValues)MaintenanceOnOff.Val[0]).ToString());
 				}
 				break;
 			case 171:
 				if (ValueOnly)
 				{
-					vt = Mass.Val[0].ToString("0");
+					valueText = Mass.Val[0].ToString("0");
 				}
 				else
 				{
-					vt = GetMassNameFromValue(Mass.Val[0], true);
+					valueText = GetMassNameFromValue(Mass.Val[0], true);
 				}
 				break;
 			case 172:
 				if (ValueOnly)
 				{
-					vt = MeasurementTime.Val[0].ToString();
+					valueText = MeasurementTime.Val[0].ToString();
 				}
 				else
 				{
-					vt = $"{MeasurementTime.Val[0]:D} s";
+					valueText = $"{MeasurementTime.Val[0]:D} s";
 				}
 				break;
 			case 173:
 				if (ValueOnly)
 				{
-					vt = ZeroTimeAQ.Val[0].ToString();
+					valueText = ZeroTimeAQ.Val[0].ToString();
 				}
 				else
 				{
-					vt = $"{ZeroTimeAQ.Val[0]:D} *";
+					valueText = $"{ZeroTimeAQ.Val[0]:D} *";
 				}
 				break;
 			case 174:
 				if (ValueOnly)
 				{
-					vt = RangeDownDelay500GOhm.Val[0].ToString();
+					valueText = RangeDownDelay500GOhm.Val[0].ToString();
 				}
 				else if (RangeDownDelay500GOhm.Val[0] == RangeDownDelay500GOhm.Max)
 				{
-					vt = "∞";
+					valueText = "∞";
 				}
 				else
 				{
 					// Each step is 20 ms, so a stored 25 gives 25 × 20 / 1000 = 0.50 s.
-					vt = ((float)(RangeDownDelay500GOhm.Val[0] * 20) / 1000d).ToString("0.00") + " s";
+					valueText = ((float)(RangeDownDelay500GOhm.Val[0] * 20) / 1000d).ToString("0.00") + " s";
 				}
 				break;
 			case 175:
 				if (ValueOnly)
 				{
-					vt = SearchMode.Val[0].ToString();
+					valueText = SearchMode.Val[0].ToString();
 				}
 				else if (SearchMode.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 176:
 				if (ValueOnly)
 				{
-					vt = SnifferZeroKeyEnable.Val[0].ToString();
+					valueText = SnifferZeroKeyEnable.Val[0].ToString();
 				}
 				else if (SnifferZeroKeyEnable.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 177:
 				if (ValueOnly)
 				{
-					vt = SnifferFlowKeyEnable.Val[0].ToString();
+					valueText = SnifferFlowKeyEnable.Val[0].ToString();
 				}
 				else if (SnifferFlowKeyEnable.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 178:
 				if (ValueOnly)
 				{
-					vt = SnifferLEDAlarmConfig.Val[0].ToString();
+					valueText = SnifferLEDAlarmConfig.Val[0].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((SnifferLEDAlarmConfigValues)SnifferLEDAlarmConfig.Val[0]).ToString());
+					valueText = StringRes.Get(((SnifferLEDAlarmConfigValues)SnifferLEDAlarmConfig.Val[0]).ToString());
 				}
 				break;
 			case 179:
-				vt = SnifferLEDBrightness.Val[0].ToString();
+				valueText = SnifferLEDBrightness.Val[0].ToString();
 				break;
 			case 180:
 				if (ValueOnly)
 				{
-					vt = SnifferBeep.Val[0].ToString();
+					valueText = SnifferBeep.Val[0].ToString();
 				}
 				else if (SnifferBeep.Val[0] == 1)
 				{
-					vt = StringRes.Get("Trigger");
+					valueText = StringRes.Get("Trigger");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 181:
 				if (ValueOnly)
 				{
-					vt = SnifferDetection.Val[0].ToString();
+					valueText = SnifferDetection.Val[0].ToString();
 				}
 				else if (SnifferDetection.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 182:
 				if (ValueOnly)
 				{
-					vt = IsMeasure.ToString();
+					valueText = IsMeasure.ToString();
 				}
 				else
 				{
-					vt = (IsMeasure ? StringRes.Get("Start") : StringRes.Get("Stop"));
+					valueText = (IsMeasure ? StringRes.Get("Start") : StringRes.Get("Stop"));
 				}
 				break;
 			case 183:
 				if (ValueOnly)
 				{
-					vt = TMPOnOff.Val[0].ToString();
+					valueText = TMPOnOff.Val[0].ToString();
 				}
 				else if (TMPOnOff.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 184:
 				if (ValueOnly)
 				{
-					vt = TMPSetFrequency.Val[0].ToString();
+					valueText = TMPSetFrequency.Val[0].ToString();
 				}
 				else if (TMPSetFrequency.Val[0] == 1000)
 				{
-					vt = "1000";
+					valueText = "1000";
 				}
 				else
 				{
-					vt = "1500";
+					valueText = "1500";
 				}
 				break;
 			case 185:
 				if (ValueOnly)
 				{
-					vt = TMPFanOutput.Val[0].ToString();
+					valueText = TMPFanOutput.Val[0].ToString();
 				}
 				else if (TMPFanOutput.Val[0] == 0)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Temp");
+					valueText = StringRes.Get("Temp");
 				}
 				break;
 			case 186:
 				if (ValueOnly)
 				{
-					vt = LeakUnitVac.Val[0].ToString();
+					valueText = LeakUnitVac.Val[0].ToString();
 				}
 				else
 				{
-					vt = CalculateUnit.GetLeakUnitString(LeakUnitVac.Val[0]);
+					valueText = CalculateUnit.GetLeakUnitString(LeakUnitVac.Val[0]);
 				}
 				break;
 			case 187:
 				if (ValueOnly)
 				{
-					vt = LeakUnitSnif.Val[0].ToString();
+					valueText = LeakUnitSnif.Val[0].ToString();
 				}
 				else
 				{
-					vt = CalculateUnit.GetLeakUnitString(LeakUnitSnif.Val[0]);
+					valueText = CalculateUnit.GetLeakUnitString(LeakUnitSnif.Val[0]);
 				}
 				break;
 			case 188:
 				if (ValueOnly)
 				{
-					vt = PressureUnit.Val[0].ToString();
+					valueText = PressureUnit.Val[0].ToString();
 				}
 				else
 				{
-					vt = CalculateUnit.PressureUnitString[PressureUnit.Val[0]];
+					valueText = CalculateUnit.PressureUnitString[PressureUnit.Val[0]];
 				}
 				break;
 			case 189:
 				if (ValueOnly)
 				{
-					vt = OperationMode.Val[0].ToString();
+					valueText = OperationMode.Val[0].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((OperationModeValues)OperationMode.Val[0]).ToString());
+					valueText = StringRes.Get(((OperationModeValues)OperationMode.Val[0]).ToString());
 				}
 				break;
 			case 190:
 				if (ValueOnly)
 				{
-					vt = InternalTestleakOpCl.Val[0].ToString();
+					valueText = InternalTestleakOpCl.Val[0].ToString();
 				}
 				else if (InternalTestleakOpCl.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 191:
 				if (ValueOnly)
 				{
-					vt = GasballastMode.Val[0].ToString();
+					valueText = GasballastMode.Val[0].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((GasballastModeValues)GasballastMode.Val[0]).ToString());
+					valueText = StringRes.Get(((GasballastModeValues)GasballastMode.Val[0]).ToString());
 				}
 				break;
 			case 192:
@@ -1612,74 +1612,74 @@ namespace LDS3000RC
 			case 199:
 				// Indices 192 to 199 cover eight slots. A zero slot is shown as a localized "no
 				// entry" text in readable form.
-				num = Index - 192;
+				element = Index - 192;
 				if (ValueOnly)
 				{
-					vt = WarningsShownAsErrors.Val[num].ToString();
+					valueText = WarningsShownAsErrors.Val[element].ToString();
 				}
-				else if (WarningsShownAsErrors.Val[num] == 0)
+				else if (WarningsShownAsErrors.Val[element] == 0)
 				{
-					vt = StringRes.Get("NoEntry");
+					valueText = StringRes.Get("NoEntry");
 				}
 				else
 				{
-					vt = WarningsShownAsErrors.Val[num].ToString();
+					valueText = WarningsShownAsErrors.Val[element].ToString();
 				}
 				break;
 			case 200:
 				if (ValueOnly)
 				{
-					vt = IsZero.ToString();
+					valueText = IsZero.ToString();
 				}
 				else
 				{
-					vt = (IsZero ? StringRes.Get("On") : StringRes.Get("Off"));
+					valueText = (IsZero ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
 			case 201:
 				if (ValueOnly)
 				{
-					vt = ZeroWithStart.Val[0].ToString();
+					valueText = ZeroWithStart.Val[0].ToString();
 				}
 				else if (ZeroWithStart.Val[0] == 1)
 				{
-					vt = StringRes.Get("On");
+					valueText = StringRes.Get("On");
 				}
 				else
 				{
-					vt = StringRes.Get("Off");
+					valueText = StringRes.Get("Off");
 				}
 				break;
 			case 202:
 				if (ValueOnly)
 				{
-					vt = ZeroMode.Val[0].ToString();
+					valueText = ZeroMode.Val[0].ToString();
 				}
 				else
 				{
-					vt = StringRes.Get(((ZeroModeValues)ZeroMode.Val[0]).ToString());
+					valueText = StringRes.Get(((ZeroModeValues)ZeroMode.Val[0]).ToString());
 				}
 				break;
 			case 203:
 				if (ValueOnly)
 				{
-					vt = ZeroTime.Val[0].ToString();
+					valueText = ZeroTime.Val[0].ToString();
 				}
 				else
 				{
 					// The zero time is stored in tenths of a second, so 25 is shown as 2.5 s.
-					vt = $"{(float)ZeroTime.Val[0] / 10f:F1} s";
+					valueText = $"{(float)ZeroTime.Val[0] / 10f:F1} s";
 				}
 				break;
 			default:
-				vt = "";
+				valueText = "";
 				break;
 			}
 			// This Replace runs on every result, both raw and readable. It turns the "- - -"
 			// placeholder into "-", and it also strips any "- " found in localized or stored text
 			// such as gas names.
-			vt = vt.Replace("- ", "");
-			return vt;
+			valueText = valueText.Replace("- ", "");
+			return valueText;
 		}
 	}
 }
