@@ -20,7 +20,7 @@ namespace LDS3000RC {
 
 		private const int GWL_STYLE = -16;
 		private const int LVS_SINGLESEL = 4;
-		private const int ParaListLength = 204;
+		private const int ParaListLength = (int)Param.ParaListEntry.INDEXMAX;
 
 		private FormMain frmMain;
 		private FormFileManagerSettings FormVersion;
@@ -29,7 +29,7 @@ namespace LDS3000RC {
 		private Graphics clientDC;
 		private bool bSameFileVersion;
 		private bool bSameCompatibilityMode;
-		private byte ParameterFileCompatibilityModeValue = 255;
+		private byte ParameterFileCompatibilityModeValue = (byte)Param.CompatibilityModeValues.CompMode_UNKNOWN;
 
 		private static string SearchKeyLDSerialNo = "LDS3000 Ser.-No.";
 		private static string SearchKeyCUVersion = "CU1000 Version";
@@ -224,7 +224,7 @@ namespace LDS3000RC {
 						pictureBoxRight.Enabled = false;
 						bSameFileVersion = false;
 						bSameCompatibilityMode = false;
-						ParameterFileCompatibilityModeValue = 255;
+						ParameterFileCompatibilityModeValue = (byte)Param.CompatibilityModeValues.CompMode_UNKNOWN;
 					}
 					break;
 				case FormFileManagerSettings.Save:
@@ -237,7 +237,7 @@ namespace LDS3000RC {
 					for(int i = 0; i < ParaListLength; i++) {
 						// Parameters whose save-view access is 5 or higher are not offered for
 						// saving.
-						if((int)Param.GetParaAccess( i, Param.AccessLevelForView.PARAMETER_SAVE_VIEW ) >= 5 ) continue;
+						if(Param.GetParaAccess( i, Param.AccessLevelForView.PARAMETER_SAVE_VIEW ) >= FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW ) continue;
 						finf[0] = Param.GetParaListName(i, true);
 						finf[1] = i.ToString();
 						finf[2] = "";
@@ -558,7 +558,7 @@ namespace LDS3000RC {
 													// accepted, and never one above the active user's
 													// level, so a file cannot raise a parameter beyond
 													// what the operator may grant.
-													if ((int)LvlRead <= 4 &&
+													if (LvlRead <= FormMain.UserLevel.LEVEL4_SERVICE &&
 														FormMain.ActiveUserLevel >= Param.GetParaAccess(ParaIndex, Param.AccessLevelForView.NO_VIEW) &&
 														FormMain.ActiveUserLevel >= LvlRead) {
 														ParaUserLevel = LvlRead;
@@ -589,7 +589,7 @@ namespace LDS3000RC {
 											if (FormMain.ActiveUserLevel >= Param.GetParaAccess(i, Param.AccessLevelForView.NO_VIEW)) {
 												if (Program.TryParseByte(uKeyLevel)) {
 													FormMain.UserLevel LvlRead = (FormMain.UserLevel)byte.Parse(uKeyLevel);
-													if ((int)LvlRead <= 4 &&
+													if (LvlRead <= FormMain.UserLevel.LEVEL4_SERVICE &&
 														FormMain.ActiveUserLevel >= LvlRead) {
 														Param.SetParaAccess(i, LvlRead);
 														bUpdated = true;
@@ -913,7 +913,7 @@ namespace LDS3000RC {
 						bool bShowInfo = false;
 						string considerStrLDS = @"\Hard Disk\" + listView1.Items[idx].Text + ".xml";
 						bSameCompatibilityMode = false;
-						ParameterFileCompatibilityModeValue = 255;
+						ParameterFileCompatibilityModeValue = (byte)Param.CompatibilityModeValues.CompMode_UNKNOWN;
 						if(File.Exists(considerStrLDS)) {
 							StreamReader OPConsider = null;
 							try {

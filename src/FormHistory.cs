@@ -27,7 +27,7 @@ namespace LDS3000RC
         private const int WARNINGS_ENTRY_PER_PAGE = 8;
         private const int PARAM_PER_PAGE = 6;
         private const int HistoryPagesCount = 8;
-        private const int ParameterCountMax = 204;
+        private const int ParameterCountMax = (int)Param.ParaListEntry.INDEXMAX;
         private const int ParameterPagesMax = 34;
         private string[] HistoryPageCaption = {  "ErrorHistory",
                                                     "CalibrationHistory",
@@ -1344,7 +1344,7 @@ namespace LDS3000RC
                 {
                     // Only parameters whose access level for this view is below 5 are listed for
                     // access editing; the list view below admits levels below 6.
-                    if ((int)Param.GetParaAccess(i, Param.AccessLevelForView.PARAMETER_ACCESS_VIEW) < 5)
+                    if (Param.GetParaAccess(i, Param.AccessLevelForView.PARAMETER_ACCESS_VIEW) < FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW)
                     {
                         SortedIndexList[index] = i;
                         index++;
@@ -1352,7 +1352,7 @@ namespace LDS3000RC
                 }
                 else
                 {
-                    if ((int)Param.GetParaAccess(i, Param.AccessLevelForView.PARAMETER_LIST_VIEW) < 6)
+                    if (Param.GetParaAccess(i, Param.AccessLevelForView.PARAMETER_LIST_VIEW) < FormMain.UserLevel.LEVEL6_SHOW_NEVER)
                     {
                         SortedIndexList[index] = i;
                         index++;

@@ -911,7 +911,7 @@ namespace LDS3000RC
 						{
 							// State value 57 from the unit selects the deviation failure text
 							// instead of the general failure text.
-							if (Param.StateCalibration.Val[0] == 57)
+							if (Param.StateCalibration.Val[0] == (byte)Param.StateCalibrationValues.CAL_PAR_STATE_PROOF_DEV)
 							{
 								offScreenDC.DrawString(StringRes.Get("MSG_ProofFailDev"), Program.drawFont_Bold[1], Program.SB_Red, 110, 135, Program.strFormatCenterCenter);
 							}

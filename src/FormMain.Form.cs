@@ -22,7 +22,7 @@ namespace LDS3000RC
 		{
 			// An AccessRW of 0 means the parameter cannot be accessed at all, so no command is
 			// built.
-			if ((int)Parameter.AccessRW == 0)
+			if (Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
 				return false;
 
 			// Only READ_INFO may be sent before the parameter's info is consistent, because the
@@ -66,7 +66,7 @@ namespace LDS3000RC
 		/// </summary>
 		public static bool SetParamToBuffer(ref Param.ParamTMPHistory Parameter, FormMain.CmdCodes Code)
 		{
-			if ((int)Parameter.AccessRW == 0)
+			if (Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
 				return false;
 
 			if ((Code != CmdCodes.READ_INFO) && (Parameter.bConsistent == false))
@@ -101,7 +101,7 @@ namespace LDS3000RC
 		/// </summary>
 		public static bool SetParamToBuffer(ref Param.ParamMaintenanceHistory Parameter, FormMain.CmdCodes Code)
 		{
-			if ((int)Parameter.AccessRW == 0)
+			if (Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
 				return false;
 
 			if ((Code != CmdCodes.READ_INFO) && (Parameter.bConsistent == false))
@@ -136,7 +136,7 @@ namespace LDS3000RC
 		/// </summary>
 		public static bool SetParamToBuffer(ref Param.ParamText Parameter, FormMain.CmdCodes Code)
 		{
-			if ((int)Parameter.AccessRW == 0)
+			if (Parameter.AccessRW == Param.ParamAccess.NO_PARAM_ACCESS)
 				return false;
 
 			if ((Code != CmdCodes.READ_INFO) && (Parameter.bConsistent == false))

@@ -64,7 +64,7 @@ namespace LDS3000RC
                     // The info reply is accepted only if byte 6 equals 7 and byte 7 matches the
                     // local element count. Any other reply marks the parameter inconsistent, and
                     // SetParamToBuffer then refuses every command except READ_INFO.
-                    if(RxArray[6] == 7  &&  RxArray[7] == Parameter.ElementCnt)
+                    if(RxArray[6] == (byte)Param.DataTypes.DATATYPE_CHAR  &&  RxArray[7] == Parameter.ElementCnt)
                     {
                         // Both flags are cleared first so that no access right from an earlier
                         // info reply survives.
@@ -147,7 +147,7 @@ namespace LDS3000RC
                     break;
 
                 case CmdCodes.READ_INFO:
-                    if(RxArray[6] == 7  &&  RxArray[7] == Parameter.ElementCnt)
+                    if(RxArray[6] == (byte)Param.DataTypes.DATATYPE_CHAR  &&  RxArray[7] == Parameter.ElementCnt)
                     {
                         Parameter.bReadable  =  false;
                         Parameter.bWritable  =  false;
@@ -226,7 +226,7 @@ namespace LDS3000RC
                     break;
 
                 case CmdCodes.READ_INFO:
-                    if(RxArray[6] == 7  &&  RxArray[7] == Parameter.ElementCnt)
+                    if(RxArray[6] == (byte)Param.DataTypes.DATATYPE_CHAR  &&  RxArray[7] == Parameter.ElementCnt)
                     {
                         Parameter.bReadable  =  false;
                         Parameter.bWritable  =  false;
@@ -298,7 +298,7 @@ namespace LDS3000RC
                     break;
                         
                 case CmdCodes.READ_INFO:
-                    if(RxArray[6] == 7  &&  RxArray[7] == Parameter.ElementCnt)
+                    if(RxArray[6] == (byte)Param.DataTypes.DATATYPE_CHAR  &&  RxArray[7] == Parameter.ElementCnt)
                     {
                         Parameter.bReadable  =  false;
                         Parameter.bWritable  =  false;

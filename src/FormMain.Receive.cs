@@ -257,7 +257,7 @@ namespace LDS3000RC
                     LDState = LDStates.STANDBY;
                     // With compatibility mode 0 or 1 on a non-Arnova device, standby is shown as
                     // measuring.
-                    if (((Param.CompatibilityMode.Val[0] == 0) || (Param.CompatibilityMode.Val[0] == 1)) && (!Param.IsZenridor))
+                    if (((Param.CompatibilityMode.Val[0] == (byte)Param.CompatibilityModeValues.CompMode_LDS1000) || (Param.CompatibilityMode.Val[0] == (byte)Param.CompatibilityModeValues.CompMode_LDS2010)) && (!Param.IsZenridor))
                         LDState = LDStates.MEASURE;
                 }
                 else LDState = LDStates.MEASURE;
@@ -448,7 +448,7 @@ namespace LDS3000RC
                     }
                     break;
                 case CmdNos.CMD0401_OperationMode:
-                    if (Param.OperationMode.Val[0] == 2)
+                    if (Param.OperationMode.Val[0] == (byte)Param.OperationModeValues.OpMode_SL3000)
                     {
                         Param.IsSL3000 = true;
                     }
@@ -457,7 +457,7 @@ namespace LDS3000RC
                         Param.IsSL3000 = false;
                     }
 
-                    if (Param.OperationMode.Val[0] == 3 || Param.OperationMode.Val[0] == 4)
+                    if (Param.OperationMode.Val[0] == (byte)Param.OperationModeValues.OpMode_ACCU || Param.OperationMode.Val[0] == (byte)Param.OperationModeValues.OpMode_ACCU_2)
                     {
                         Param.IsAccu = true;
                     }
@@ -467,9 +467,9 @@ namespace LDS3000RC
                     }
                     break;
                 case CmdNos.CMD0302_SnifferProbeType:
-                    if (Param.SnifferProbeType.Val[0] == 1 || Param.SnifferProbeType.Val[0] == 3 || 
-                        Param.SnifferProbeType.Val[0] == 5 || Param.SnifferProbeType.Val[0] == 11 ||
-                        Param.SnifferProbeType.Val[0] == 21 || Param.SnifferProbeType.Val[0] == 31)
+                    if (Param.SnifferProbeType.Val[0] == (byte)Param.SnifferProbeTypeValues.Probe_SL3000XL_3m || Param.SnifferProbeType.Val[0] == (byte)Param.SnifferProbeTypeValues.Probe_AdapterXL || 
+                        Param.SnifferProbeType.Val[0] == (byte)Param.SnifferProbeTypeValues.Probe_FlussnormalXL || Param.SnifferProbeType.Val[0] == (byte)Param.SnifferProbeTypeValues.Probe_SL3000XL_5m ||
+                        Param.SnifferProbeType.Val[0] == (byte)Param.SnifferProbeTypeValues.Probe_SL3000XL_10m || Param.SnifferProbeType.Val[0] == (byte)Param.SnifferProbeTypeValues.Probe_SL3000XL_15m)
                     {
                         Param.IsSL3000XL = true;
                     }
@@ -500,7 +500,7 @@ namespace LDS3000RC
                         Param.IsZenridor = true;
                         // Sniffer support on Arnova is inferred from the operation mode upper
                         // limit, so it is only correct once that limit has been read.
-                        if (Param.OperationMode.Max >= 1) Param.IsZenridorWithSniff = true;
+                        if (Param.OperationMode.Max >= (byte)Param.OperationModeValues.OpMode_SNIFFER) Param.IsZenridorWithSniff = true;
                         else Param.IsZenridorWithSniff = false;
                         Program.DeviceName = "LDS Arnova";                        
                     }
@@ -513,7 +513,7 @@ namespace LDS3000RC
                     }
                     break;
                 case CmdNos.CMD0410_ZeroMode:
-                    if (Param.ZeroMode.Val[0] == 6)
+                    if (Param.ZeroMode.Val[0] == (byte)Param.ZeroModeValues.ZEROMODE_EcoBoost)
                     {
                         Param.IsEcoBoostEnabled = true;                        
                     }
@@ -529,7 +529,7 @@ namespace LDS3000RC
                     Param.IsAccuKey = (Param.AccumulationStatus.Val[0] == 0 ? false : true);
                     break;
                 case CmdNos.CMD2594_CompatibilityMode:
-                    Param.IsCompModeAQ2 = (Param.CompatibilityMode.Val[0] == 6 ? true : false);
+                    Param.IsCompModeAQ2 = (Param.CompatibilityMode.Val[0] == (byte)Param.CompatibilityModeValues.CompMode_AQ_2 ? true : false);
                     break;
                 default:
                     //pass

@@ -288,28 +288,28 @@ namespace LDS3000RC {
                                     // In LDS1000 compatibility, Arnova units use reset code 0 and
                                     // other units use 10.
                                     if (Param.IsZenridor) {
-                                        Param.ParameterReset.ValSet[0] = 0;
+                                        Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetValues.FACTORY_SETTINGS;
                                     } else {
-                                        Param.ParameterReset.ValSet[0] = 10;
+                                        Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetValues.PARA_RESET_LDS1000_MODE;
                                     }
                                     break;
                                 case Param.CompatibilityModeValues.CompMode_LDS2010:
-                                    Param.ParameterReset.ValSet[0] = 11;
+                                    Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetValues.PARA_RESET_LDS2010_MODE;
                                     break;
                                 case Param.CompatibilityModeValues.CompMode_SL3000:
-                                    Param.ParameterReset.ValSet[0] = 12;
+                                    Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetValues.PARA_RESET_SL3000_MODE;
                                     break;
                                 case Param.CompatibilityModeValues.CompMode_ACCU:
                                 // ACCU and AQ_2 compatibility share reset code 14.
                                 case Param.CompatibilityModeValues.CompMode_AQ_2:
-                                    Param.ParameterReset.ValSet[0] = 14;
+                                    Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetValues.PARA_RESET_ACCU_MODE;
                                     break;
                                 default:
-                                    Param.ParameterReset.ValSet[0] = 0;
+                                    Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetValues.FACTORY_SETTINGS;
                                     break;
                             }
                         } else {
-                            Param.ParameterReset.ValSet[0] = 0;
+                            Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetValues.FACTORY_SETTINGS;
                         }
                         // The write is queued before the "done" box is shown. The message confirms
                         // the command was queued, not that the device finished.
@@ -321,7 +321,7 @@ namespace LDS3000RC {
                 case FormScaleSetting.ResetHistory:
                     if (FormMsg.ShowBox("Message", "Reset CAL history?", true, 0) == DialogResult.OK) {
                         // Reset code 4 clears only the calibration history.
-                        Param.ParameterReset.ValSet[0] = 4;
+                        Param.ParameterReset.ValSet[0] = (Byte)Param.ParameterResetValues.CAL_HISTORY;
                         FormMain.WriteCommand2Queue(Param.ParameterReset.CmdNo, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);
                         // The last argument differs from the user reset box, which has no fifth
                         // argument.

@@ -389,10 +389,9 @@ namespace LDS3000RC
         public static int GetIndexFromParaListName(string Name)
         {
             // Starts out at the not-found value, so the loop only has to overwrite it on a match.
-            int Index = 204;
-            // The upper bound 204 is tied to the not-found value above. If the enum grows past it,
-            // both numbers have to change together, or the new entries can never be found.
-            for (int i = 0; i < 204; i++)
+            int Index = (int)ParaListEntry.INDEXMAX;
+            // The upper bound is the not-found value above, the end of the list.
+            for (int i = 0; i < (int)ParaListEntry.INDEXMAX; i++)
             {
                 // The comparison is an exact, case-sensitive ordinal match against the enum name.
                 // A null Name never matches and yields 204. For a position with no defined enum
