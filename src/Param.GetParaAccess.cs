@@ -17,9 +17,8 @@ namespace LDS3000RC
             switch (Index)
             {
                 case (int)ParaListEntry.PAR_Trigger1:
-                    // Four entries: the head at TRIGGER_MBAR_L_S_IND and the three indices after
-                    // it, which GetParaAccess handles as cases 1, 2 and 3 when the head index is
-                    // 0.
+                    // Four entries: the head and the three triggers after it (PAR_Trigger2 to
+                    // PAR_Trigger4 in GetParaAccess).
                     return 4;
 
                 case (int)ParaListEntry.PAR_TLexternVAC_M2:
@@ -45,9 +44,9 @@ namespace LDS3000RC
                     return 2;
 
                 case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Name:
-                    // Twenty-eight entries: the LEFT head plus the 27 indices that GetParaAccess
-                    // lists as cases 87 to 113. This only matches if the head sits directly before
-                    // 87, and both places must change together.
+                    // Twenty-eight entries: the LEFT head plus the 27 entries of the four gases
+                    // that follow it in GetParaAccess (PAR_EquivalenceGasList_Gas1_Molmass to
+                    // PAR_EquivalenceGasList_Gas4_ViscosityFactor).
                     return 28;
 
                 case (int)ParaListEntry.PAR_DIConfig_I01:
@@ -98,18 +97,16 @@ namespace LDS3000RC
                 case (int)ParaListEntry.PAR_Trigger1:
                     ret = Settings.TriggerMBARLS_UserLevel;
                     break;
-                // Plain numbers here are positions in the list that have no named constant; they
-                // are the sub-entries that follow a head index, and they break if list positions
-                // shift.
-                case 1:
-                case 2:
-                case 3:
+                // The sub-entries that follow a head index.
+                case (int)ParaListEntry.PAR_Trigger2:
+                case (int)ParaListEntry.PAR_Trigger3:
+                case (int)ParaListEntry.PAR_Trigger4:
                     ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
                     break;
                 case (int)ParaListEntry.PAR_Date:
                     ret = Settings.DateTime_UserLevel;
                     break;
-                case 5:
+                case (int)ParaListEntry.PAR_Time:
                     ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
                     break;
                 case (int)ParaListEntry.PAR_TLintern:
@@ -446,7 +443,7 @@ namespace LDS3000RC
                     break;
                 // This is the companion of LEAK_RATE_LIMITS_VAC_RIGHT_IND, as its count of 2
                 // implies.
-                case 53:
+                case (int)ParaListEntry.PAR_LRLimitVAC_UPPER:
                     ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
                     break;
                 case (int)ParaListEntry.PAR_LRLimitSNIF_LOWER:
@@ -461,7 +458,7 @@ namespace LDS3000RC
                     break;
                 // This is the companion of LEAK_RATE_LIMITS_SNIF_IND and carries the same
                 // sniffer/Zenridor condition so that the pair stays in step.
-                case 55:
+                case (int)ParaListEntry.PAR_LRLimitSNIF_UPPER:
                     if ((IsSlimFast == false) && ((IsZenridor == false) || (IsZenridorWithSniff == true)))
                     {
                         ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
@@ -625,33 +622,33 @@ namespace LDS3000RC
                 // These are the 27 trailing entries of the equivalence-gas list, so the head plus
                 // these 27 makes the count of 28. They follow the view rule and the variant
                 // conditions of the head.
-                case 87:
-                case 88:
-                case 89:
-                case 90:
-                case 91:
-                case 92:
-                case 93:
-                case 94:
-                case 95:
-                case 96:
-                case 97:
-                case 98:
-                case 99:
-                case 100:
-                case 101:
-                case 102:
-                case 103:
-                case 104:
-                case 105:
-                case 106:
-                case 107:
-                case 108:
-                case 109:
-                case 110:
-                case 111:
-                case 112:
-                case 113:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Molmass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_MeasuringGasMass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_MeasuringGasPercentage:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_PressureEquivalenceGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_PressureMeasuringGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_ViscosityFactor:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_Name:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_Molmass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_MeasuringGasMass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_MeasuringGasPercentage:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_PressureEquivalenceGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_PressureMeasuringGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_ViscosityFactor:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_Name:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_Molmass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_MeasuringGasMass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_MeasuringGasPercentage:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_PressureEquivalenceGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_PressureMeasuringGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_ViscosityFactor:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_Name:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_Molmass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_MeasuringGasMass:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_MeasuringGasPercentage:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_PressureEquivalenceGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_PressureMeasuringGas:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_ViscosityFactor:
                     if ((IsSlimFast == false) && (IsZenridor == false))
                     {
                         if (DestView == AccessLevelForView.PARAMETER_LIST_VIEW)
@@ -833,25 +830,25 @@ namespace LDS3000RC
                     break;
                 // These are the sub-entries of PLC_OUTPUT_CONFIG_IO_IND that are always present,
                 // shown at LEVEL5 on every variant.
-                case 146:
-                case 147:
-                case 148:
-                case 149:
-                case 150:
-                case 151:
-                case 152:
+                case (int)ParaListEntry.PAR_DOConfig_O2:
+                case (int)ParaListEntry.PAR_DOConfig_O3:
+                case (int)ParaListEntry.PAR_DOConfig_O4:
+                case (int)ParaListEntry.PAR_DOConfig_O5:
+                case (int)ParaListEntry.PAR_DOConfig_O6:
+                case (int)ParaListEntry.PAR_DOConfig_O7:
+                case (int)ParaListEntry.PAR_DOConfig_O8:
                     ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
                     break;
                 // These are the eight extra entries that only exist on IO1500. They have to stay
                 // hidden otherwise, to match the count of 8 versus 16 in GetParaListArrayCount.
-                case 153:
-                case 154:
-                case 155:
-                case 156:
-                case 157:
-                case 158:
-                case 159:
-                case 160:
+                case (int)ParaListEntry.PAR_DOConfig_O9:
+                case (int)ParaListEntry.PAR_DOConfig_O10:
+                case (int)ParaListEntry.PAR_DOConfig_O11:
+                case (int)ParaListEntry.PAR_DOConfig_O12:
+                case (int)ParaListEntry.PAR_DOConfig_O13:
+                case (int)ParaListEntry.PAR_DOConfig_O14:
+                case (int)ParaListEntry.PAR_DOConfig_O15:
+                case (int)ParaListEntry.PAR_DOConfig_O16:
                     if (IsIO1500 == true)
                     {
                         ret = FormMain.UserLevel.LEVEL5_PARTIALLY_SHOW;
@@ -992,9 +989,9 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                // These are plain numbers without a named constant. Each one checks its own
-                // sniffer LED flag together with the usual SlimFast and Zenridor exclusions.
-                case 178:
+                // Each one checks its own sniffer LED flag together with the usual SlimFast and
+                // Zenridor exclusions.
+                case (int)ParaListEntry.PAR_SnifferLEDAlarmConfig:
                     if ((SnifferLEDAlarmConfig.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.SnifferLEDAlarmConfig_UserLevel;
@@ -1004,7 +1001,7 @@ namespace LDS3000RC
                         ret = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
                     }
                     break;
-                case 179:
+                case (int)ParaListEntry.PAR_SnifferLEDBrightness:
                     if ((SnifferLEDBrightness.bConsistent == true) && (IsSlimFast == false) && (IsZenridor == false))
                     {
                         ret = Settings.SnifferLEDBrightness_UserLevel;
