@@ -24,10 +24,10 @@ namespace LDS3000RC
 			switch (Index)
 			{
 			// Indices 0 to 3 map directly to the four trigger slots.
-			case 0:
-			case 1:
-			case 2:
-			case 3:
+			case (int)ParaListEntry.PAR_Trigger1:
+			case (int)ParaListEntry.PAR_Trigger2:
+			case (int)ParaListEntry.PAR_Trigger3:
+			case (int)ParaListEntry.PAR_Trigger4:
 				element = Index;
 				if (ValueOnly)
 				{
@@ -44,7 +44,7 @@ namespace LDS3000RC
 				break;
 			// The date and time entries have no raw form, so they return an empty string when
 			// ValueOnly is set.
-			case 4:
+			case (int)ParaListEntry.PAR_Date:
 				if (!ValueOnly)
 				{
 					now = System.DateTime.Now;
@@ -56,7 +56,7 @@ namespace LDS3000RC
 					valueText = valueText + "   MSB: " + DateTime.Val[2].ToString("00") + "." + DateTime.Val[1].ToString("00") + "." + DateTime.Val[0].ToString("00");
 				}
 				break;
-			case 5:
+			case (int)ParaListEntry.PAR_Time:
 				if (!ValueOnly)
 				{
 					now = System.DateTime.Now;
@@ -65,7 +65,7 @@ namespace LDS3000RC
 					valueText = valueText + "   MSB: " + DateTime.Val[3].ToString("00") + ":" + DateTime.Val[4].ToString("00");
 				}
 				break;
-			case 6:
+			case (int)ParaListEntry.PAR_TLintern:
 				if (ValueOnly)
 				{
 					valueText = TLintern.Val[0].ToString("0.00E+00");
@@ -78,7 +78,7 @@ namespace LDS3000RC
 					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispVAC);
 				}
 				break;
-			case 7:
+			case (int)ParaListEntry.PAR_TLexternVAC:
 				if (ValueOnly)
 				{
 					valueText = TLexternVACnoMass.Val[0].ToString("0.00E+00");
@@ -90,10 +90,10 @@ namespace LDS3000RC
 				}
 				break;
 			// The offset maps indices 9 to 11 onto slots 0 to 2.
-			case 9:
-			case 10:
-			case 11:
-				element = Index - 9;
+			case (int)ParaListEntry.PAR_TLexternVAC_M2:
+			case (int)ParaListEntry.PAR_TLexternVAC_M3:
+			case (int)ParaListEntry.PAR_TLexternVAC_M4:
+				element = Index - (int)ParaListEntry.PAR_TLexternVAC_M2;
 				if (ValueOnly)
 				{
 					valueText = TLexternVAC.Val[element].ToString("0.00E+00");
@@ -106,7 +106,7 @@ namespace LDS3000RC
 				break;
 			// This case is placed after 9 to 11 in the source but is matched by its value, so
 			// order within the switch does not matter.
-			case 8:
+			case (int)ParaListEntry.PAR_TLexternSNIFF:
 				if (ValueOnly)
 				{
 					valueText = TLexternSNIFnoMass.Val[0].ToString("0.00E+00");
@@ -118,10 +118,10 @@ namespace LDS3000RC
 					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispSNIF);
 				}
 				break;
-			case 12:
-			case 13:
-			case 14:
-				element = Index - 12;
+			case (int)ParaListEntry.PAR_TLexternSNIFF_M2:
+			case (int)ParaListEntry.PAR_TLexternSNIFF_M3:
+			case (int)ParaListEntry.PAR_TLexternSNIFF_M4:
+				element = Index - (int)ParaListEntry.PAR_TLexternSNIFF_M2;
 				if (ValueOnly)
 				{
 					valueText = TLexternSNIF.Val[element].ToString("0.00E+00");
@@ -134,28 +134,28 @@ namespace LDS3000RC
 				break;
 			// The calibration and machine factor entries ignore ValueOnly, so both forms return
 			// the same text.
-			case 15:
-			case 16:
-			case 17:
-				element = Index - 15;
+			case (int)ParaListEntry.PAR_CalFactorVAC_M2:
+			case (int)ParaListEntry.PAR_CalFactorVAC_M3:
+			case (int)ParaListEntry.PAR_CalFactorVAC_M4:
+				element = Index - (int)ParaListEntry.PAR_CalFactorVAC_M2;
 				convertedValue = CalibrationFactorVAC.Val[element];
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "");
 				break;
-			case 18:
-			case 19:
-			case 20:
-				element = Index - 18;
+			case (int)ParaListEntry.PAR_CalFactorSNIFF_M2:
+			case (int)ParaListEntry.PAR_CalFactorSNIFF_M3:
+			case (int)ParaListEntry.PAR_CalFactorSNIFF_M4:
+				element = Index - (int)ParaListEntry.PAR_CalFactorSNIFF_M2;
 				convertedValue = CalibrationFactorSNIF.Val[element];
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "");
 				break;
-			case 21:
-			case 22:
-			case 23:
-				element = Index - 21;
+			case (int)ParaListEntry.PAR_CalFactorXL_M2:
+			case (int)ParaListEntry.PAR_CalFactorXL_M3:
+			case (int)ParaListEntry.PAR_CalFactorXL_M4:
+				element = Index - (int)ParaListEntry.PAR_CalFactorXL_M2;
 				convertedValue = CalibrationFactorXL.Val[element];
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "");
 				break;
-			case 24:
+			case (int)ParaListEntry.PAR_ChamberVolume:
 				if (ValueOnly)
 				{
 					valueText = ChamberVolume.Val[0].ToString("0.00E+00");
@@ -186,7 +186,7 @@ namespace LDS3000RC
 					valueText = valueText + " " + CalculateUnit.VolumeUnitString[Settings.VolumeUnitDisp];
 				}
 				break;
-			case 25:
+			case (int)ParaListEntry.PAR_AccumulationStatus:
 				if (ValueOnly)
 				{
 					valueText = AccumulationStatus.Val[0].ToString();
@@ -196,21 +196,21 @@ namespace LDS3000RC
 					valueText = ((AccumulationStatus.Val[0] == 0) ? "No key entered" : "Key OK");
 				}
 				break;
-			case 26:
-			case 27:
-			case 28:
-				element = Index - 26;
+			case (int)ParaListEntry.PAR_MachineFactor_M2:
+			case (int)ParaListEntry.PAR_MachineFactor_M3:
+			case (int)ParaListEntry.PAR_MachineFactor_M4:
+				element = Index - (int)ParaListEntry.PAR_MachineFactor_M2;
 				convertedValue = MachineFactorVAC.Val[element];
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "");
 				break;
-			case 29:
-			case 30:
-			case 31:
-				element = Index - 29;
+			case (int)ParaListEntry.PAR_SniffFactor_M2:
+			case (int)ParaListEntry.PAR_SniffFactor_M3:
+			case (int)ParaListEntry.PAR_SniffFactor_M4:
+				element = Index - (int)ParaListEntry.PAR_SniffFactor_M2;
 				convertedValue = MachineFactorSNIF.Val[element];
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "");
 				break;
-			case 32:
+			case (int)ParaListEntry.PAR_EmissionCur:
 				convertedValue = EmissionSetCurrent.Val[0];
 				if (ValueOnly)
 				{
@@ -221,7 +221,7 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.COMMON, "A");
 				}
 				break;
-			case 33:
+			case (int)ParaListEntry.PAR_FilterSettings:
 				if (ValueOnly)
 				{
 					valueText = LeakrateThresholdFilter.Val[0].ToString("0.00E+00");
@@ -234,10 +234,10 @@ namespace LDS3000RC
 					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC);
 				}
 				break;
-			case 34:
-			case 35:
-			case 36:
-				element = Index - 34;
+			case (int)ParaListEntry.PAR_GasPercentage_M2:
+			case (int)ParaListEntry.PAR_GasPercentage_M3:
+			case (int)ParaListEntry.PAR_GasPercentage_M4:
+				element = Index - (int)ParaListEntry.PAR_GasPercentage_M2;
 				convertedValue = GasPercentage.Val[element];
 				if (ValueOnly)
 				{
@@ -252,10 +252,10 @@ namespace LDS3000RC
 					valueText = StringRes.Get("NotAvailable");
 				}
 				break;
-			case 37:
-			case 38:
-			case 39:
-				element = Index - 37;
+			case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2:
+			case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M3:
+			case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M4:
+				element = Index - (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2;
 				convertedValue = EquivalenceGasFactorSNIF.Val[element];
 				if (ValueOnly)
 				{
@@ -270,10 +270,10 @@ namespace LDS3000RC
 					valueText = StringRes.Get("NotAvailable");
 				}
 				break;
-			case 40:
-			case 41:
-			case 42:
-				element = Index - 40;
+			case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M2:
+			case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M3:
+			case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M4:
+				element = Index - (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M2;
 				convertedValue = MolarMassEquivalenceGas.Val[element];
 				if (ValueOnly)
 				{
@@ -288,7 +288,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("NotAvailable");
 				}
 				break;
-			case 43:
+			case (int)ParaListEntry.PAR_ResistorValue:
 				convertedValue = Value500GOhm.Val[0];
 				if (ValueOnly)
 				{
@@ -299,7 +299,7 @@ namespace LDS3000RC
 					valueText = convertedValue.ToString("0.00E+00") + " " + StringRes.Get("Ohm");
 				}
 				break;
-			case 44:
+			case (int)ParaListEntry.PAR_IZero3TimeConstant:
 				convertedValue = IZero3TimeConstant.Val[0];
 				if (ValueOnly)
 				{
@@ -310,7 +310,7 @@ namespace LDS3000RC
 					valueText = convertedValue.ToString("F1") + " s";
 				}
 				break;
-			case 45:
+			case (int)ParaListEntry.PAR_MinPressureSniff:
 				if (ValueOnly)
 				{
 					convertedValue = MinPressureSniffer.Val[0];
@@ -324,7 +324,7 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
 				}
 				break;
-			case 46:
+			case (int)ParaListEntry.PAR_MaxPressureSniff:
 				if (ValueOnly)
 				{
 					convertedValue = MaxPressureSniffer.Val[0];
@@ -336,7 +336,7 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
 				}
 				break;
-			case 47:
+			case (int)ParaListEntry.PAR_MinPressureXLSniff:
 				if (ValueOnly)
 				{
 					convertedValue = MinPressureXLSniffer.Val[0];
@@ -348,7 +348,7 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
 				}
 				break;
-			case 48:
+			case (int)ParaListEntry.PAR_MaxPressureXLSniff:
 				if (ValueOnly)
 				{
 					convertedValue = MaxPressureXLSniffer.Val[0];
@@ -360,7 +360,7 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
 				}
 				break;
-			case 49:
+			case (int)ParaListEntry.PAR_MinPressureAQMode:
 				if (ValueOnly)
 				{
 					convertedValue = MinPressureAQMode.Val[0];
@@ -372,7 +372,7 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
 				}
 				break;
-			case 50:
+			case (int)ParaListEntry.PAR_MaxPressureAQMode:
 				if (ValueOnly)
 				{
 					convertedValue = MaxPressureAQMode.Val[0];
@@ -384,12 +384,12 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.PRESSURE, CalculateUnit.PressureUnitString[Settings.PressureUnitDisp]);
 				}
 				break;
-			case 51:
+			case (int)ParaListEntry.PAR_BusAddress:
 				valueText = BusModulAddress.Val[0].ToString();
 				break;
-			case 52:
-			case 53:
-				element = Index - 52;
+			case (int)ParaListEntry.PAR_LRLimitVAC_LOWER:
+			case (int)ParaListEntry.PAR_LRLimitVAC_UPPER:
+				element = Index - (int)ParaListEntry.PAR_LRLimitVAC_LOWER;
 				if (ValueOnly)
 				{
 					valueText = LeakrateLimitsVAC.Val[element].ToString("0.00E+00");
@@ -400,9 +400,9 @@ namespace LDS3000RC
 					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC);
 				}
 				break;
-			case 54:
-			case 55:
-				element = Index - 54;
+			case (int)ParaListEntry.PAR_LRLimitSNIF_LOWER:
+			case (int)ParaListEntry.PAR_LRLimitSNIF_UPPER:
+				element = Index - (int)ParaListEntry.PAR_LRLimitSNIF_LOWER;
 				if (ValueOnly)
 				{
 					valueText = LeakrateLimitsSNIF.Val[element].ToString("0.00E+00");
@@ -413,13 +413,13 @@ namespace LDS3000RC
 					valueText = convertedValue.ToString("0.00E+00") + " " + CalculateUnit.GetLeakUnitString(IsModeSniffer ? Settings.LeakUnitDispSNIF : Settings.LeakUnitDispVAC);
 				}
 				break;
-			case 56:
+			case (int)ParaListEntry.PAR_ActiveTrigger:
 				valueText = Settings.TriggerIndex.ToString("0");
 				break;
-			case 57:
+			case (int)ParaListEntry.PAR_Audio_P1:
 				valueText = Settings.VolumeRC.ToString();
 				break;
-			case 58:
+			case (int)ParaListEntry.PAR_Audio_P2:
 				if (ValueOnly)
 				{
 					valueText = Settings.AudioMode.ToString();
@@ -429,12 +429,12 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((AudioAlarm.AudioAlarmStates)Settings.AudioMode).ToString());
 				}
 				break;
-			case 59:
+			case (int)ParaListEntry.PAR_Brightness:
 				// When the level is an integer, this rounds down to a multiple of ten, so 47 is
 				// shown as 40.
 				valueText = $"{Settings.BackLightLevel_Prz / 10 * 10}";
 				break;
-			case 60:
+			case (int)ParaListEntry.PAR_Graph_view_P1:
 				if (ValueOnly)
 				{
 					valueText = Settings.Q_t_graph.ToString();
@@ -444,7 +444,7 @@ namespace LDS3000RC
 					valueText = (Settings.Q_t_graph ? StringRes.Get("Q_t_graph") : StringRes.Get("Bargraph"));
 				}
 				break;
-			case 61:
+			case (int)ParaListEntry.PAR_Graph_view_P2:
 				if (ValueOnly)
 				{
 					valueText = Settings.GraphShowValue.ToString();
@@ -454,7 +454,7 @@ namespace LDS3000RC
 					valueText = (Settings.GraphShowValue ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
-			case 62:
+			case (int)ParaListEntry.PAR_Language:
 				if (ValueOnly)
 				{
 					valueText = Settings.Language;
@@ -474,7 +474,7 @@ namespace LDS3000RC
 					}
 					break;
 				}
-			case 63:
+			case (int)ParaListEntry.PAR_LimitDSP_P1:
 				if (ValueOnly)
 				{
 					valueText = Settings.HighLimitDecade.ToString();
@@ -486,7 +486,7 @@ namespace LDS3000RC
 					valueText = $"{Settings.HighLimitDecade:D} " + ((Settings.HighLimitDecade == 1) ? StringRes.Get("Decade") : StringRes.Get("Decades"));
 				}
 				break;
-			case 64:
+			case (int)ParaListEntry.PAR_LimitDSP_P3:
 				if (ValueOnly)
 				{
 					valueText = Settings.LowLimitDecade.ToString();
@@ -496,7 +496,7 @@ namespace LDS3000RC
 					valueText = $"{Settings.LowLimitDecade:D} " + ((Settings.LowLimitDecade == 1) ? StringRes.Get("Decade") : StringRes.Get("Decades"));
 				}
 				break;
-			case 65:
+			case (int)ParaListEntry.PAR_Messages:
 				if (ValueOnly)
 				{
 					valueText = Settings.ShowWarnings.ToString();
@@ -506,7 +506,7 @@ namespace LDS3000RC
 					valueText = (Settings.ShowWarnings ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
-			case 66:
+			case (int)ParaListEntry.PAR_ShowCalRequest:
 				if (ValueOnly)
 				{
 					valueText = Settings.ShowCalRequest.ToString();
@@ -516,7 +516,7 @@ namespace LDS3000RC
 					valueText = (Settings.ShowCalRequest ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
-			case 67:
+			case (int)ParaListEntry.PAR_ShowCalNote:
 				if (ValueOnly)
 				{
 					valueText = Settings.ShowCalNote.ToString();
@@ -526,7 +526,7 @@ namespace LDS3000RC
 					valueText = (Settings.ShowCalNote ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
-			case 68:
+			case (int)ParaListEntry.PAR_PeakHoldMode:
 				if (ValueOnly)
 				{
 					valueText = Settings.PeakHoldMode.ToString();
@@ -536,7 +536,7 @@ namespace LDS3000RC
 					valueText = (Settings.PeakHoldMode ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
-			case 69:
+			case (int)ParaListEntry.PAR_PeakHoldTime:
 				if (ValueOnly)
 				{
 					valueText = Settings.PeakHoldTime.ToString();
@@ -546,7 +546,7 @@ namespace LDS3000RC
 					valueText = $"{Settings.PeakHoldTime:D} s";
 				}
 				break;
-			case 70:
+			case (int)ParaListEntry.PAR_Power:
 				if (ValueOnly)
 				{
 					valueText = Settings.BacklightOffTime.ToString();
@@ -567,7 +567,7 @@ namespace LDS3000RC
 					}
 					break;
 				}
-			case 71:
+			case (int)ParaListEntry.PAR_Recorder_P1:
 				if (ValueOnly)
 				{
 					valueText = Settings.RecordData.ToString();
@@ -577,7 +577,7 @@ namespace LDS3000RC
 					valueText = (Settings.RecordData ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
-			case 72:
+			case (int)ParaListEntry.PAR_Recorder_P2:
 				if (ValueOnly)
 				{
 					valueText = Settings.RecordInterval.ToString();
@@ -596,7 +596,7 @@ namespace LDS3000RC
 					}
 					break;
 				}
-			case 73:
+			case (int)ParaListEntry.PAR_Recorder_P3:
 				if (ValueOnly)
 				{
 					valueText = Settings.MemoryLocationUSB.ToString();
@@ -606,7 +606,7 @@ namespace LDS3000RC
 					valueText = (Settings.MemoryLocationUSB ? StringRes.Get("USB") : StringRes.Get("Internal"));
 				}
 				break;
-			case 74:
+			case (int)ParaListEntry.PAR_Scale_P1:
 				if (ValueOnly)
 				{
 					valueText = Settings.LogOrdinateScale.ToString();
@@ -616,10 +616,10 @@ namespace LDS3000RC
 					valueText = (Settings.LogOrdinateScale ? StringRes.Get("Log") : StringRes.Get("Lin"));
 				}
 				break;
-			case 75:
+			case (int)ParaListEntry.PAR_Scale_P2:
 				valueText = Settings.DecadeCnt.ToString("0");
 				break;
-			case 76:
+			case (int)ParaListEntry.PAR_Scale_P3:
 				if (ValueOnly)
 				{
 					valueText = Settings.AutoScale.ToString();
@@ -629,7 +629,7 @@ namespace LDS3000RC
 					valueText = (Settings.AutoScale ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
-			case 77:
+			case (int)ParaListEntry.PAR_TimeBase:
 				if (ValueOnly)
 				{
 					valueText = Settings.TimeBase.ToString();
@@ -646,7 +646,7 @@ namespace LDS3000RC
 					valueText = Program.time_base_string[timeBase];
 					break;
 				}
-			case 78:
+			case (int)ParaListEntry.PAR_UnitsDisp_P1:
 				if (ValueOnly)
 				{
 					valueText = Settings.LeakUnitDispVAC.ToString();
@@ -656,7 +656,7 @@ namespace LDS3000RC
 					valueText = CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispVAC);
 				}
 				break;
-			case 79:
+			case (int)ParaListEntry.PAR_UnitsDisp_P2:
 				if (ValueOnly)
 				{
 					valueText = Settings.LeakUnitDispSNIF.ToString();
@@ -666,7 +666,7 @@ namespace LDS3000RC
 					valueText = CalculateUnit.GetLeakUnitString(Settings.LeakUnitDispSNIF);
 				}
 				break;
-			case 80:
+			case (int)ParaListEntry.PAR_UnitsDisp_P3:
 				if (ValueOnly)
 				{
 					valueText = Settings.PressureUnitDisp.ToString();
@@ -676,7 +676,7 @@ namespace LDS3000RC
 					valueText = CalculateUnit.PressureUnitString[Settings.PressureUnitDisp];
 				}
 				break;
-			case 81:
+			case (int)ParaListEntry.PAR_VolumeUnitDisp:
 				if (ValueOnly)
 				{
 					valueText = Settings.VolumeUnitDisp.ToString();
@@ -686,7 +686,7 @@ namespace LDS3000RC
 					valueText = CalculateUnit.VolumeUnitString[Settings.VolumeUnitDisp];
 				}
 				break;
-			case 82:
+			case (int)ParaListEntry.PAR_Warnings_P1:
 				if (ValueOnly)
 				{
 					valueText = Settings.ErrorInfoLevel0.ToString();
@@ -696,7 +696,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((FormMain.ErrorInfoLevel)Settings.ErrorInfoLevel0).ToString());
 				}
 				break;
-			case 83:
+			case (int)ParaListEntry.PAR_Warnings_P2:
 				if (ValueOnly)
 				{
 					valueText = Settings.ErrorInfoLevel1.ToString();
@@ -706,7 +706,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((FormMain.ErrorInfoLevel)Settings.ErrorInfoLevel1).ToString());
 				}
 				break;
-			case 84:
+			case (int)ParaListEntry.PAR_Warnings_P3:
 				if (ValueOnly)
 				{
 					valueText = Settings.ErrorInfoLevel2.ToString();
@@ -716,7 +716,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((FormMain.ErrorInfoLevel)Settings.ErrorInfoLevel2).ToString());
 				}
 				break;
-			case 85:
+			case (int)ParaListEntry.PAR_EquivalenceGasIndex:
 				if (ValueOnly)
 				{
 					valueText = Settings.EquivalenceGasIndex.ToString("0");
@@ -734,17 +734,17 @@ namespace LDS3000RC
 					valueText = Settings.EquivalenceGasIndex.ToString("0");
 				}
 				break;
-			case 86:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Name:
 				valueText = Settings.EquiGas1_Name;
 				break;
-			case 87:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Molmass:
 				convertedValue = Settings.EquiGas1_Molmass;
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.MASS, "");
 				break;
-			case 88:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_MeasuringGasMass:
 				valueText = Settings.EquiGas1_MeasuringGasMass.ToString("0");
 				break;
-			case 89:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_MeasuringGasPercentage:
 				convertedValue = Settings.EquiGas1_MeasuringGasPercentage;
 				if (ValueOnly)
 				{
@@ -755,7 +755,7 @@ namespace LDS3000RC
 					valueText = convertedValue.ToString("F1") + " %";
 				}
 				break;
-			case 90:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_PressureEquivalenceGas:
 				convertedValue = Settings.EquiGas1_PressureEquivalenceGas;
 				if (ValueOnly)
 				{
@@ -766,7 +766,7 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
-			case 91:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_PressureMeasuringGas:
 				convertedValue = Settings.EquiGas1_PressureMeasuringGas;
 				if (ValueOnly)
 				{
@@ -777,21 +777,21 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
-			case 92:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_ViscosityFactor:
 				convertedValue = Settings.EquiGas1_ViscosityFactor;
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.VISCOSITY_FACTOR, "");
 				break;
-			case 93:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_Name:
 				valueText = Settings.EquiGas2_Name;
 				break;
-			case 94:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_Molmass:
 				convertedValue = Settings.EquiGas2_Molmass;
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.MASS, "");
 				break;
-			case 95:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_MeasuringGasMass:
 				valueText = Settings.EquiGas2_MeasuringGasMass.ToString("0");
 				break;
-			case 96:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_MeasuringGasPercentage:
 				convertedValue = Settings.EquiGas2_MeasuringGasPercentage;
 				if (ValueOnly)
 				{
@@ -802,7 +802,7 @@ namespace LDS3000RC
 					valueText = convertedValue.ToString("F1") + " %";
 				}
 				break;
-			case 97:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_PressureEquivalenceGas:
 				convertedValue = Settings.EquiGas2_PressureEquivalenceGas;
 				if (ValueOnly)
 				{
@@ -813,7 +813,7 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
-			case 98:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_PressureMeasuringGas:
 				convertedValue = Settings.EquiGas2_PressureMeasuringGas;
 				if (ValueOnly)
 				{
@@ -824,21 +824,21 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
-			case 99:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_ViscosityFactor:
 				convertedValue = Settings.EquiGas2_ViscosityFactor;
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.VISCOSITY_FACTOR, "");
 				break;
-			case 100:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_Name:
 				valueText = Settings.EquiGas3_Name;
 				break;
-			case 101:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_Molmass:
 				convertedValue = Settings.EquiGas3_Molmass;
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.MASS, "");
 				break;
-			case 102:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_MeasuringGasMass:
 				valueText = Settings.EquiGas3_MeasuringGasMass.ToString("0");
 				break;
-			case 103:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_MeasuringGasPercentage:
 				convertedValue = Settings.EquiGas3_MeasuringGasPercentage;
 				if (ValueOnly)
 				{
@@ -849,7 +849,7 @@ namespace LDS3000RC
 					valueText = convertedValue.ToString("F1") + " %";
 				}
 				break;
-			case 104:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_PressureEquivalenceGas:
 				convertedValue = Settings.EquiGas3_PressureEquivalenceGas;
 				if (ValueOnly)
 				{
@@ -860,7 +860,7 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
-			case 105:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_PressureMeasuringGas:
 				convertedValue = Settings.EquiGas3_PressureMeasuringGas;
 				if (ValueOnly)
 				{
@@ -871,21 +871,21 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
-			case 106:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_ViscosityFactor:
 				convertedValue = Settings.EquiGas3_ViscosityFactor;
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.VISCOSITY_FACTOR, "");
 				break;
-			case 107:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_Name:
 				valueText = Settings.EquiGas4_Name;
 				break;
-			case 108:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_Molmass:
 				convertedValue = Settings.EquiGas4_Molmass;
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.MASS, "");
 				break;
-			case 109:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_MeasuringGasMass:
 				valueText = Settings.EquiGas4_MeasuringGasMass.ToString("0");
 				break;
-			case 110:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_MeasuringGasPercentage:
 				convertedValue = Settings.EquiGas4_MeasuringGasPercentage;
 				if (ValueOnly)
 				{
@@ -896,7 +896,7 @@ namespace LDS3000RC
 					valueText = convertedValue.ToString("F1") + " %";
 				}
 				break;
-			case 111:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_PressureEquivalenceGas:
 				convertedValue = Settings.EquiGas4_PressureEquivalenceGas;
 				if (ValueOnly)
 				{
@@ -907,7 +907,7 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
-			case 112:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_PressureMeasuringGas:
 				convertedValue = Settings.EquiGas4_PressureMeasuringGas;
 				if (ValueOnly)
 				{
@@ -918,11 +918,11 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ABS_PRESSURE, "bar");
 				}
 				break;
-			case 113:
+			case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_ViscosityFactor:
 				convertedValue = Settings.EquiGas4_ViscosityFactor;
 				valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.VISCOSITY_FACTOR, "");
 				break;
-			case 114:
+			case (int)ParaListEntry.PAR_AmplifierRange_P1:
 				if (ValueOnly)
 				{
 					valueText = AmplifierControlLocation.Val[0].ToString();
@@ -936,7 +936,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Input");
 				}
 				break;
-			case 115:
+			case (int)ParaListEntry.PAR_AmplifierRange_P2:
 				if (ValueOnly)
 				{
 					valueText = AmplifierRange.Val[0].ToString();
@@ -946,7 +946,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((AmplifierRangeValues)AmplifierRange.Val[0]).ToString());
 				}
 				break;
-			case 116:
+			case (int)ParaListEntry.PAR_AmplifierAlternatingMonitoring:
 				if (ValueOnly)
 				{
 					valueText = AmplifierAlternatingMonitoring.Val[0].ToString();
@@ -960,7 +960,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 117:
+			case (int)ParaListEntry.PAR_AmplifierTestAtCal:
 				if (ValueOnly)
 				{
 					valueText = AmplifierTestAtCal.Val[0].ToString();
@@ -974,7 +974,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 118:
+			case (int)ParaListEntry.PAR_AnodeVolt_P1:
 				if (ValueOnly)
 				{
 					valueText = AnodeVoltageM2.Val[0].ToString();
@@ -984,7 +984,7 @@ namespace LDS3000RC
 					valueText = AnodeVoltageM2.Val[0].ToString("000") + "V";
 				}
 				break;
-			case 121:
+			case (int)ParaListEntry.PAR_AnodeVolt_MassA:
 				convertedValue = AnodeVoltageMassA.Val[0];
 				if (ValueOnly)
 				{
@@ -995,7 +995,7 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "V");
 				}
 				break;
-			case 119:
+			case (int)ParaListEntry.PAR_AnodeVolt_P2:
 				if (ValueOnly)
 				{
 					valueText = AnodeVoltageM3.Val[0].ToString();
@@ -1005,7 +1005,7 @@ namespace LDS3000RC
 					valueText = AnodeVoltageM3.Val[0].ToString("000") + "V";
 				}
 				break;
-			case 122:
+			case (int)ParaListEntry.PAR_AnodeVolt_MassB:
 				convertedValue = AnodeVoltageMassB.Val[0];
 				if (ValueOnly)
 				{
@@ -1016,7 +1016,7 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "V");
 				}
 				break;
-			case 120:
+			case (int)ParaListEntry.PAR_AnodeVolt_P3:
 				if (ValueOnly)
 				{
 					valueText = AnodeVoltageM4.Val[0].ToString();
@@ -1026,7 +1026,7 @@ namespace LDS3000RC
 					valueText = AnodeVoltageM4.Val[0].ToString("000") + "V";
 				}
 				break;
-			case 123:
+			case (int)ParaListEntry.PAR_AnodeVolt_MassC:
 				convertedValue = AnodeVoltageMassC.Val[0];
 				if (ValueOnly)
 				{
@@ -1037,9 +1037,9 @@ namespace LDS3000RC
 					valueText = Subroutines.FloatToString(convertedValue, Subroutines.FloatTextFormat.ANODE_VOLTAGE, "V");
 				}
 				break;
-			case 124:
-			case 125:
-				element = Index - 124;
+			case (int)ParaListEntry.PAR_AOConfig_P1:
+			case (int)ParaListEntry.PAR_AOConfig_P2:
+				element = Index - (int)ParaListEntry.PAR_AOConfig_P1;
 				if (ValueOnly)
 				{
 					valueText = AnalogOutputsConfigIO.Val[element].ToString();
@@ -1049,7 +1049,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((AnalogOutputsConfigIOValues)AnalogOutputsConfigIO.Val[element]).ToString());
 				}
 				break;
-			case 126:
+			case (int)ParaListEntry.PAR_AOScale_P1:
 				if (ValueOnly)
 				{
 					valueText = AnalogOutputsScaleIO.Val[0].ToString();
@@ -1059,10 +1059,10 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((AnalogOutputsScaleIOValues)AnalogOutputsScaleIO.Val[0]).ToString());
 				}
 				break;
-			case 127:
+			case (int)ParaListEntry.PAR_AOScale_P2:
 				valueText = AnalogOutputsUpperExpIO.Val[0].ToString();
 				break;
-			case 128:
+			case (int)ParaListEntry.PAR_AutoStandbyInterval:
 				if (ValueOnly)
 				{
 					valueText = AutoStandbyInterval.Val[0].ToString();
@@ -1076,7 +1076,7 @@ namespace LDS3000RC
 					valueText = $"{AutoStandbyInterval.Val[0]:D} Min.";
 				}
 				break;
-			case 129:
+			case (int)ParaListEntry.PAR_Calibration:
 				if (ValueOnly)
 				{
 					valueText = CalibrationInquiry.Val[0].ToString();
@@ -1090,7 +1090,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 130:
+			case (int)ParaListEntry.PAR_CalMateMode:
 				if (ValueOnly)
 				{
 					valueText = CalMateMode.Val[0].ToString();
@@ -1100,7 +1100,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((CalMateModeValues)CalMateMode.Val[0]).ToString());
 				}
 				break;
-			case 131:
+			case (int)ParaListEntry.PAR_CALmessages:
 				if (ValueOnly)
 				{
 					valueText = CalibrationMessages.Val[0].ToString();
@@ -1114,7 +1114,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 132:
+			case (int)ParaListEntry.PAR_Cathode:
 				if (ValueOnly)
 				{
 					valueText = CathodeSelection.Val[0].ToString();
@@ -1124,7 +1124,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((CathodeSelectionValues)CathodeSelection.Val[0]).ToString());
 				}
 				break;
-			case 133:
+			case (int)ParaListEntry.PAR_Compatibility:
 				if (ValueOnly)
 				{
 					valueText = CompatibilityMode.Val[0].ToString();
@@ -1134,7 +1134,7 @@ namespace LDS3000RC
 					valueText = CompatibilityMode_GetName((CompatibilityModeValues)CompatibilityMode.Val[0]);
 				}
 				break;
-			case 134:
+			case (int)ParaListEntry.PAR_DeviceSelection:
 				{
 					UsedInterfaceValues usedInterface;
 					// Interface codes of 3 and above are treated as unknown.
@@ -1169,18 +1169,18 @@ namespace LDS3000RC
 					}
 					break;
 				}
-			case 135:
-			case 136:
-			case 137:
-			case 138:
-			case 139:
-			case 140:
-			case 141:
-			case 142:
-			case 143:
-			case 144:
+			case (int)ParaListEntry.PAR_DIConfig_I01:
+			case (int)ParaListEntry.PAR_DIConfig_I02:
+			case (int)ParaListEntry.PAR_DIConfig_I03:
+			case (int)ParaListEntry.PAR_DIConfig_I04:
+			case (int)ParaListEntry.PAR_DIConfig_I05:
+			case (int)ParaListEntry.PAR_DIConfig_I06:
+			case (int)ParaListEntry.PAR_DIConfig_I07:
+			case (int)ParaListEntry.PAR_DIConfig_I08:
+			case (int)ParaListEntry.PAR_DIConfig_I09:
+			case (int)ParaListEntry.PAR_DIConfig_I10:
 				// Indices 135 to 144 cover the ten PLC inputs.
-				element = Index - 135;
+				element = Index - (int)ParaListEntry.PAR_DIConfig_I01;
 				if (ValueOnly)
 				{
 					valueText = IOPLCInputConfig.Val[element].ToString();
@@ -1194,24 +1194,24 @@ namespace LDS3000RC
 					valueText = ((IOPLCInputConfig.Val[element] >= 0) ? (valueText + " (" + StringRes.Get("Normal") + ")") : (valueText + " (" + StringRes.Get("Inverse") + ")"));
 				}
 				break;
-			case 145:
-			case 146:
-			case 147:
-			case 148:
-			case 149:
-			case 150:
-			case 151:
-			case 152:
-			case 153:
-			case 154:
-			case 155:
-			case 156:
-			case 157:
-			case 158:
-			case 159:
-			case 160:
+			case (int)ParaListEntry.PAR_DOConfig_O1:
+			case (int)ParaListEntry.PAR_DOConfig_O2:
+			case (int)ParaListEntry.PAR_DOConfig_O3:
+			case (int)ParaListEntry.PAR_DOConfig_O4:
+			case (int)ParaListEntry.PAR_DOConfig_O5:
+			case (int)ParaListEntry.PAR_DOConfig_O6:
+			case (int)ParaListEntry.PAR_DOConfig_O7:
+			case (int)ParaListEntry.PAR_DOConfig_O8:
+			case (int)ParaListEntry.PAR_DOConfig_O9:
+			case (int)ParaListEntry.PAR_DOConfig_O10:
+			case (int)ParaListEntry.PAR_DOConfig_O11:
+			case (int)ParaListEntry.PAR_DOConfig_O12:
+			case (int)ParaListEntry.PAR_DOConfig_O13:
+			case (int)ParaListEntry.PAR_DOConfig_O14:
+			case (int)ParaListEntry.PAR_DOConfig_O15:
+			case (int)ParaListEntry.PAR_DOConfig_O16:
 				// Indices 145 to 160 cover up to sixteen PLC outputs.
-				element = Index - 145;
+				element = Index - (int)ParaListEntry.PAR_DOConfig_O1;
 				// The 16-output table is used only on IO1500. Otherwise only the first eight
 				// outputs exist, and indices 153 to 160 return an empty string.
 				if (IsIO1500)
@@ -1241,7 +1241,7 @@ namespace LDS3000RC
 					}
 				}
 				break;
-			case 161:
+			case (int)ParaListEntry.PAR_EcoBoost:
 				if (ValueOnly)
 				{
 					valueText = ZeroMode.Val[0].ToString();
@@ -1255,7 +1255,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 162:
+			case (int)ParaListEntry.PAR_Emission:
 				if (ValueOnly)
 				{
 					valueText = EmissionOnOff.Val[0].ToString();
@@ -1269,7 +1269,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 163:
+			case (int)ParaListEntry.PAR_FieldbusProfile:
 				if (ValueOnly)
 				{
 					valueText = FieldBusProfile.Val[0].ToString();
@@ -1283,7 +1283,7 @@ namespace LDS3000RC
 					valueText = "HMS";
 				}
 				break;
-			case 164:
+			case (int)ParaListEntry.PAR_Filter:
 				if (ValueOnly)
 				{
 					valueText = LeakrateFilter.Val[0].ToString();
@@ -1293,7 +1293,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((LeakrateFilterValues)LeakrateFilter.Val[0]).ToString());
 				}
 				break;
-			case 165:
+			case (int)ParaListEntry.PAR_FlowControl:
 				if (ValueOnly)
 				{
 					valueText = FlowControl.Val[0].ToString();
@@ -1311,10 +1311,10 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Flow_High");
 				}
 				break;
-			case 166:
+			case (int)ParaListEntry.PAR_IOAudioVolume:
 				valueText = SpeakerVolume.Val[0].ToString();
 				break;
-			case 167:
+			case (int)ParaListEntry.PAR_IOAudioAlarmType:
 				if (ValueOnly)
 				{
 					valueText = AudioAlarmType.Val[0].ToString();
@@ -1324,7 +1324,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((AudioAlarmTypeValues)AudioAlarmType.Val[0]).ToString());
 				}
 				break;
-			case 168:
+			case (int)ParaListEntry.PAR_IOProtocol:
 				if (ValueOnly)
 				{
 					valueText = ProtocolIO.Val[0].ToString();
@@ -1334,7 +1334,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((ProtocolIOValues)ProtocolIO.Val[0]).ToString());
 				}
 				break;
-			case 169:
+			case (int)ParaListEntry.PAR_LRCorrection:
 				if (ValueOnly)
 				{
 					valueText = MachineFactorStandby.Val[0].ToString();
@@ -1348,7 +1348,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 170:
+			case (int)ParaListEntry.PAR_MaintenanceOnOff:
 				if (ValueOnly)
 				{
 					valueText = MaintenanceOnOff.Val[0].ToString();
@@ -1358,7 +1358,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((MaintenanceOnOffValues)MaintenanceOnOff.Val[0]).ToString());
 				}
 				break;
-			case 171:
+			case (int)ParaListEntry.PAR_Masse:
 				if (ValueOnly)
 				{
 					valueText = Mass.Val[0].ToString("0");
@@ -1368,7 +1368,7 @@ namespace LDS3000RC
 					valueText = GetMassNameFromValue(Mass.Val[0], true);
 				}
 				break;
-			case 172:
+			case (int)ParaListEntry.PAR_MeasurementTime:
 				if (ValueOnly)
 				{
 					valueText = MeasurementTime.Val[0].ToString();
@@ -1378,7 +1378,7 @@ namespace LDS3000RC
 					valueText = $"{MeasurementTime.Val[0]:D} s";
 				}
 				break;
-			case 173:
+			case (int)ParaListEntry.PAR_ZeroTimeAQ:
 				if (ValueOnly)
 				{
 					valueText = ZeroTimeAQ.Val[0].ToString();
@@ -1388,7 +1388,7 @@ namespace LDS3000RC
 					valueText = $"{ZeroTimeAQ.Val[0]:D} *";
 				}
 				break;
-			case 174:
+			case (int)ParaListEntry.PAR_RangeDownDelay500GOhm:
 				if (ValueOnly)
 				{
 					valueText = RangeDownDelay500GOhm.Val[0].ToString();
@@ -1403,7 +1403,7 @@ namespace LDS3000RC
 					valueText = ((float)(RangeDownDelay500GOhm.Val[0] * 20) / 1000d).ToString("0.00") + " s";
 				}
 				break;
-			case 175:
+			case (int)ParaListEntry.PAR_SearchMode:
 				if (ValueOnly)
 				{
 					valueText = SearchMode.Val[0].ToString();
@@ -1417,7 +1417,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 176:
+			case (int)ParaListEntry.PAR_SnifferKey:
 				if (ValueOnly)
 				{
 					valueText = SnifferZeroKeyEnable.Val[0].ToString();
@@ -1431,7 +1431,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 177:
+			case (int)ParaListEntry.PAR_SnifferKeyFlow:
 				if (ValueOnly)
 				{
 					valueText = SnifferFlowKeyEnable.Val[0].ToString();
@@ -1445,7 +1445,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 178:
+			case (int)ParaListEntry.PAR_SnifferLEDAlarmConfig:
 				if (ValueOnly)
 				{
 					valueText = SnifferLEDAlarmConfig.Val[0].ToString();
@@ -1455,10 +1455,10 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((SnifferLEDAlarmConfigValues)SnifferLEDAlarmConfig.Val[0]).ToString());
 				}
 				break;
-			case 179:
+			case (int)ParaListEntry.PAR_SnifferLEDBrightness:
 				valueText = SnifferLEDBrightness.Val[0].ToString();
 				break;
-			case 180:
+			case (int)ParaListEntry.PAR_SnifferBeep:
 				if (ValueOnly)
 				{
 					valueText = SnifferBeep.Val[0].ToString();
@@ -1472,7 +1472,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 181:
+			case (int)ParaListEntry.PAR_SnifferDetection:
 				if (ValueOnly)
 				{
 					valueText = SnifferDetection.Val[0].ToString();
@@ -1486,7 +1486,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 182:
+			case (int)ParaListEntry.PAR_StartStop:
 				if (ValueOnly)
 				{
 					valueText = IsMeasure.ToString();
@@ -1496,7 +1496,7 @@ namespace LDS3000RC
 					valueText = (IsMeasure ? StringRes.Get("Start") : StringRes.Get("Stop"));
 				}
 				break;
-			case 183:
+			case (int)ParaListEntry.PAR_TMP_P1:
 				if (ValueOnly)
 				{
 					valueText = TMPOnOff.Val[0].ToString();
@@ -1510,7 +1510,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 184:
+			case (int)ParaListEntry.PAR_TMP_P2:
 				if (ValueOnly)
 				{
 					valueText = TMPSetFrequency.Val[0].ToString();
@@ -1524,7 +1524,7 @@ namespace LDS3000RC
 					valueText = "1500";
 				}
 				break;
-			case 185:
+			case (int)ParaListEntry.PAR_TMP_P3:
 				if (ValueOnly)
 				{
 					valueText = TMPFanOutput.Val[0].ToString();
@@ -1538,7 +1538,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Temp");
 				}
 				break;
-			case 186:
+			case (int)ParaListEntry.PAR_UnitsInterface_P1:
 				if (ValueOnly)
 				{
 					valueText = LeakUnitVac.Val[0].ToString();
@@ -1548,7 +1548,7 @@ namespace LDS3000RC
 					valueText = CalculateUnit.GetLeakUnitString(LeakUnitVac.Val[0]);
 				}
 				break;
-			case 187:
+			case (int)ParaListEntry.PAR_UnitsInterface_P2:
 				if (ValueOnly)
 				{
 					valueText = LeakUnitSnif.Val[0].ToString();
@@ -1558,7 +1558,7 @@ namespace LDS3000RC
 					valueText = CalculateUnit.GetLeakUnitString(LeakUnitSnif.Val[0]);
 				}
 				break;
-			case 188:
+			case (int)ParaListEntry.PAR_UnitsInterface_P3:
 				if (ValueOnly)
 				{
 					valueText = PressureUnit.Val[0].ToString();
@@ -1568,7 +1568,7 @@ namespace LDS3000RC
 					valueText = CalculateUnit.PressureUnitString[PressureUnit.Val[0]];
 				}
 				break;
-			case 189:
+			case (int)ParaListEntry.PAR_VAC_SNIFF:
 				if (ValueOnly)
 				{
 					valueText = OperationMode.Val[0].ToString();
@@ -1578,7 +1578,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((OperationModeValues)OperationMode.Val[0]).ToString());
 				}
 				break;
-			case 190:
+			case (int)ParaListEntry.PAR_Valves_P1:
 				if (ValueOnly)
 				{
 					valueText = InternalTestleakOpCl.Val[0].ToString();
@@ -1592,7 +1592,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 191:
+			case (int)ParaListEntry.PAR_Valves_P2:
 				if (ValueOnly)
 				{
 					valueText = GasballastMode.Val[0].ToString();
@@ -1602,17 +1602,17 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((GasballastModeValues)GasballastMode.Val[0]).ToString());
 				}
 				break;
-			case 192:
-			case 193:
-			case 194:
-			case 195:
-			case 196:
-			case 197:
-			case 198:
-			case 199:
+			case (int)ParaListEntry.PAR_WarningsShownAsErrors_1:
+			case (int)ParaListEntry.PAR_WarningsShownAsErrors_2:
+			case (int)ParaListEntry.PAR_WarningsShownAsErrors_3:
+			case (int)ParaListEntry.PAR_WarningsShownAsErrors_4:
+			case (int)ParaListEntry.PAR_WarningsShownAsErrors_5:
+			case (int)ParaListEntry.PAR_WarningsShownAsErrors_6:
+			case (int)ParaListEntry.PAR_WarningsShownAsErrors_7:
+			case (int)ParaListEntry.PAR_WarningsShownAsErrors_8:
 				// Indices 192 to 199 cover eight slots. A zero slot is shown as a localized "no
 				// entry" text in readable form.
-				element = Index - 192;
+				element = Index - (int)ParaListEntry.PAR_WarningsShownAsErrors_1;
 				if (ValueOnly)
 				{
 					valueText = WarningsShownAsErrors.Val[element].ToString();
@@ -1626,7 +1626,7 @@ namespace LDS3000RC
 					valueText = WarningsShownAsErrors.Val[element].ToString();
 				}
 				break;
-			case 200:
+			case (int)ParaListEntry.PAR_Zero:
 				if (ValueOnly)
 				{
 					valueText = IsZero.ToString();
@@ -1636,7 +1636,7 @@ namespace LDS3000RC
 					valueText = (IsZero ? StringRes.Get("On") : StringRes.Get("Off"));
 				}
 				break;
-			case 201:
+			case (int)ParaListEntry.PAR_ZeroSettings_P1:
 				if (ValueOnly)
 				{
 					valueText = ZeroWithStart.Val[0].ToString();
@@ -1650,7 +1650,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get("Off");
 				}
 				break;
-			case 202:
+			case (int)ParaListEntry.PAR_ZeroSettings_P2:
 				if (ValueOnly)
 				{
 					valueText = ZeroMode.Val[0].ToString();
@@ -1660,7 +1660,7 @@ namespace LDS3000RC
 					valueText = StringRes.Get(((ZeroModeValues)ZeroMode.Val[0]).ToString());
 				}
 				break;
-			case 203:
+			case (int)ParaListEntry.PAR_ZeroTime:
 				if (ValueOnly)
 				{
 					valueText = ZeroTime.Val[0].ToString();

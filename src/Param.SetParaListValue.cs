@@ -33,15 +33,15 @@ namespace LDS3000RC
             // its own case here, or it will silently be reported as not set.
             switch (Index)
             {
-                case 0:
-                case 1:
-                case 2:
-                case 3:
+                case (int)ParaListEntry.PAR_Trigger1:
+                case (int)ParaListEntry.PAR_Trigger2:
+                case (int)ParaListEntry.PAR_Trigger3:
+                case (int)ParaListEntry.PAR_Trigger4:
                 #region TriggerMBARLS
                     // Indices 0 to 3 address the four slots of TriggerMBARLS. Index 2, for
                     // example, writes ValSet[2]. The "- 0" keeps the same shape as the other
                     // multi-slot cases, where the first index of the group is subtracted.
-                    iTemp = Index - 0;
+                    iTemp = Index - (int)ParaListEntry.PAR_Trigger1;
                     // The value is parsed only after Program.TryParseFloat has accepted the same
                     // text, so float.Parse below relies on that check to not throw. The range test
                     // is inclusive at both ends: a value equal to Min or Max is stored.
@@ -58,7 +58,7 @@ namespace LDS3000RC
                     }
                 #endregion //TriggerMBARLS
                     break;
-                case 6:
+                case (int)ParaListEntry.PAR_TLintern:
                 #region TLintern
                     // Single-slot parameters always write slot 0 of ValSet, whatever the index
                     // was.
@@ -73,7 +73,7 @@ namespace LDS3000RC
                     }
                 #endregion //TLintern
                     break;
-                case 7:
+                case (int)ParaListEntry.PAR_TLexternVAC:
                 #region TLexternVACnoMass
                     if (Program.TryParseFloat(Value))
                     {
@@ -86,14 +86,14 @@ namespace LDS3000RC
                     }
                 #endregion //TLexternVACnoMass
                     break;
-                case 9:
-                case 10:
-                case 11:
+                case (int)ParaListEntry.PAR_TLexternVAC_M2:
+                case (int)ParaListEntry.PAR_TLexternVAC_M3:
+                case (int)ParaListEntry.PAR_TLexternVAC_M4:
                 #region TLexternVAC
                     // Indices 9 to 11 map to slots 0 to 2. Index 11, for example, gives 11 - 9 =
                     // 2. The group must stay exactly three indices wide, or the offset would
                     // address a slot outside that range.
-                    iTemp = Index - 9;
+                    iTemp = Index - (int)ParaListEntry.PAR_TLexternVAC_M2;
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -107,7 +107,7 @@ namespace LDS3000RC
                     break;
                 // Case 8 sits after the 9 to 11 group in the source but is matched by value like
                 // every other case.
-                case 8:
+                case (int)ParaListEntry.PAR_TLexternSNIFF:
                 #region TLexternSNIFnoMass
                     if (Program.TryParseFloat(Value))
                     {
@@ -120,13 +120,13 @@ namespace LDS3000RC
                     }
                 #endregion //TLexternSNIFnoMass
                     break;
-                case 12:
-                case 13:
-                case 14:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M2:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M3:
+                case (int)ParaListEntry.PAR_TLexternSNIFF_M4:
                 #region TLexternSNIF
                     // Indices 12 to 14 map to slots 0 to 2 of TLexternSNIF. Index 13, for example,
                     // writes ValSet[1].
-                    iTemp = Index - 12;
+                    iTemp = Index - (int)ParaListEntry.PAR_TLexternSNIFF_M2;
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -138,13 +138,13 @@ namespace LDS3000RC
                     }
                 #endregion //TLexternSNIF
                     break;
-                case 15:
-                case 16:
-                case 17:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M2:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M3:
+                case (int)ParaListEntry.PAR_CalFactorVAC_M4:
                 #region CalibrationFactorVAC
                     // Indices 15 to 17 map to slots 0 to 2. Index 17, for example, gives 17 - 15 =
                     // 2.
-                    iTemp = Index - 15;
+                    iTemp = Index - (int)ParaListEntry.PAR_CalFactorVAC_M2;
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -156,12 +156,12 @@ namespace LDS3000RC
                     }
                 #endregion //CalibrationFactorVAC
                     break;
-                case 18:
-                case 19:
-                case 20:
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M2:
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M3:
+                case (int)ParaListEntry.PAR_CalFactorSNIFF_M4:
                 #region CalibrationFactorSNIF
                     // Indices 18 to 20 map to slots 0 to 2 of CalibrationFactorSNIF.
-                    iTemp = Index - 18;
+                    iTemp = Index - (int)ParaListEntry.PAR_CalFactorSNIFF_M2;
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -173,12 +173,12 @@ namespace LDS3000RC
                     }
                 #endregion //CalibrationFactorSNIF
                     break;
-                case 21:
-                case 22:
-                case 23:
+                case (int)ParaListEntry.PAR_CalFactorXL_M2:
+                case (int)ParaListEntry.PAR_CalFactorXL_M3:
+                case (int)ParaListEntry.PAR_CalFactorXL_M4:
                 #region CalibrationFactorXL
                     // Indices 21 to 23 map to slots 0 to 2 of CalibrationFactorXL.
-                    iTemp = Index - 21;
+                    iTemp = Index - (int)ParaListEntry.PAR_CalFactorXL_M2;
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -190,7 +190,7 @@ namespace LDS3000RC
                     }
                 #endregion //CalibrationFactorXL
                     break;
-                case 24:
+                case (int)ParaListEntry.PAR_ChamberVolume:
                 #region ChamberVolume
                     if (Program.TryParseFloat(Value))
                     {
@@ -203,13 +203,13 @@ namespace LDS3000RC
                     }
                 #endregion //ChamberVolume
                     break;
-                case 26:
-                case 27:
-                case 28:
+                case (int)ParaListEntry.PAR_MachineFactor_M2:
+                case (int)ParaListEntry.PAR_MachineFactor_M3:
+                case (int)ParaListEntry.PAR_MachineFactor_M4:
                 #region MachineFactorVAC
                     // Indices 26 to 28 map to slots 0 to 2 of MachineFactorVAC. Index 27, for
                     // example, writes ValSet[1].
-                    iTemp = Index - 26;
+                    iTemp = Index - (int)ParaListEntry.PAR_MachineFactor_M2;
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -222,12 +222,12 @@ namespace LDS3000RC
 
                 #endregion //MachineFactorVAC
                     break;
-                case 29:
-                case 30:
-                case 31:
+                case (int)ParaListEntry.PAR_SniffFactor_M2:
+                case (int)ParaListEntry.PAR_SniffFactor_M3:
+                case (int)ParaListEntry.PAR_SniffFactor_M4:
                 #region MachineFactorSNIF
                     // Indices 29 to 31 map to slots 0 to 2 of MachineFactorSNIF.
-                    iTemp = Index - 29;
+                    iTemp = Index - (int)ParaListEntry.PAR_SniffFactor_M2;
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -240,7 +240,7 @@ namespace LDS3000RC
 
                 #endregion //MachineFactorSNIF
                     break;
-                case 32:
+                case (int)ParaListEntry.PAR_EmissionCur:
                 #region EmissionSetCurrent
                     if (Program.TryParseFloat(Value))
                     {
@@ -254,7 +254,7 @@ namespace LDS3000RC
 
                 #endregion //EmissionSetCurrent
                     break;
-                case 33:
+                case (int)ParaListEntry.PAR_FilterSettings:
                 #region LeakrateThresholdFilter
                     if (Program.TryParseFloat(Value))
                     {
@@ -267,14 +267,14 @@ namespace LDS3000RC
                     }
                 #endregion //LeakrateThresholdFilter
                     break;
-                case 34:
-                case 35:
-                case 36:
+                case (int)ParaListEntry.PAR_GasPercentage_M2:
+                case (int)ParaListEntry.PAR_GasPercentage_M3:
+                case (int)ParaListEntry.PAR_GasPercentage_M4:
                 #region GasPercentage
                     // Indices 34 to 36 map to slots 0 to 2 of GasPercentage. The same
                     // GasPercentage.Min and Max are reused later to check the local
                     // equivalence-gas percentages.
-                    iTemp = Index - 34;
+                    iTemp = Index - (int)ParaListEntry.PAR_GasPercentage_M2;
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -287,12 +287,12 @@ namespace LDS3000RC
 
                 #endregion //GasPercentage
                     break;
-                case 37:
-                case 38:
-                case 39:
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2:
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M3:
+                case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M4:
                 #region EquivalenceGasFactorSNIF
                     // Indices 37 to 39 map to slots 0 to 2 of EquivalenceGasFactorSNIF.
-                    iTemp = Index - 37;
+                    iTemp = Index - (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2;
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -304,14 +304,14 @@ namespace LDS3000RC
                     }
                 #endregion //EquivalenceGasFactorSNIF
                     break;
-                case 40:
-                case 41:
-                case 42:
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M2:
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M3:
+                case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M4:
                 #region MolarMassEquivalenceGas
                     // Indices 40 to 42 map to slots 0 to 2 of MolarMassEquivalenceGas. Its Min and
                     // Max also bound the locally stored molar masses of the four equivalence
                     // gases.
-                    iTemp = Index - 40;
+                    iTemp = Index - (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M2;
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -323,7 +323,7 @@ namespace LDS3000RC
                     }
                 #endregion //MolarMassEquivalenceGas
                     break;
-                case 43:
+                case (int)ParaListEntry.PAR_ResistorValue:
                 #region Value500GOhm
                     if (Program.TryParseFloat(Value))
                     {
@@ -336,7 +336,7 @@ namespace LDS3000RC
                     }
                 #endregion //Value500GOhm
                     break;
-                case 44:
+                case (int)ParaListEntry.PAR_IZero3TimeConstant:
                 #region IZero3TimeConstant
                     if (Program.TryParseFloat(Value))
                     {
@@ -349,7 +349,7 @@ namespace LDS3000RC
                     }
                 #endregion //IZero3TimeConstant
                     break;
-                case 45:
+                case (int)ParaListEntry.PAR_MinPressureSniff:
                 #region MinPressureSniffer
                     if (Program.TryParseFloat(Value))
                     {
@@ -362,7 +362,7 @@ namespace LDS3000RC
                     }
                 #endregion //MinPressureSniffer
                     break;
-                case 46:
+                case (int)ParaListEntry.PAR_MaxPressureSniff:
                 #region MaxPressureSniffer
                     if (Program.TryParseFloat(Value))
                     {
@@ -375,7 +375,7 @@ namespace LDS3000RC
                     }
                 #endregion //MaxPressureSniffer
                     break;
-                case 47:
+                case (int)ParaListEntry.PAR_MinPressureXLSniff:
                 #region MinPressureXLSniffer
                     if (Program.TryParseFloat(Value))
                     {
@@ -388,7 +388,7 @@ namespace LDS3000RC
                     }
                 #endregion //MinPressureXLSniffer
                     break;
-                case 48:
+                case (int)ParaListEntry.PAR_MaxPressureXLSniff:
                 #region MaxPressureXLSniffer
                     if (Program.TryParseFloat(Value))
                     {
@@ -401,7 +401,7 @@ namespace LDS3000RC
                     }
                 #endregion //MaxPressureXLSniffer
                     break;
-                case 49:
+                case (int)ParaListEntry.PAR_MinPressureAQMode:
                 #region MinPressureAQMode
                     if (Program.TryParseFloat(Value))
                     {
@@ -414,7 +414,7 @@ namespace LDS3000RC
                     }
                 #endregion //MinPressureAQMode
                     break;
-                case 50:
+                case (int)ParaListEntry.PAR_MaxPressureAQMode:
                 #region MaxPressureAQMode
                     if (Program.TryParseFloat(Value))
                     {
@@ -427,7 +427,7 @@ namespace LDS3000RC
                     }
                 #endregion //MaxPressureAQMode
                     break;
-                case 51:
+                case (int)ParaListEntry.PAR_BusAddress:
                 #region BusModulAddress
                     // The address is parsed as a byte, so text outside 0 to 255, or text with a
                     // sign or decimals that the byte helper refuses, is rejected before the range
@@ -443,12 +443,12 @@ namespace LDS3000RC
                     }
                 #endregion //BusModulAddress
                     break;
-                case 52:
-                case 53:
+                case (int)ParaListEntry.PAR_LRLimitVAC_LOWER:
+                case (int)ParaListEntry.PAR_LRLimitVAC_UPPER:
                 #region LeakrateLimitsVAC
                     // Indices 52 and 53 map to slots 0 and 1. Both slots share one range, so the
                     // code does not check whether the first slot is below the second.
-                    iTemp = Index - 52;
+                    iTemp = Index - (int)ParaListEntry.PAR_LRLimitVAC_LOWER;
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -460,12 +460,12 @@ namespace LDS3000RC
                     }
                 #endregion //LeakrateLimitsVAC
                     break;
-                case 54:
-                case 55:
+                case (int)ParaListEntry.PAR_LRLimitSNIF_LOWER:
+                case (int)ParaListEntry.PAR_LRLimitSNIF_UPPER:
                 #region LeakrateLimitsSNIF
                     // Indices 54 and 55 map to slots 0 and 1 of LeakrateLimitsSNIF, again with no
                     // ordering check between the two slots.
-                    iTemp = Index - 54;
+                    iTemp = Index - (int)ParaListEntry.PAR_LRLimitSNIF_LOWER;
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -477,7 +477,7 @@ namespace LDS3000RC
                     }
                 #endregion //LeakrateLimitsSNIF
                     break;
-                case 56:
+                case (int)ParaListEntry.PAR_ActiveTrigger:
                 #region TriggerIndex
                     // From this case on, values go to the local Settings instead of a device
                     // parameter, and a successful store returns -1 instead of 1.
@@ -492,7 +492,7 @@ namespace LDS3000RC
                     }
                 #endregion //TriggerIndex
                     break;
-                case 57:
+                case (int)ParaListEntry.PAR_Audio_P1:
                 #region VolumeRC
                     // VolumeRC is parsed as a full Int32. Only the Settings range limits what is
                     // stored.
@@ -507,7 +507,7 @@ namespace LDS3000RC
                     }
                 #endregion //VolumeRC
                     break;
-                case 58:
+                case (int)ParaListEntry.PAR_Audio_P2:
                 #region AudioMode
                     if (Program.TryParseByte(Value))
                     {
@@ -520,7 +520,7 @@ namespace LDS3000RC
                     }
                 #endregion //AudioMode
                     break;
-                case 59:
+                case (int)ParaListEntry.PAR_Brightness:
                 #region BackLightLevel_Prz
                     if (Program.TryParseByte(Value))
                     {
@@ -533,7 +533,7 @@ namespace LDS3000RC
                     }
                 #endregion //BackLightLevel_Prz
                     break;
-                case 60:
+                case (int)ParaListEntry.PAR_Graph_view_P1:
                 #region Q_t_graph
                     // Boolean settings have no range check. Any text that bool.Parse accepts is
                     // stored, and bool.Parse ignores case and surrounding white space, so "True",
@@ -546,7 +546,7 @@ namespace LDS3000RC
                     }
                 #endregion //Q_t_graph
                     break;
-                case 61:
+                case (int)ParaListEntry.PAR_Graph_view_P2:
                 #region GraphShowValue
                     if (Program.TryParseBool(Value))
                     {
@@ -556,7 +556,7 @@ namespace LDS3000RC
                     }
                 #endregion //GraphShowValue
                     break;
-                case 62:
+                case (int)ParaListEntry.PAR_Language:
                 #region Language
                     // The language is accepted only when the text exactly matches one entry of
                     // Program.language_string_short. The comparison is ordinal and case-sensitive,
@@ -580,7 +580,7 @@ namespace LDS3000RC
                     }
                 #endregion //Language
                     break;
-                case 63:
+                case (int)ParaListEntry.PAR_LimitDSP_P1:
                 #region HighLimitDecade
                     // After a valid decade is stored, FormMain.bNewLimitSet is raised so the main
                     // form picks up the new limit. The flag is raised only on success, so a
@@ -597,7 +597,7 @@ namespace LDS3000RC
                     }
                 #endregion //HighLimitDecade
                     break;
-                case 64:
+                case (int)ParaListEntry.PAR_LimitDSP_P3:
                 #region LowLimitDecade
                     // The low decade is checked only against its own range and not against
                     // HighLimitDecade, so storing it can leave low above high. Like the high
@@ -614,7 +614,7 @@ namespace LDS3000RC
                     }
                 #endregion //LowLimitDecade
                     break;
-                case 65:
+                case (int)ParaListEntry.PAR_Messages:
                 #region ShowWarnings
                     if (Program.TryParseBool(Value))
                     {
@@ -624,7 +624,7 @@ namespace LDS3000RC
                     }
                 #endregion //ShowWarnings
                     break;
-                case 66:
+                case (int)ParaListEntry.PAR_ShowCalRequest:
                 #region ShowCalRequest
                     if (Program.TryParseBool(Value))
                     {
@@ -634,7 +634,7 @@ namespace LDS3000RC
                     }
                 #endregion //ShowCalRequest
                     break;
-                case 67:
+                case (int)ParaListEntry.PAR_ShowCalNote:
                 #region ShowCalNote
                     if (Program.TryParseBool(Value))
                     {
@@ -644,7 +644,7 @@ namespace LDS3000RC
                     }
                 #endregion //ShowCalNote
                     break;
-                case 68:
+                case (int)ParaListEntry.PAR_PeakHoldMode:
                 #region PeakHoldMode
                     if (Program.TryParseBool(Value))
                     {
@@ -654,7 +654,7 @@ namespace LDS3000RC
                     }
                 #endregion //PeakHoldMode
                     break;
-                case 69:
+                case (int)ParaListEntry.PAR_PeakHoldTime:
                 #region PeakHoldTime
                     // PeakHoldTime is parsed as UInt16, so negative text is rejected by the parse
                     // before the range check.
@@ -669,7 +669,7 @@ namespace LDS3000RC
                     }
                 #endregion //PeakHoldTime
                     break;
-                case 70:
+                case (int)ParaListEntry.PAR_Power:
                 #region BacklightOffTime
                     // The backlight time must equal one of the entries in
                     // Program.time_values_backlight exactly. There is no range, and a value
@@ -693,7 +693,7 @@ namespace LDS3000RC
                     }
                 #endregion //BacklightOffTime
                     break;
-                case 71:
+                case (int)ParaListEntry.PAR_Recorder_P1:
                 #region RecordData
                     if (Program.TryParseBool(Value))
                     {
@@ -703,7 +703,7 @@ namespace LDS3000RC
                     }
                 #endregion //RecordData
                     break;
-                case 72:
+                case (int)ParaListEntry.PAR_Recorder_P2:
                 #region RecordInterval
                     // RecordInterval follows the same exact-match rule as the backlight time,
                     // using the Program.time_interval table.
@@ -725,7 +725,7 @@ namespace LDS3000RC
                     }
                 #endregion //RecordInterval
                     break;
-                case 73:
+                case (int)ParaListEntry.PAR_Recorder_P3:
                 #region MemoryLocationUSB
                     if (Program.TryParseBool(Value))
                     {
@@ -735,7 +735,7 @@ namespace LDS3000RC
                     }
                 #endregion // MemoryLocationUSB
                     break;
-                case 74:
+                case (int)ParaListEntry.PAR_Scale_P1:
                 #region LogOrdinateScale
                     if (Program.TryParseBool(Value))
                     {
@@ -745,7 +745,7 @@ namespace LDS3000RC
                     }
                 #endregion //LogOrdinateScale
                     break;
-                case 75:
+                case (int)ParaListEntry.PAR_Scale_P2:
                 #region DecadeCnt
                     if (Program.TryParseByte(Value))
                     {
@@ -758,7 +758,7 @@ namespace LDS3000RC
                     }
                 #endregion //DecadeCnt
                     break;
-                case 76:
+                case (int)ParaListEntry.PAR_Scale_P3:
                 #region AutoScale
                     if (Program.TryParseBool(Value))
                     {
@@ -768,7 +768,7 @@ namespace LDS3000RC
                     }
                 #endregion //AutoScale
                     break;
-                case 77:
+                case (int)ParaListEntry.PAR_TimeBase:
                 #region TimeBase
                     // TimeBase is an index into Program.time_base_string. A byte cannot be
                     // negative, so only the upper bound is checked. With a table of five entries,
@@ -784,7 +784,7 @@ namespace LDS3000RC
                     }
                 #endregion //TimeBase
                     break;
-                case 78:
+                case (int)ParaListEntry.PAR_UnitsDisp_P1:
                 #region LeakUnitDispVAC
                     // Which leak units are allowed is decided by
                     // Settings.LeakUnitDispVAC_IsValueAllowed, not by a Min/Max pair. A success
@@ -801,7 +801,7 @@ namespace LDS3000RC
                     }
                 #endregion //LeakUnitDispVAC
                     break;
-                case 79:
+                case (int)ParaListEntry.PAR_UnitsDisp_P2:
                 #region LeakUnitDispSNIF
                     // The sniffer unit uses its own allow check and raises the same
                     // FormMain.bNewUnitSet flag as the vacuum unit.
@@ -817,7 +817,7 @@ namespace LDS3000RC
                     }
                 #endregion //LeakUnitDispSNIF
                     break;
-                case 80:
+                case (int)ParaListEntry.PAR_UnitsDisp_P3:
                 #region PressureUnitDisp
                     // The pressure unit is an index into CalculateUnit.PressureUnitString and must
                     // be below its length.
@@ -832,7 +832,7 @@ namespace LDS3000RC
                     }
                 #endregion //PressureUnitDisp
                     break;
-                case 81:
+                case (int)ParaListEntry.PAR_VolumeUnitDisp:
                 #region VolumeUnitDisp
                     // The volume unit is an index into CalculateUnit.VolumeUnitString and must be
                     // below its length.
@@ -849,7 +849,7 @@ namespace LDS3000RC
                     break;
                 // The three error-info levels are separate settings, each with its own Min/Max
                 // pair.
-                case 82:
+                case (int)ParaListEntry.PAR_Warnings_P1:
                 #region ErrorInfoLevel0
                     if (Program.TryParseByte(Value))
                     {
@@ -862,7 +862,7 @@ namespace LDS3000RC
                     }
                 #endregion //ErrorInfoLevel0
                     break;
-                case 83:
+                case (int)ParaListEntry.PAR_Warnings_P2:
                 #region ErrorInfoLevel1
                     if (Program.TryParseByte(Value))
                     {
@@ -875,7 +875,7 @@ namespace LDS3000RC
                     }
                 #endregion //ErrorInfoLevel1
                     break;
-                case 84:
+                case (int)ParaListEntry.PAR_Warnings_P3:
                 #region ErrorInfoLevel2
                     if (Program.TryParseByte(Value))
                     {
@@ -894,7 +894,7 @@ namespace LDS3000RC
                 // mass, percentage, equivalence-gas pressure, measuring-gas pressure and viscosity
                 // factor. The next gas starts 7 higher: gas 2 at 93, gas 3 at 100 and gas 4 at
                 // 107.
-                case 86:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Name:
                     // Names longer than 8 characters are cut to their first 8 and then stored.
                     // "ABCDEFGHIJ", for example, becomes "ABCDEFGH". An empty text is stored as an
                     // empty name and still returns -1.
@@ -911,7 +911,7 @@ namespace LDS3000RC
                 // The local molar mass borrows the limits of the device parameter
                 // MolarMassEquivalenceGas, but it is stored in Settings, so the result is -1 and
                 // not 1.
-                case 87:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Molmass:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -926,7 +926,7 @@ namespace LDS3000RC
                 #region EquiGas1_MeasuringGasMass
                 // The measuring-gas mass is checked against the device parameter Mass range, so
                 // changing Mass.Min or Mass.Max also changes what is accepted here.
-                case 88:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_MeasuringGasMass:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -939,7 +939,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas1_MeasuringGasMass
                 #region EquiGas1_MeasuringGasPercentage
-                case 89:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_MeasuringGasPercentage:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -953,7 +953,7 @@ namespace LDS3000RC
                 #endregion // EquiGas1_MeasuringGasPercentage
                 #region EquiGas1_PressureEquivalenceGas
                 // Both pressures of every gas share Settings.EquivalenceGasPressure_Min and _Max.
-                case 90:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_PressureEquivalenceGas:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -966,7 +966,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas1_PressureEquivalenceGas
                 #region EquiGas1_PressureMeasuringGas
-                case 91:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_PressureMeasuringGas:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -980,7 +980,7 @@ namespace LDS3000RC
                 #endregion // EquiGas1_PressureMeasuringGas
                 #region EquiGas1_ViscosityFactor
                 // All four viscosity factors share one Settings range.
-                case 92:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_ViscosityFactor:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -993,7 +993,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas1_ViscosityFactor
                 #region EquiGas2_Name
-                case 93:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_Name:
                     if (Value.Length >= 0)
                     {
                         if (Value.Length > 8)
@@ -1004,7 +1004,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas2_Name
                 #region EquiGas2_Molmass
-                case 94:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_Molmass:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1017,7 +1017,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas2_Molmass
                 #region EquiGas2_MeasuringGasMass
-                case 95:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_MeasuringGasMass:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1030,7 +1030,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas2_MeasuringGasMass
                 #region EquiGas2_MeasuringGasPercentage
-                case 96:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_MeasuringGasPercentage:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1043,7 +1043,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas2_MeasuringGasPercentage
                 #region EquiGas2_PressureEquivalenceGas
-                case 97:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_PressureEquivalenceGas:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1056,7 +1056,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas2_PressureEquivalenceGas
                 #region EquiGas2_PressureMeasuringGas
-                case 98:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_PressureMeasuringGas:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1069,7 +1069,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas2_PressureMeasuringGas
                 #region EquiGas2_ViscosityFactor
-                case 99:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas2_ViscosityFactor:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1082,7 +1082,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas2_ViscosityFactor
                 #region EquiGas3_Name
-                case 100:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_Name:
                     if (Value.Length >= 0)
                     {
                         if (Value.Length > 8)
@@ -1093,7 +1093,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas3_Name
                 #region EquiGas3_Molmass
-                case 101:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_Molmass:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1106,7 +1106,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas3_Molmass
                 #region EquiGas3_MeasuringGasMass
-                case 102:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_MeasuringGasMass:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1119,7 +1119,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas3_MeasuringGasMass
                 #region EquiGas3_MeasuringGasPercentage
-                case 103:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_MeasuringGasPercentage:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1132,7 +1132,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas3_MeasuringGasPercentage
                 #region EquiGas3_PressureEquivalenceGas
-                case 104:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_PressureEquivalenceGas:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1145,7 +1145,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas3_PressureEquivalenceGas
                 #region EquiGas3_PressureMeasuringGas
-                case 105:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_PressureMeasuringGas:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1158,7 +1158,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas3_PressureMeasuringGas
                 #region EquiGas3_ViscosityFactor
-                case 106:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas3_ViscosityFactor:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1171,7 +1171,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas3_ViscosityFactor
                 #region EquiGas4_Name
-                case 107:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_Name:
                     if (Value.Length >= 0)
                     {
                         if (Value.Length > 8)
@@ -1182,7 +1182,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas4_Name
                 #region EquiGas4_Molmass
-                case 108:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_Molmass:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1195,7 +1195,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas4_Molmass
                 #region EquiGas4_MeasuringGasMass
-                case 109:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_MeasuringGasMass:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1208,7 +1208,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas4_MeasuringGasMass
                 #region EquiGas4_MeasuringGasPercentage
-                case 110:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_MeasuringGasPercentage:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1221,7 +1221,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas4_MeasuringGasPercentage
                 #region EquiGas4_PressureEquivalenceGas
-                case 111:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_PressureEquivalenceGas:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1234,7 +1234,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas4_PressureEquivalenceGas
                 #region EquiGas4_PressureMeasuringGas
-                case 112:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_PressureMeasuringGas:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1247,7 +1247,7 @@ namespace LDS3000RC
                     break;
                 #endregion // EquiGas4_PressureMeasuringGas
                 #region EquiGas4_ViscosityFactor
-                case 113:
+                case (int)ParaListEntry.PAR_EquivalenceGasList_Gas4_ViscosityFactor:
                     if (Program.TryParseFloat(Value))
                     {
                         fTemp = float.Parse(Value);
@@ -1261,7 +1261,7 @@ namespace LDS3000RC
                 #endregion // EquiGas4_ViscosityFactor
 
                 // From index 114 on, values go to device parameters again and a success returns 1.
-                case 114:
+                case (int)ParaListEntry.PAR_AmplifierRange_P1:
                 #region AmplifierControlLocation
                     if (Program.TryParseByte(Value))
                     {
@@ -1274,7 +1274,7 @@ namespace LDS3000RC
                     }
                 #endregion //AmplifierControlLocation
                     break;
-                case 115:
+                case (int)ParaListEntry.PAR_AmplifierRange_P2:
                 #region AmplifierRange
                     if (Program.TryParseByte(Value))
                     {
@@ -1288,7 +1288,7 @@ namespace LDS3000RC
 
                 #endregion //AmplifierRange
                     break;
-                case 116:
+                case (int)ParaListEntry.PAR_AmplifierAlternatingMonitoring:
                 #region AmplifierAlternatingMonitoring
                     if (Program.TryParseByte(Value))
                     {
@@ -1301,7 +1301,7 @@ namespace LDS3000RC
                     }
                 #endregion //AmplifierAlternatingMonitoring
                     break;
-                case 117:
+                case (int)ParaListEntry.PAR_AmplifierTestAtCal:
                 #region AmplifierTestAtCal
                     if (Program.TryParseByte(Value))
                     {
@@ -1314,7 +1314,7 @@ namespace LDS3000RC
                     }
                 #endregion //AmplifierTestAtCal
                     break;
-                case 118:
+                case (int)ParaListEntry.PAR_AnodeVolt_P1:
                 #region AnodeVoltageM2
                     // The anode voltages M2 to M4 are parsed as UInt16, while MassA to MassC are
                     // parsed as float. Each type must match its own parameter's ValSet.
@@ -1329,7 +1329,7 @@ namespace LDS3000RC
                     }
                 #endregion //AnodeVoltageM2
                     break;
-                case 121:
+                case (int)ParaListEntry.PAR_AnodeVolt_MassA:
                 #region AnodeVoltageMassA
                     if (Program.TryParseFloat(Value))
                     {
@@ -1342,7 +1342,7 @@ namespace LDS3000RC
                     }
                 #endregion //AnodeVoltageMassA
                     break;
-                case 119:
+                case (int)ParaListEntry.PAR_AnodeVolt_P2:
                 #region AnodeVoltageM3
                     if (Program.TryParseUInt16(Value))
                     {
@@ -1355,7 +1355,7 @@ namespace LDS3000RC
                     }
                 #endregion //AnodeVoltageM3
                     break;
-                case 122:
+                case (int)ParaListEntry.PAR_AnodeVolt_MassB:
                 #region AnodeVoltageMassB
                     if (Program.TryParseFloat(Value))
                     {
@@ -1368,7 +1368,7 @@ namespace LDS3000RC
                     }
                 #endregion //AnodeVoltageMassB
                     break;
-                case 120:
+                case (int)ParaListEntry.PAR_AnodeVolt_P3:
                 #region AnodeVoltageM4
                     if (Program.TryParseUInt16(Value))
                     {
@@ -1381,7 +1381,7 @@ namespace LDS3000RC
                     }
                 #endregion //AnodeVoltageM4
                     break;
-                case 123:
+                case (int)ParaListEntry.PAR_AnodeVolt_MassC:
                 #region AnodeVoltageMassC
                     if (Program.TryParseFloat(Value))
                     {
@@ -1394,11 +1394,11 @@ namespace LDS3000RC
                     }
                 #endregion //AnodeVoltageMassC
                     break;
-                case 124:
-                case 125:
+                case (int)ParaListEntry.PAR_AOConfig_P1:
+                case (int)ParaListEntry.PAR_AOConfig_P2:
                 #region AnalogOutputsConfigIO
                     // Indices 124 and 125 map to slots 0 and 1 of AnalogOutputsConfigIO.
-                    iTemp = Index - 124;
+                    iTemp = Index - (int)ParaListEntry.PAR_AOConfig_P1;
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1410,7 +1410,7 @@ namespace LDS3000RC
                     }
                 #endregion //AnalogOutputsConfigIO
                     break;
-                case 126:
+                case (int)ParaListEntry.PAR_AOScale_P1:
                 #region AnalogOutputsScaleIO
                     if (Program.TryParseByte(Value))
                     {
@@ -1423,7 +1423,7 @@ namespace LDS3000RC
                     }
                 #endregion //AnalogOutputsScaleIO
                     break;
-                case 127:
+                case (int)ParaListEntry.PAR_AOScale_P2:
                 #region AnalogOutputsUpperExpIO
                     // The upper exponent is parsed as a signed byte, so negative values from -128
                     // upward can pass the parse and are then limited by the parameter range.
@@ -1438,7 +1438,7 @@ namespace LDS3000RC
                     }
                 #endregion //AnalogOutputsUpperExpIO
                     break;
-                case 128:
+                case (int)ParaListEntry.PAR_AutoStandbyInterval:
                 #region AutoStandbyInterval
                     if (Program.TryParseByte(Value))
                     {
@@ -1451,7 +1451,7 @@ namespace LDS3000RC
                     }
                 #endregion //AutoStandbyInterval
                     break;
-                case 129:
+                case (int)ParaListEntry.PAR_Calibration:
                 #region CalibrationInquiry
                     if (Program.TryParseByte(Value))
                     {
@@ -1464,7 +1464,7 @@ namespace LDS3000RC
                     }
                 #endregion //CalibrationInquiry
                     break;
-                case 130:
+                case (int)ParaListEntry.PAR_CalMateMode:
                 #region CalMateMode
                     if (Program.TryParseByte(Value))
                     {
@@ -1477,7 +1477,7 @@ namespace LDS3000RC
                     }
                 #endregion //CalMateMode
                     break;
-                case 131:
+                case (int)ParaListEntry.PAR_CALmessages:
                 #region CalibrationMessages
                     if (Program.TryParseUInt16(Value))
                     {
@@ -1490,7 +1490,7 @@ namespace LDS3000RC
                     }
                 #endregion //CalibrationMessages
                     break;
-                case 132:
+                case (int)ParaListEntry.PAR_Cathode:
                 #region CathodeSelection
                     if (Program.TryParseByte(Value))
                     {
@@ -1503,7 +1503,7 @@ namespace LDS3000RC
                     }
                 #endregion //CathodeSelection
                     break;
-                case 134:
+                case (int)ParaListEntry.PAR_DeviceSelection:
                 #region SwitchInterfaceProtocol
                     // Only the values 0 and 2 are accepted, and every other byte returns 0. Which
                     // ValSet slot is written depends on the interface currently reported by
@@ -1537,20 +1537,20 @@ namespace LDS3000RC
                 #endregion //SwitchInterfaceProtocol
                     break;
                 #region IOPLCInputConfig
-                case 135:
-                case 136:
-                case 137:
-                case 138:
-                case 139:
-                case 140:
-                case 141:
-                case 142:
-                case 143:
-                case 144:
+                case (int)ParaListEntry.PAR_DIConfig_I01:
+                case (int)ParaListEntry.PAR_DIConfig_I02:
+                case (int)ParaListEntry.PAR_DIConfig_I03:
+                case (int)ParaListEntry.PAR_DIConfig_I04:
+                case (int)ParaListEntry.PAR_DIConfig_I05:
+                case (int)ParaListEntry.PAR_DIConfig_I06:
+                case (int)ParaListEntry.PAR_DIConfig_I07:
+                case (int)ParaListEntry.PAR_DIConfig_I08:
+                case (int)ParaListEntry.PAR_DIConfig_I09:
+                case (int)ParaListEntry.PAR_DIConfig_I10:
                     // Indices 135 to 144 map to the ten input slots 0 to 9. Index 139, for
                     // example, writes slot 4. Values are signed bytes, so negative settings can
                     // pass the parse.
-                    iTemp = Index - 135;
+                    iTemp = Index - (int)ParaListEntry.PAR_DIConfig_I01;
                     if (Program.TryParseSByte(Value))
                     {
                         sbTemp = sbyte.Parse(Value);
@@ -1564,28 +1564,28 @@ namespace LDS3000RC
                 #endregion //IOPLCInputConfig
 
                 #region IOPLCOutputConfig
-                case 145:
-                case 146:
-                case 147:
-                case 148:
-                case 149:
-                case 150:
-                case 151:
-                case 152:
-                case 153:
-                case 154:
-                case 155:
-                case 156:
-                case 157:
-                case 158:
-                case 159:
-                case 160:
+                case (int)ParaListEntry.PAR_DOConfig_O1:
+                case (int)ParaListEntry.PAR_DOConfig_O2:
+                case (int)ParaListEntry.PAR_DOConfig_O3:
+                case (int)ParaListEntry.PAR_DOConfig_O4:
+                case (int)ParaListEntry.PAR_DOConfig_O5:
+                case (int)ParaListEntry.PAR_DOConfig_O6:
+                case (int)ParaListEntry.PAR_DOConfig_O7:
+                case (int)ParaListEntry.PAR_DOConfig_O8:
+                case (int)ParaListEntry.PAR_DOConfig_O9:
+                case (int)ParaListEntry.PAR_DOConfig_O10:
+                case (int)ParaListEntry.PAR_DOConfig_O11:
+                case (int)ParaListEntry.PAR_DOConfig_O12:
+                case (int)ParaListEntry.PAR_DOConfig_O13:
+                case (int)ParaListEntry.PAR_DOConfig_O14:
+                case (int)ParaListEntry.PAR_DOConfig_O15:
+                case (int)ParaListEntry.PAR_DOConfig_O16:
                     // With IsIO1500, all sixteen indices 145 to 160 map to slots 0 to 15 of
                     // IOPLC16OutputConfig.
                     if (IsIO1500)
                     {
                         //IO1500
-                        iTemp = Index - 145;
+                        iTemp = Index - (int)ParaListEntry.PAR_DOConfig_O1;
                         if (Program.TryParseSByte(Value))
                         {
                             sbTemp = sbyte.Parse(Value);
@@ -1599,7 +1599,7 @@ namespace LDS3000RC
                     else
                     {
                         //IO500
-                        iTemp = Index - 145;
+                        iTemp = Index - (int)ParaListEntry.PAR_DOConfig_O1;
                         // Without IO1500, only the first eight output indices (145 to 152, slots 0
                         // to 7) reach IOPLCOutputConfig. Indices 153 to 160 return 0.
                         if (iTemp < 8)
@@ -1620,7 +1620,7 @@ namespace LDS3000RC
 
                 #region EmissionOn
                 // Index 162 sets the single EmissionOnOff slot within its Min/Max range.
-                case 162:
+                case (int)ParaListEntry.PAR_Emission:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1633,7 +1633,7 @@ namespace LDS3000RC
                     break;
                 #endregion //EmissionOn
                 #region FieldBusProfile
-                case 163:
+                case (int)ParaListEntry.PAR_FieldbusProfile:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1646,7 +1646,7 @@ namespace LDS3000RC
                     break;
                 #endregion //FieldBusProfile
                 #region LeakrateFilter
-                case 164:
+                case (int)ParaListEntry.PAR_Filter:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1660,7 +1660,7 @@ namespace LDS3000RC
                     break;
                 #endregion //LeakrateFilter
                 #region FlowControl
-                case 165:
+                case (int)ParaListEntry.PAR_FlowControl:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1674,7 +1674,7 @@ namespace LDS3000RC
                     break;
                 #endregion //FlowControl
                 #region SpeakerVolume
-                case 166:
+                case (int)ParaListEntry.PAR_IOAudioVolume:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1688,7 +1688,7 @@ namespace LDS3000RC
                     break;
                 #endregion //SpeakerVolume
                 #region AudioAlarmType
-                case 167:
+                case (int)ParaListEntry.PAR_IOAudioAlarmType:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1702,7 +1702,7 @@ namespace LDS3000RC
                     break;
                 #endregion //AudioAlarmType
                 #region ProtocolIO
-                case 168:
+                case (int)ParaListEntry.PAR_IOProtocol:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1715,7 +1715,7 @@ namespace LDS3000RC
                     break;
                 #endregion //ProtocolIO
                 #region MachineFactorStandby
-                case 169:
+                case (int)ParaListEntry.PAR_LRCorrection:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1728,7 +1728,7 @@ namespace LDS3000RC
                     break;
                 #endregion //MachineFactorStandby
                 #region MaintenanceOnOff
-                case 170:
+                case (int)ParaListEntry.PAR_MaintenanceOnOff:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1741,7 +1741,7 @@ namespace LDS3000RC
                     break;
                 #endregion //MaintenanceOnOff
                 #region Mass
-                case 171:
+                case (int)ParaListEntry.PAR_Masse:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1754,7 +1754,7 @@ namespace LDS3000RC
                     break;
                 #endregion //Mass
                 #region MeasurementTime
-                case 172:
+                case (int)ParaListEntry.PAR_MeasurementTime:
                     if (Program.TryParseUInt16(Value))
                     {
                         uTemp = UInt16.Parse(Value);
@@ -1767,7 +1767,7 @@ namespace LDS3000RC
                     break;
                 #endregion //MeasurementTime
                 #region ZeroTimeAQ
-                case 173:
+                case (int)ParaListEntry.PAR_ZeroTimeAQ:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1780,7 +1780,7 @@ namespace LDS3000RC
                     break;
                 #endregion //ZeroTimeAQ
                 #region RangeDownDelay500GOhm
-                case 174:
+                case (int)ParaListEntry.PAR_RangeDownDelay500GOhm:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1793,7 +1793,7 @@ namespace LDS3000RC
                     break;
                 #endregion //RangeDownDelay500GOhm
                 #region SearchMode
-                case 175:
+                case (int)ParaListEntry.PAR_SearchMode:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1806,7 +1806,7 @@ namespace LDS3000RC
                     break;
                 #endregion //SearchMode
                 #region SnifferZeroKeyEnable
-                case 176:
+                case (int)ParaListEntry.PAR_SnifferKey:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1819,7 +1819,7 @@ namespace LDS3000RC
                     break;
                 #endregion //SnifferZeroKeyEnable
                 #region SnifferFlowKeyEnable
-                case 177:
+                case (int)ParaListEntry.PAR_SnifferKeyFlow:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1834,7 +1834,7 @@ namespace LDS3000RC
                 #region LEDAlarm
                 // The region is named LEDAlarm, but the value goes into SnifferLEDAlarmConfig. Its
                 // range, not a separate one, decides what is accepted.
-                case 178:
+                case (int)ParaListEntry.PAR_SnifferLEDAlarmConfig:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1847,7 +1847,7 @@ namespace LDS3000RC
                     break;
                 #endregion //LEDAlarm
                 #region SnifferLEDBrightness
-                case 179:
+                case (int)ParaListEntry.PAR_SnifferLEDBrightness:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1861,7 +1861,7 @@ namespace LDS3000RC
                 #endregion //SnifferLEDBrightness
                 #region Beep
                 // The Beep region writes SnifferBeep.
-                case 180:
+                case (int)ParaListEntry.PAR_SnifferBeep:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1874,7 +1874,7 @@ namespace LDS3000RC
                     break;
                 #endregion //Beep
                 #region SnifferDetection
-                case 181:
+                case (int)ParaListEntry.PAR_SnifferDetection:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1887,7 +1887,7 @@ namespace LDS3000RC
                     break;
                 #endregion //SnifferDetection
                 #region TMPOn
-                case 183:
+                case (int)ParaListEntry.PAR_TMP_P1:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1900,7 +1900,7 @@ namespace LDS3000RC
                     break;
                 #endregion //TMPOn
                 #region TMPSetFrequency
-                case 184:
+                case (int)ParaListEntry.PAR_TMP_P2:
                     if (Program.TryParseUInt16(Value))
                     {
                         uTemp = UInt16.Parse(Value);
@@ -1913,7 +1913,7 @@ namespace LDS3000RC
                     break;
                 #endregion //TMPSetFrequency
                 #region TMPFanOutput
-                case 185:
+                case (int)ParaListEntry.PAR_TMP_P3:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1926,7 +1926,7 @@ namespace LDS3000RC
                     break;
                 #endregion //TMPFanOutput
                 #region LeakUnitVac
-                case 186:
+                case (int)ParaListEntry.PAR_UnitsInterface_P1:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1939,7 +1939,7 @@ namespace LDS3000RC
                     break;
                 #endregion //LeakUnitVac
                 #region LeakUnitSnif
-                case 187:
+                case (int)ParaListEntry.PAR_UnitsInterface_P2:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1952,7 +1952,7 @@ namespace LDS3000RC
                     break;
                 #endregion //LeakUnitSnif
                 #region PressureUnit
-                case 188:
+                case (int)ParaListEntry.PAR_UnitsInterface_P3:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1965,7 +1965,7 @@ namespace LDS3000RC
                     break;
                 #endregion //PressureUnit
                 #region OperationMode
-                case 189:
+                case (int)ParaListEntry.PAR_VAC_SNIFF:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -1977,18 +1977,18 @@ namespace LDS3000RC
                     }
                     break;
                 #endregion //OperationMode
-                case 192:
-                case 193:
-                case 194:
-                case 195:
-                case 196:
-                case 197:
-                case 198:
-                case 199:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_1:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_2:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_3:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_4:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_5:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_6:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_7:
+                case (int)ParaListEntry.PAR_WarningsShownAsErrors_8:
                 #region WarningsShownAsErrors
                     // Indices 192 to 199 map to the eight UInt16 slots 0 to 7 of
                     // WarningsShownAsErrors. Index 195, for example, writes slot 3.
-                    iTemp = Index - 192;
+                    iTemp = Index - (int)ParaListEntry.PAR_WarningsShownAsErrors_1;
                     if (Program.TryParseUInt16(Value))
                     {
                         uTemp = UInt16.Parse(Value);
@@ -2001,7 +2001,7 @@ namespace LDS3000RC
                 #endregion //WarningsShownAsErrors
                     break;
                 #region ZeroWithStart
-                case 201:
+                case (int)ParaListEntry.PAR_ZeroSettings_P1:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -2014,7 +2014,7 @@ namespace LDS3000RC
                     break;
                 #endregion //ZeroWithStart
                 #region ZeroMode
-                case 202:
+                case (int)ParaListEntry.PAR_ZeroSettings_P2:
                     if (Program.TryParseByte(Value))
                     {
                         btTemp = byte.Parse(Value);
@@ -2027,7 +2027,7 @@ namespace LDS3000RC
                     break;
                 #endregion //ZeroMode
                 #region ZeroTime
-                case 203:
+                case (int)ParaListEntry.PAR_ZeroTime:
                     if (Program.TryParseUInt16(Value))
                     {
                         uTemp = UInt16.Parse(Value);

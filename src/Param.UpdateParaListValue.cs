@@ -16,22 +16,22 @@ namespace LDS3000RC
             switch (Index)
             {
             
-            case( 0 ):
+            case (int)ParaListEntry.PAR_Trigger1:
                 // WriteEntireArray is called before queueing, so the whole array is prepared for
                 // the write by the time the command is built. Swapping the two calls would queue
                 // the write before that preparation.
                 TriggerMBARLS.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(TriggerMBARLS, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;                
-            case( 6 ):
+            case (int)ParaListEntry.PAR_TLintern:
                 // Indexes 6, 7 and 8 are scalar parameters, so they are queued without
                 // WriteEntireArray.
                 FormMain.WriteCommand2QueueIfConsistent(TLintern, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 7 ):
+            case (int)ParaListEntry.PAR_TLexternVAC:
                 FormMain.WriteCommand2QueueIfConsistent(TLexternVACnoMass, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 9 ):
+            case (int)ParaListEntry.PAR_TLexternVAC_M2:
                 // The same pattern applies to every array parameter below: WriteEntireArray first,
                 // then the queue call.
                 TLexternVAC.WriteEntireArray();
@@ -39,152 +39,152 @@ namespace LDS3000RC
                 break;
             // The cases are not in index order; 8 comes after 9. The switch does not depend on
             // order, so new cases can go anywhere.
-            case( 8 ):
+            case (int)ParaListEntry.PAR_TLexternSNIFF:
                 FormMain.WriteCommand2QueueIfConsistent(TLexternSNIFnoMass, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 12 ):
+            case (int)ParaListEntry.PAR_TLexternSNIFF_M2:
                 TLexternSNIF.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(TLexternSNIF, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 15 ):
+            case (int)ParaListEntry.PAR_CalFactorVAC_M2:
                 CalibrationFactorVAC.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(CalibrationFactorVAC, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 18 ):
+            case (int)ParaListEntry.PAR_CalFactorSNIFF_M2:
                 CalibrationFactorSNIF.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(CalibrationFactorSNIF, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 21 ):
+            case (int)ParaListEntry.PAR_CalFactorXL_M2:
                 CalibrationFactorXL.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(CalibrationFactorXL, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 24 ):
+            case (int)ParaListEntry.PAR_ChamberVolume:
                 FormMain.WriteCommand2QueueIfConsistent(ChamberVolume, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 26 ):
+            case (int)ParaListEntry.PAR_MachineFactor_M2:
                 MachineFactorVAC.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(MachineFactorVAC, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 29 ):
+            case (int)ParaListEntry.PAR_SniffFactor_M2:
                 MachineFactorSNIF.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(MachineFactorSNIF, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 32 ):
+            case (int)ParaListEntry.PAR_EmissionCur:
                 FormMain.WriteCommand2QueueIfConsistent(EmissionSetCurrent, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 33 ):
+            case (int)ParaListEntry.PAR_FilterSettings:
                 FormMain.WriteCommand2QueueIfConsistent(LeakrateThresholdFilter, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 34 ):
+            case (int)ParaListEntry.PAR_GasPercentage_M2:
                 GasPercentage.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(GasPercentage, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 37 ):
+            case (int)ParaListEntry.PAR_EquivalenceGasFactorSNIF_M2:
                 EquivalenceGasFactorSNIF.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(EquivalenceGasFactorSNIF, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 40 ):
+            case (int)ParaListEntry.PAR_MolarMassEquivalenceGas_M2:
                 MolarMassEquivalenceGas.WriteEntireArray();
                 // Index 40 is the last array parameter in this range. The next cases, 43 to 51,
                 // are scalars.
                 FormMain.WriteCommand2QueueIfConsistent(MolarMassEquivalenceGas, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
 
                 break;
-            case( 43 ):
+            case (int)ParaListEntry.PAR_ResistorValue:
                 FormMain.WriteCommand2QueueIfConsistent(Value500GOhm, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 44 ):
+            case (int)ParaListEntry.PAR_IZero3TimeConstant:
                 FormMain.WriteCommand2QueueIfConsistent(IZero3TimeConstant, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 45 ):
+            case (int)ParaListEntry.PAR_MinPressureSniff:
                 FormMain.WriteCommand2QueueIfConsistent(MinPressureSniffer, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 46 ):
+            case (int)ParaListEntry.PAR_MaxPressureSniff:
                 FormMain.WriteCommand2QueueIfConsistent(MaxPressureSniffer, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 47 ):
+            case (int)ParaListEntry.PAR_MinPressureXLSniff:
                 FormMain.WriteCommand2QueueIfConsistent(MinPressureXLSniffer, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 48 ):
+            case (int)ParaListEntry.PAR_MaxPressureXLSniff:
                 FormMain.WriteCommand2QueueIfConsistent(MaxPressureXLSniffer, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 49 ):
+            case (int)ParaListEntry.PAR_MinPressureAQMode:
                 FormMain.WriteCommand2QueueIfConsistent(MinPressureAQMode, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 50 ):
+            case (int)ParaListEntry.PAR_MaxPressureAQMode:
                 FormMain.WriteCommand2QueueIfConsistent(MaxPressureAQMode, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 51 ):
+            case (int)ParaListEntry.PAR_BusAddress:
                 // The bus module address is queued like any other scalar, with no check on its
                 // value here.
                 FormMain.WriteCommand2QueueIfConsistent(BusModulAddress, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 52 ):
+            case (int)ParaListEntry.PAR_LRLimitVAC_LOWER:
                 LeakrateLimitsVAC.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(LeakrateLimitsVAC, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 54 ):
+            case (int)ParaListEntry.PAR_LRLimitSNIF_LOWER:
                 LeakrateLimitsSNIF.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(LeakrateLimitsSNIF, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 114 ):
+            case (int)ParaListEntry.PAR_AmplifierRange_P1:
                 FormMain.WriteCommand2QueueIfConsistent(AmplifierControlLocation, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 115 ):
+            case (int)ParaListEntry.PAR_AmplifierRange_P2:
                 FormMain.WriteCommand2QueueIfConsistent(AmplifierRange, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 116 ):
+            case (int)ParaListEntry.PAR_AmplifierAlternatingMonitoring:
                 FormMain.WriteCommand2QueueIfConsistent(AmplifierAlternatingMonitoring, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 117 ):
+            case (int)ParaListEntry.PAR_AmplifierTestAtCal:
                 FormMain.WriteCommand2QueueIfConsistent(AmplifierTestAtCal, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 118 ):
+            case (int)ParaListEntry.PAR_AnodeVolt_P1:
                 FormMain.WriteCommand2QueueIfConsistent(AnodeVoltageM2, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 119 ):
+            case (int)ParaListEntry.PAR_AnodeVolt_P2:
                 FormMain.WriteCommand2QueueIfConsistent(AnodeVoltageM3, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 120 ):
+            case (int)ParaListEntry.PAR_AnodeVolt_P3:
                 FormMain.WriteCommand2QueueIfConsistent(AnodeVoltageM4, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 121 ):
+            case (int)ParaListEntry.PAR_AnodeVolt_MassA:
                 FormMain.WriteCommand2QueueIfConsistent(AnodeVoltageMassA, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 122 ):
+            case (int)ParaListEntry.PAR_AnodeVolt_MassB:
                 FormMain.WriteCommand2QueueIfConsistent(AnodeVoltageMassB, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 123 ):
+            case (int)ParaListEntry.PAR_AnodeVolt_MassC:
                 FormMain.WriteCommand2QueueIfConsistent(AnodeVoltageMassC, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 124 ):
+            case (int)ParaListEntry.PAR_AOConfig_P1:
                 AnalogOutputsConfigIO.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(AnalogOutputsConfigIO, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 126 ):
+            case (int)ParaListEntry.PAR_AOScale_P1:
                 // Index 126 is written as a scalar, even though index 124 writes the whole analog
                 // output configuration array.
                 FormMain.WriteCommand2QueueIfConsistent(AnalogOutputsScaleIO, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 127 ):
+            case (int)ParaListEntry.PAR_AOScale_P2:
                 FormMain.WriteCommand2QueueIfConsistent(AnalogOutputsUpperExpIO, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 128 ):
+            case (int)ParaListEntry.PAR_AutoStandbyInterval:
                 FormMain.WriteCommand2QueueIfConsistent(AutoStandbyInterval, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 129 ):
+            case (int)ParaListEntry.PAR_Calibration:
                 FormMain.WriteCommand2QueueIfConsistent(CalibrationInquiry, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 130 ):
+            case (int)ParaListEntry.PAR_CalMateMode:
                 FormMain.WriteCommand2QueueIfConsistent(CalMateMode, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 131 ):
+            case (int)ParaListEntry.PAR_CALmessages:
                 FormMain.WriteCommand2QueueIfConsistent(CalibrationMessages, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 132 ):
+            case (int)ParaListEntry.PAR_Cathode:
                 FormMain.WriteCommand2QueueIfConsistent(CathodeSelection, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 134 ):
+            case (int)ParaListEntry.PAR_DeviceSelection:
                 // UsedInterface.Val[0] is only trusted when it is below 3. Any larger value is
                 // replaced by USED_IF_UNKNOWN, so the comparison on the next line never sees an
                 // out-of-range reading.
@@ -200,11 +200,11 @@ namespace LDS3000RC
                 // changes how it is queued relative to the other pending writes.
                 FormMain.WriteCommand2QueueIfConsistent(SwitchInterfaceProtocol, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);
                 break;
-            case( 135 ):
+            case (int)ParaListEntry.PAR_DIConfig_I01:
                 IOPLCInputConfig.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(IOPLCInputConfig, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 145 ):
+            case (int)ParaListEntry.PAR_DOConfig_O1:
                 // IsIO1500 chooses which output configuration is written. Exactly one of the two
                 // arrays is queued for index 145, never both.
                 if (IsIO1500)
@@ -218,109 +218,109 @@ namespace LDS3000RC
                     FormMain.WriteCommand2QueueIfConsistent(IOPLCOutputConfig, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 }
                 break;
-            case( 162 ):
+            case (int)ParaListEntry.PAR_Emission:
                 FormMain.WriteCommand2QueueIfConsistent(EmissionOnOff, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 163 ):
+            case (int)ParaListEntry.PAR_FieldbusProfile:
                 FormMain.WriteCommand2QueueIfConsistent(FieldBusProfile, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 164 ):
+            case (int)ParaListEntry.PAR_Filter:
                 FormMain.WriteCommand2QueueIfConsistent(LeakrateFilter, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 165 ):
+            case (int)ParaListEntry.PAR_FlowControl:
                 // FlowControl is queued only when it is writable and its set value is 1 or 2. Any
                 // other value, or a read-only parameter, is dropped silently with no command and
                 // no message.
                 if (FlowControl.bWritable && ((FlowControl.ValSet[0] == 1) || (FlowControl.ValSet[0] == 2)))
                     FormMain.WriteCommand2QueueIfConsistent(FlowControl, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 166 ):
+            case (int)ParaListEntry.PAR_IOAudioVolume:
                 FormMain.WriteCommand2QueueIfConsistent(SpeakerVolume, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 167 ):
+            case (int)ParaListEntry.PAR_IOAudioAlarmType:
                 FormMain.WriteCommand2QueueIfConsistent(AudioAlarmType, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 168 ):
+            case (int)ParaListEntry.PAR_IOProtocol:
                 FormMain.WriteCommand2QueueIfConsistent(ProtocolIO, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 169 ):
+            case (int)ParaListEntry.PAR_LRCorrection:
                 FormMain.WriteCommand2QueueIfConsistent(MachineFactorStandby, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 170 ):
+            case (int)ParaListEntry.PAR_MaintenanceOnOff:
                 FormMain.WriteCommand2QueueIfConsistent(MaintenanceOnOff, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 171 ):
+            case (int)ParaListEntry.PAR_Masse:
                 FormMain.WriteCommand2QueueIfConsistent(Mass, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 172 ):
+            case (int)ParaListEntry.PAR_MeasurementTime:
                 FormMain.WriteCommand2QueueIfConsistent(MeasurementTime, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 173 ):
+            case (int)ParaListEntry.PAR_ZeroTimeAQ:
                 FormMain.WriteCommand2QueueIfConsistent(ZeroTimeAQ, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 174 ):
+            case (int)ParaListEntry.PAR_RangeDownDelay500GOhm:
                 FormMain.WriteCommand2QueueIfConsistent(RangeDownDelay500GOhm, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 175 ):
+            case (int)ParaListEntry.PAR_SearchMode:
                 FormMain.WriteCommand2QueueIfConsistent(SearchMode, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 176 ):
+            case (int)ParaListEntry.PAR_SnifferKey:
                 FormMain.WriteCommand2QueueIfConsistent(SnifferZeroKeyEnable, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 177 ):
+            case (int)ParaListEntry.PAR_SnifferKeyFlow:
                 FormMain.WriteCommand2QueueIfConsistent(SnifferFlowKeyEnable, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 178 ):
+            case (int)ParaListEntry.PAR_SnifferLEDAlarmConfig:
                 FormMain.WriteCommand2QueueIfConsistent(SnifferLEDAlarmConfig, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 179 ):
+            case (int)ParaListEntry.PAR_SnifferLEDBrightness:
                 FormMain.WriteCommand2QueueIfConsistent(SnifferLEDBrightness, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 180 ):
+            case (int)ParaListEntry.PAR_SnifferBeep:
                 FormMain.WriteCommand2QueueIfConsistent(SnifferBeep, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 181 ):
+            case (int)ParaListEntry.PAR_SnifferDetection:
                 FormMain.WriteCommand2QueueIfConsistent(SnifferDetection, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 183 ):
+            case (int)ParaListEntry.PAR_TMP_P1:
                 FormMain.WriteCommand2QueueIfConsistent(TMPOnOff, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 184 ):
+            case (int)ParaListEntry.PAR_TMP_P2:
                 FormMain.WriteCommand2QueueIfConsistent(TMPSetFrequency, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 185 ):
+            case (int)ParaListEntry.PAR_TMP_P3:
                 FormMain.WriteCommand2QueueIfConsistent(TMPFanOutput, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 186 ):
+            case (int)ParaListEntry.PAR_UnitsInterface_P1:
                 FormMain.WriteCommand2QueueIfConsistent(LeakUnitVac, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 187 ):
+            case (int)ParaListEntry.PAR_UnitsInterface_P2:
                 FormMain.WriteCommand2QueueIfConsistent(LeakUnitSnif, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 188 ):
+            case (int)ParaListEntry.PAR_UnitsInterface_P3:
                 FormMain.WriteCommand2QueueIfConsistent(PressureUnit, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 189 ):
+            case (int)ParaListEntry.PAR_VAC_SNIFF:
                 // This uses the same guard as FlowControl but accepts only 0 or 1. Other set
                 // values are never sent to the device.
                 if (OperationMode.bWritable && ((OperationMode.ValSet[0] == 0) || (OperationMode.ValSet[0] == 1)))
                     FormMain.WriteCommand2QueueIfConsistent(OperationMode, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 192 ):
+            case (int)ParaListEntry.PAR_WarningsShownAsErrors_1:
                 WarningsShownAsErrors.WriteEntireArray();
                 FormMain.WriteCommand2QueueIfConsistent(WarningsShownAsErrors, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 201 ):
+            case (int)ParaListEntry.PAR_ZeroSettings_P1:
                 FormMain.WriteCommand2QueueIfConsistent(ZeroWithStart, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 202 ):
+            case (int)ParaListEntry.PAR_ZeroSettings_P2:
                 FormMain.WriteCommand2QueueIfConsistent(ZeroMode, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
-            case( 203 ):
+            case (int)ParaListEntry.PAR_ZeroTime:
                 FormMain.WriteCommand2QueueIfConsistent(ZeroTime, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.NORMAL);
                 break;
 
-            case( 86 ):
+            case (int)ParaListEntry.PAR_EquivalenceGasList_Gas1_Name:
                 // Index 86 sends nothing to the device. It only rebuilds the equivalence gas list
                 // in Settings, so a change to this entry stays local.
                 Settings.InitEquivalenceGasList();
