@@ -612,7 +612,7 @@ namespace LDS3000RC
                             }
                             else
                             {
-                                if (!(Param.StatusIZERO30.bReadable && Param.StatusIZERO30.Val[0] == 0))
+                                if (!(Param.StatusIZERO30.bReadable && Param.StatusIZERO30.Val[0] == (byte)Param.StatusIZERO30Values.IZERO30_UNSTABLE))
                                 {
                                     Param.ZeroOnOff.ValSet[0] = 1;
                                     FormMain.WriteCommand2Queue(Param.ZeroOnOff.CmdNo, FormMain.CmdCodes.WRITE_VALUE, FormMain.CmdModes.FAST);

@@ -565,11 +565,11 @@ namespace LDS3000RC
                         {
                             // StatusIZERO30 value 2 means the plain zero state; 1 and other values
                             // select the stable and unstable variants.
-                            if (Param.StatusIZERO30.Val[0] == 2)
+                            if (Param.StatusIZERO30.Val[0] == (byte)Param.StatusIZERO30Values.IZERO30_IDLE)
                             {
                                 pictureBoxZero.Image = Program.BitmapZero;
                             }
-                            else if (Param.StatusIZERO30.Val[0] == 1)
+                            else if (Param.StatusIZERO30.Val[0] == (byte)Param.StatusIZERO30Values.IZERO30_STABLE)
                             {
                                 pictureBoxZero.Image = Program.BitmapZero3OnStable;
                             }
@@ -578,11 +578,11 @@ namespace LDS3000RC
                                 pictureBoxZero.Image = Program.BitmapZero3OnUnstable;
                             }
                         }
-                        else if (Param.StatusIZERO30.Val[0] == 2)
+                        else if (Param.StatusIZERO30.Val[0] == (byte)Param.StatusIZERO30Values.IZERO30_IDLE)
                         {
                             pictureBoxZero.Image = null;
                         }
-                        else if (Param.StatusIZERO30.Val[0] == 1)
+                        else if (Param.StatusIZERO30.Val[0] == (byte)Param.StatusIZERO30Values.IZERO30_STABLE)
                         {
                             pictureBoxZero.Image = Program.BitmapZero3OffStable;
                         }
@@ -623,15 +623,15 @@ namespace LDS3000RC
                     // unknown values fall back to 25, as for the other devices.
                     switch (Param.FlowControl.Val[0])
                     {
-                        case 1:
+                        case (byte)Param.FlowControlValues.FlowControl_LOW:
                             pictureBoxMode.Image = Program.FlowLOW;
                             CalculateUnit.FlowNorm = 300f;
                             break;
-                        case 2:
+                        case (byte)Param.FlowControlValues.FlowControl_HIGH:
                             pictureBoxMode.Image = Program.FlowHIGH;
                             CalculateUnit.FlowNorm = 3000f;
                             break;
-                        case 3:
+                        case (byte)Param.FlowControlValues.FlowControl_HIGH_STANDBY:
                             pictureBoxMode.Image = Program.FlowHIGHstandby;
                             CalculateUnit.FlowNorm = 300f;
                             break;

@@ -31,7 +31,7 @@ namespace LDS3000RC
                 if (Param.IsSL3000)
                 {
                     if ((Param.FlowControl.Val[0] == 2) &&     // Flow control=continuous
-                        (Param.SearchMode.Val[0] == 1))        // Search mode=split flow
+                        (Param.SearchMode.Val[0] == (byte)Param.SearchModeValues.ON))        // Search mode=split flow
                       TriggerIndex = 2;                        // active closer value
                     else
                       TriggerIndex = 1;                        // active higher value
@@ -89,7 +89,7 @@ namespace LDS3000RC
                 WriteCommand2Queue(CmdNos.CMD2667_NoCALFirst20Min, CmdCodes.READ_VALUE, CmdModes.NORMAL);
             }
             
-            UsedInterface = (Param.UsedInterfaceValues)((Param.UsedInterface.Val[0] < 3) ? Param.UsedInterface.Val[0] : (ushort)Param.UsedInterfaceValues.USED_IF_UNKNOWN);
+            UsedInterface = (Param.UsedInterfaceValues)((Param.UsedInterface.Val[0] < (byte)Param.UsedInterfaceValues.USED_IF_UNKNOWN) ? Param.UsedInterface.Val[0] : (ushort)Param.UsedInterfaceValues.USED_IF_UNKNOWN);
             if (UsedInterface == Param.UsedInterfaceValues.USED_IF_IO)
                 CmdInterface = 1;
             else

@@ -734,7 +734,7 @@ namespace LDS3000RC
                         Param.UsedInterfaceValues UsedInterface;
                         // Values of 3 and above are mapped to USED_IF_UNKNOWN before casting, so
                         // the enum never holds an undefined value.
-                        if (Param.UsedInterface.ValSet[0] < 3)
+                        if (Param.UsedInterface.ValSet[0] < (byte)Param.UsedInterfaceValues.USED_IF_UNKNOWN)
                         { UsedInterface = (Param.UsedInterfaceValues)Param.UsedInterface.ValSet[0]; }
                         else
                         { UsedInterface = Param.UsedInterfaceValues.USED_IF_UNKNOWN; }
@@ -932,7 +932,7 @@ namespace LDS3000RC
                         Param.ZeroMode.ValSet[0] = Param.ZeroMode.Val[0];
                         // Only ZeroMode 6 counts as the boost setting on this screen; every other
                         // mode lights the left button.
-                        if (Param.ZeroMode.ValSet[0] == 6) // iZero_3 active
+                        if (Param.ZeroMode.ValSet[0] == (byte)Param.ZeroModeValues.ZEROMODE_EcoBoost) // iZero_3 active
                         {
                             HighlightButtonSubRight(ParaRow.ROW_1);
                         }

@@ -1017,14 +1017,14 @@ namespace LDS3000RC
                     Charheader = Param.ChamberVolume.Name;
                     max = CalculateUnit.Volume(Param.ChamberVolume.Max, Settings.VolumeUnitDisp);                                                         // all other values in base unit cm3 //
                     min = CalculateUnit.Volume(Param.ChamberVolume.Min, Settings.VolumeUnitDisp);
-                    if (Settings.VolumeUnitDisp != 0)
+                    if (Settings.VolumeUnitDisp != (byte)CalculateUnit.VolumeUnitIndex.CM3)
                     {
                         max = CalculateUnit.FloatRound(max, CalculateUnit.RoundType.TRUNC_MANT_100);
                         min = CalculateUnit.FloatRound(min, CalculateUnit.RoundType.UP_MANT_100);
                     }
                     if (float.IsNaN(f1) || (f1 > (max)) || (f1 < (min)))
                     {
-                        ShowMessageBox(StringRes.Get(Charheader), CalculateUnit.VolumeUnitString[0], Param.ChamberVolume.Min, Param.ChamberVolume.Def,
+                        ShowMessageBox(StringRes.Get(Charheader), CalculateUnit.VolumeUnitString[(int)CalculateUnit.VolumeUnitIndex.CM3], Param.ChamberVolume.Min, Param.ChamberVolume.Def,
                             Param.ChamberVolume.Max, CalculateUnit.VolumeUnitString[(int)Settings.VolumeUnitDisp], min,
                             CalculateUnit.Volume(Param.ChamberVolume.Def, Settings.VolumeUnitDisp), max);
                     }

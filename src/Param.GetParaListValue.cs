@@ -1138,7 +1138,7 @@ namespace LDS3000RC
 				{
 					UsedInterfaceValues usedInterface;
 					// Interface codes of 3 and above are treated as unknown.
-					if (UsedInterface.Val[0] < 3)
+					if (UsedInterface.Val[0] < (byte)UsedInterfaceValues.USED_IF_UNKNOWN)
 					{
 						usedInterface = (UsedInterfaceValues)UsedInterface.Val[0];
 					}
@@ -1246,7 +1246,7 @@ namespace LDS3000RC
 				{
 					valueText = ZeroMode.Val[0].ToString();
 				}
-				else if (ZeroMode.Val[0] == 6)
+				else if (ZeroMode.Val[0] == (byte)ZeroModeValues.ZEROMODE_EcoBoost)
 				{
 					valueText = StringRes.Get("On");
 				}
@@ -1408,7 +1408,7 @@ namespace LDS3000RC
 				{
 					valueText = SearchMode.Val[0].ToString();
 				}
-				else if (SearchMode.Val[0] == 1)
+				else if (SearchMode.Val[0] == (byte)SearchModeValues.ON)
 				{
 					valueText = StringRes.Get("On");
 				}

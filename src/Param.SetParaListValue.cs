@@ -1516,7 +1516,7 @@ namespace LDS3000RC
                             // Raw interface values of 3 and above are treated as USED_IF_UNKNOWN
                             // before the cast, so the switch below only ever sees a known enum
                             // value or the unknown one.
-                            if (UsedInterface.Val[0] < 3)
+                            if (UsedInterface.Val[0] < (byte)UsedInterfaceValues.USED_IF_UNKNOWN)
                                 uiv = (UsedInterfaceValues)UsedInterface.Val[0];
                             else
                                 uiv = UsedInterfaceValues.USED_IF_UNKNOWN;

@@ -188,7 +188,7 @@ namespace LDS3000RC
                 // UsedInterface.Val[0] is only trusted when it is below 3. Any larger value is
                 // replaced by USED_IF_UNKNOWN, so the comparison on the next line never sees an
                 // out-of-range reading.
-                byte Val = (UsedInterface.Val[0] < 3) ? UsedInterface.Val[0] : (byte)Param.UsedInterfaceValues.USED_IF_UNKNOWN;
+                byte Val = (UsedInterface.Val[0] < (byte)Param.UsedInterfaceValues.USED_IF_UNKNOWN) ? UsedInterface.Val[0] : (byte)Param.UsedInterfaceValues.USED_IF_UNKNOWN;
                 // This works as a toggle. When the IO interface is active the next protocol is 1,
                 // and from any other state, including unknown, it is 3. Only the IO case is
                 // tested, so a new interface value also ends up at 3 unless this line is changed.
