@@ -501,6 +501,25 @@ namespace LDS3000RC {
 							int ParaIndex = ParaListLength;
 							int iStartArrayDepth = 0;
 							FormMain.UserLevel ParaUserLevel = FormMain.UserLevel.LEVEL6_SHOW_NEVER;
+							// Commits the parameter gathered inside an Array.
+							void CommitArrayParameter() {
+								// An array parameter counts as updated only when every
+								// element was accepted, e.g. an array of 4 needs
+								// ArrayIndex to reach 4; a partial set is not pushed.
+								if (bSetByArray && Param.GetParaListArrayCount(ParaIndex) == ArrayIndex) {
+									Param.UpdateParaListValue(ParaIndex);
+									ValuesSuccessfulUpdated++;
+								}
+								if (bSetByNormal) {
+									Param.UpdateParaListValue(ParaIndex);
+									bUpdated = true;
+									ValuesSuccessfulUpdated++;
+								}
+								if (bSetByParalist) {
+									Param.SetParaAccess( ParaIndex, ParaUserLevel );
+									bUpdated = true;
+								}
+							}
 							// The reader walks every node flat, so the end of an Array is detected
 							// when the next element appears at the Array's own depth; a trailing
 							// Array at the end of the file is committed after the loop.
@@ -510,22 +529,7 @@ namespace LDS3000RC {
 									// ended; ParaIndex is reset to ParaListLength afterwards,
 									// which serves as the marker for "no array parameter open".
 									if (XRead.Depth == iStartArrayDepth && InArray) {
-										// An array parameter counts as updated only when every
-										// element was accepted, e.g. an array of 4 needs
-										// ArrayIndex to reach 4; a partial set is not pushed.
-										if (bSetByArray && Param.GetParaListArrayCount(ParaIndex) == ArrayIndex) {
-											Param.UpdateParaListValue(ParaIndex);
-											ValuesSuccessfulUpdated++;
-										}
-										if (bSetByNormal) {
-											Param.UpdateParaListValue(ParaIndex);
-											bUpdated = true;
-											ValuesSuccessfulUpdated++;
-										}
-										if (bSetByParalist) {
-											Param.SetParaAccess( ParaIndex, ParaUserLevel );
-											bUpdated = true;
-										}
+										CommitArrayParameter();
 										ParaIndex = ParaListLength;
 										bSetByArray = false;
 										bSetByNormal = false;
@@ -618,19 +622,7 @@ namespace LDS3000RC {
 								}
 							}
 							if (InArray) {
-								if (bSetByArray && Param.GetParaListArrayCount(ParaIndex) == ArrayIndex) {
-									Param.UpdateParaListValue(ParaIndex);
-									ValuesSuccessfulUpdated++;
-								}
-								if (bSetByNormal) {
-									Param.UpdateParaListValue(ParaIndex);
-									bUpdated = true;
-									ValuesSuccessfulUpdated++;
-								}
-								if (bSetByParalist) {
-									Param.SetParaAccess( ParaIndex, ParaUserLevel );
-									bUpdated = true;
-								}
+								CommitArrayParameter();
 							}
 							SR.Close();
 						} 
