@@ -466,9 +466,9 @@ namespace LDS3000RC
                                 //Some special modifications to calculate viscosity when measuring gas is a mix of N2 and H2
                                 if (!Param.IsZenridor && massidx == Param.MassIndex.MASS_A && FormScale.EquivalenceGasTmp.MeasuringGasPercentage < 100)
                                 {
-                                    // The scale factor is the pure-N2 viscosity divided by the mix
+                                    // The scale factor is the pure-H2 viscosity divided by the mix
                                     // viscosity, so a gas with less than 100 % measuring gas gets
-                                    // a larger factor than the library value.
+                                    // a smaller factor than the library value.
                                     float viscN2 = CalculateViscosityFormingGas(100);
                                     float visctmp = CalculateViscosityFormingGas(FormScale.EquivalenceGasTmp.MeasuringGasPercentage);
                                     // Guards the division; with the percentage clamped the mix

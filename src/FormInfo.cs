@@ -247,6 +247,7 @@ namespace LDS3000RC
                     FormVersion = FormInfoPages.InfoInterfaces;
                     break;
 
+                case FormInfoPages.InfoMSB:
                 case FormInfoPages.InfoTMP:
                 case FormInfoPages.InfoIonSource:
                 case FormInfoPages.InfoPreamplifier:

@@ -763,7 +763,7 @@ namespace LDS3000RC
                     bool okay = false;                                                              // switch okay, if password correct //
 
                     if (FormMain.UserLevelRequest == FormMain.UserLevel.LEVEL4_SERVICE)
-                        if ((EnteredString[0] == '4') && (EnteredString[1] == '7') && (EnteredString[2] == '1') && (EnteredString[3] == '1')) okay = true;
+                        if ((EnteredString[0] == Settings.UserLevel4[0]) && (EnteredString[1] == Settings.UserLevel4[1]) && (EnteredString[2] == Settings.UserLevel4[2]) && (EnteredString[3] == Settings.UserLevel4[3])) okay = true;
 
                     if (FormMain.UserLevelRequest == FormMain.UserLevel.LEVEL3_INTEGRATOR)
                     {

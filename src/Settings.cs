@@ -200,6 +200,7 @@ namespace LDS3000RC
             s = _UserLevel1;
             s = _UserLevel2;
             s = _UserLevel3;
+            s = _UserLevel4;
             s = _ErrorInfoLevel0;
             s = _ErrorInfoLevel1;
             s = _ErrorInfoLevel2;
@@ -3360,6 +3361,32 @@ namespace LDS3000RC
                     m_WriteSettings = true;
                 }
                 return UserLevel3_value;
+            }
+        }
+
+        // name of key
+        public static string UserLevel4_Name { get { return "UserLevel4"; } }
+        // the value itself: the service PIN
+        public static string UserLevel4 { get { return m_settings[UserLevel4_Name]; } set { m_settings[UserLevel4_Name] = value; } }
+        // check if result is within a valid range
+        private static string _UserLevel4
+        {
+            get
+            {
+                string UserLevel4_value = m_settings.Get("UserLevel4");
+                if (UserLevel4_value == null)
+                {// There is no key so we need a value
+                    UserLevel4_value = "4711";
+                    m_settings.Add("UserLevel4", UserLevel4_value);
+                    m_WriteSettings = true;
+                }
+                if (UserLevel4_value.Length != 4)
+                {
+                    UserLevel4_value = "4711";
+                    m_settings.Set("UserLevel4", UserLevel4_value);
+                    m_WriteSettings = true;
+                }
+                return UserLevel4_value;
             }
         }
 

@@ -85,6 +85,17 @@ namespace LDS3000RC.Tests
             Assert.Equal(FormInfo.FormInfoPages.InfoRC, (FormInfo.FormInfoPages)Rig.Field(f, "FormVersion"));
             Closes(f);
             rig.CloseMenu(m);
+
+            m = rig.OpenMenu(FormMenu.FormStatiMenu.MSB);           // MSB info: the two MSB pages of the MS module
+            rig.PressSlot(m, 7);
+            f = rig.Wait<FormInfo>();
+            Assert.Equal(1, (int)Rig.Field(f, "InfoPageMaxIndex"));
+            rig.Press(f, "pictureBoxRight");
+            lock (rig.Device) { rig.Device.Model.Table.Get(321).SetNumber(0, 6); }
+            Rig.WaitFor(() => Param.DIPswitchMSB.Val[0] == 6, 10);
+            Closes(f);
+            lock (rig.Device) { rig.Device.Model.Table.Get(321).SetNumber(0, dip); }
+            rig.CloseMenu(m);
         }
 
         [Fact]

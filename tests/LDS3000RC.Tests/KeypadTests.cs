@@ -324,6 +324,18 @@ namespace LDS3000RC.Tests
                 Settings.WriteSettingsToXml();
                 FormMenu.EndUserAccess();
             }
+
+            Settings.UserLevel4 = "1357";                           // the service PIN is a setting as well
+            try
+            {
+                Assert.False(Login(Level.LEVEL4_SERVICE, "4711"));
+                Assert.True(Login(Level.LEVEL4_SERVICE, "1357"));
+            }
+            finally
+            {
+                Settings.UserLevel4 = "4711";
+                FormMenu.EndUserAccess();
+            }
         }
 
         /// <summary>
