@@ -469,14 +469,14 @@ namespace LDS3000RC
                                     // The scale factor is the pure-H2 viscosity divided by the mix
                                     // viscosity, so a gas with less than 100 % measuring gas gets
                                     // a smaller factor than the library value.
-                                    float viscN2 = CalculateViscosityFormingGas(100);
+                                    float viscH2 = CalculateViscosityFormingGas(100);
                                     float visctmp = CalculateViscosityFormingGas(FormScale.EquivalenceGasTmp.MeasuringGasPercentage);
                                     // Guards the division; with the percentage clamped the mix
                                     // viscosity is never zero, but a zero result would leave the
                                     // factor at 1.
                                     if (visctmp != 0)
                                     {
-                                        defaultmix = viscN2 / visctmp;
+                                        defaultmix = viscH2 / visctmp;
                                     }
                                 }
 
